@@ -1,0 +1,21 @@
+using NordeRo.GlobalBooker.ResponseData;
+using NordeRo.GlobalBooker.Models;
+using Newtonsoft.Json;
+
+namespace NordeRo.GlobalBooker.Networking.Booking
+{
+    /// <summary>
+    /// The reply carries only a message, unpacked as MessageResponse, with no phone number data.
+    /// </summary>
+    public class TrackMyTaxiLiveBookingPhoneNumbersResponse : WebAPIResponse
+    {
+        public TrackMyTaxiLiveBookingPhoneNumbersResponse(string responseJson) : base(responseJson)
+        {
+            // A JSON body of "null" gives a null result, so reading Data below throws.
+            var appResponse = JsonConvert.DeserializeObject<AppResponse<MessageResponse>>(responseJson);
+
+            Response = appResponse.Data;
+            Header = appResponse.Header;
+        }
+    }
+}

@@ -1,0 +1,12 @@
+namespace NordeRo.GlobalBooker.Networking.PromotionCode
+{
+	/// <summary>
+	/// Has no base type and no members beyond its parameterless constructor.
+	/// </summary>
+	public class GetDetailedPaybackCreditStatusResponse
+	{
+		public GetDetailedPaybackCreditStatusResponse ()
+		{
+		}
+	}
+}
