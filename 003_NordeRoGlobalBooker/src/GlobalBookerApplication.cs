@@ -48,8 +48,8 @@ namespace NordeRo.GlobalBooker
            // A null install id leaves DeviceId null.
            DeviceId = (await AppCenter.GetInstallIdAsync())?.ToString();
 
-            String version = AppInfo.VersionString;
-            String buildNumber = AppInfo.BuildString;
+            String version = Xamarin.Essentials.AppInfo.VersionString;
+            String buildNumber = Xamarin.Essentials.AppInfo.BuildString;
 
             GlobalBookerModel model = GlobalBookerModel.Instance;
 

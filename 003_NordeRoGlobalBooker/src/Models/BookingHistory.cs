@@ -242,7 +242,7 @@ namespace NordeRo.GlobalBooker.Models
 			} 
 			catch (Exception e) 
 			{
-				GlobalBookerModel.Instance.LogMessage ("AddBooking :" + e.StackTrace, LogType.Error, exception: true);
+				GlobalBookerModel.Instance.LogMessage ("AddBooking :" + e.StackTrace, LogType.Error);
 			}
 
             return newBooking;

@@ -123,7 +123,7 @@ namespace NordeRo.GlobalBooker.Models
             request.Execute(true);
         }
 
-        public void LogMessage(string message, LogType logType, string bookingIdentifier, bool isHome)
+        public void LogMessage(string message, LogType logType, string bookingIdentifier = null, bool isHome = false)
         {
             // The message is cloned into the request, and a null message stays null.
             var requestData = new LogRequestData

@@ -167,11 +167,7 @@ namespace NordeRo.GlobalBooker.Models
             }
             else
             {
-                if (!request.Execute(true)) 
-                {
-                    LoginState = LoginState.LoggedOut;
-                    callbackAction?.Invoke(LoginState, Android.App.Application.Context.Resources.GetString(Resource.String.unable_to_login));
-                }
+                request.Execute(true);
             }
         }
 
@@ -482,11 +478,7 @@ namespace NordeRo.GlobalBooker.Models
             }
             else
             {
-                if (!request.Execute(true))
-                {
-                    LoginState = LoginState.LoggedOut;
-                    callbackAction?.Invoke(false, LoginState, Android.App.Application.Context.Resources.GetString(Resource.String.unable_to_login));
-                }
+                request.Execute(true);
             }
         }
 

@@ -7,6 +7,7 @@ using NordeRo.GlobalBooker.Networking.Booking;
 using NordeRo.GlobalBooker.Networking.Customer;
 using NordeRo.GlobalBooker.Networking.PanicAlarm;
 using NordeRo.GlobalBooker.Networking.PromotionCode;
+using NordeRo.GlobalBooker.RequestData;
 using NordeRo.GlobalBooker.ResponseData;
 using Newtonsoft.Json;
 using Realms;
@@ -39,9 +40,9 @@ namespace NordeRo.GlobalBooker.Models
             ridePayAccount.DeviceFingerprintID = this.Customer.CustomerID.ToString() +
                 ValidationHelper.GetNumbersOnly(this.Customer.Mobile);
 
-            var request = new CreateRidePayBookingRequest((LORRIRIAApp)Android.App.Application.Context, this._unitOfWork, this._customerRealm)
+            var request = new CreateRidePayBookingRequest(RequestType.HostHome, new CreateRidePayBookingRequestData { RidePayAccount = ridePayAccount })
             {
-                RidePayAccount = ridePayAccount
+                Delegate = this
             };
 
             request.Send((apiRequest, response) =>
@@ -243,7 +244,7 @@ namespace NordeRo.GlobalBooker.Models
         {
             var request 
                 = new GetSplitPaymentBookingDetailsRequest(
-                    this._lorririaApp, this._unitOfWork, this._customerRealm);
+                    RequestType.HostHome, new SplitPaymentBookingRequestData { Token = splitPaymentToken }) { Delegate = this };
 
             request.Send((apiRequest, response) =>
             {
@@ -404,8 +405,8 @@ namespace NordeRo.GlobalBooker.Models
             Action<bool, string, Booking> callbackAction)
         {
             var request =
-                new UpdateSplitPaymentRequest(this._lorririaApp,
-                    this._unitOfWork, this._customerRealm);
+                new UpdateSplitPaymentRequest(RequestType.HostHome,
+                    new UpdateSplitBookingRequestData { Identifier = booking?.Identifier, Token = token, RequestStatus = requestStatus }) { Delegate = this };
 
             request.Send((apiRequest, response) =>
             {
@@ -531,7 +532,7 @@ namespace NordeRo.GlobalBooker.Models
         public void GetAccountDetails(bool performAuthentication)
         {
             var request =
-                new GetAccountDetailsRequest(this._unitOfWork, this._customerRealm);
+                new GetAccountDetailsRequest(RequestType.HostHome) { Delegate = this };
 
             request.Send((apiRequest, response) =>
             {
@@ -704,6 +705,7 @@ namespace NordeRo.GlobalBooker.Models
         }
         #endregion Customer Account Operations
 
+#if REPEATS_OF_RETRIEVE_PROMOTIONS // GlobalBookerModel.3.cs RetrieveCurrentPromotions, RetrievePromocodes, RetrievePaybackCreditStatus and RetrieveCampaignDetials are built instead
         #region Promocode Operations
 
         #region Active Booking Promocode Operations
@@ -850,6 +852,7 @@ namespace NordeRo.GlobalBooker.Models
         #endregion Promo Campaign Operations
 
         #endregion Promocode Operations
+#endif
 
         #region Get User GCM Token
         public async void GetGcmToken(Action<string> callbackAction)

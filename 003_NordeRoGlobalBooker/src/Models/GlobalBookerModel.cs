@@ -520,6 +520,9 @@ namespace NordeRo.GlobalBooker.Models
                             break;
                         case LoginState.InvalidUserNamePassword:
                             break;
+                        case LoginState.LoginFailed:
+                        case LoginState.CheckForSignUpFailed:
+                            break;
                         case LoginState.OpenAuthRegistrationRequired:
 
                             break;
@@ -574,7 +577,7 @@ namespace NordeRo.GlobalBooker.Models
                             CheckForActiveBookingsUpdate(); //This one may be required even if account details are not, as all verification is done on storage owner
                             // The home service details supply the service area boundaries that
                             // IsHomeLocation relies on.
-                            GetServiceDetails(AppConfig.HomeCityCentre);//This one is required for checking boundaries
+                            GetServiceDetails(AppConfig.HomeCityCentre, true, null);//This one is required for checking boundaries
                             RetrieveRemarks(true);
 
                             RetrieveHostConfiguration(true);
@@ -594,18 +597,18 @@ namespace NordeRo.GlobalBooker.Models
                             // honoured, so the next login authenticates again.
                             if(!(IgnoreAccountAuthenticationOnLogin))
                             {
-                                GetCustomerAccountDetails(true); //trigger authentication assuming the account is unverified
+                                GetAccountDetails(true); //trigger authentication assuming the account is unverified
                             }
                             else
                             {
-                                GetCustomerAccountDetails(false);
+                                GetAccountDetails(false);
                                 IgnoreAccountAuthenticationOnLogin = false; //set the flag to false
                             }
 
                             break;
 
                         case LoginState.InRegistration: //Customer started new account registration
-                            GetServiceDetails(AppConfig.HomeCityCentre);
+                            GetServiceDetails(AppConfig.HomeCityCentre, true, null);
                             break;
 
                         default:

@@ -234,6 +234,16 @@ namespace NordeRo.GlobalBooker.Networking
         }
 
         /// <summary>
+        /// Executes with the given success and failure callbacks.
+        /// </summary>
+        public void Send(Action<WebAPIRequest, WebAPIResponse> onSuccess, Action<WebAPIRequest> onFailed = null)
+        {
+            OnSuccess += onSuccess;
+            OnFailed += onFailed;
+            Execute(true);
+        }
+
+        /// <summary>
         /// Cancel only reports failure to the caller; it does not stop a call already sent.
         /// </summary>
         public void Cancel()

@@ -1,0 +1,3 @@
+// Namespaces the code imports that hold no type of their own.
+namespace NordeRo.Helpers { }
+namespace NordeRo.GlobalBooker.Helpers { }

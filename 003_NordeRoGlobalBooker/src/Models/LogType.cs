@@ -1,0 +1,12 @@
+namespace NordeRo.GlobalBooker.Models
+{
+    /// <summary>
+    /// Severity sent with a log message.
+    /// </summary>
+    public enum LogType
+    {
+        Information,
+        Warning,
+        Error
+    }
+}

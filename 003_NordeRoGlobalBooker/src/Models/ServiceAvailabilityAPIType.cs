@@ -1,0 +1,10 @@
+namespace NordeRo.GlobalBooker.Models
+{
+    /// <summary>
+    /// Service availability query the home screen makes.
+    /// </summary>
+    public enum ServiceAvailabilityAPIType
+    {
+        Nearby
+    }
+}
