@@ -17,13 +17,16 @@ namespace GlobalBooker.Tests
 	{
 		public App()
 		{
-			Server = BookingServer.Start(log: TextWriter.Null);
+			Server = BookingServer.Start(log: ServerLog);
 			DataRoot = Path.Combine(Path.GetTempPath(), "globalbooker-tests", Guid.NewGuid().ToString("N"));
 			ActivityThread.Main(Assembly.Load("EldeNo"), ManifestOf("001_EldeNo"), DataRoot);
 			Idle();
 		}
 
 		public BookingServer Server { get; }
+
+		/// <summary>The server's line a request.</summary>
+		public TextWriter ServerLog { get; } = TextWriter.Synchronized(new StringWriter());
 
 		public string DataRoot { get; }
 
