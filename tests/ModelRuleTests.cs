@@ -55,6 +55,9 @@ namespace GlobalBooker.Tests
 				var home = new StatusRequest(RequestType.ServiceHome, "42") { SendWhenLoggedOut = true, Delegate = Model, TimeOut = TimeSpan.FromMilliseconds(300) };
 				home.OnSuccess += (request, response) => answered.Add("home");
 				home.Execute(true);
+			});
+			_app.Main(() =>
+			{
 				var roaming = new GetDefaultsRequest(RequestType.ServiceRoaming) { SendWhenLoggedOut = true, Delegate = Model };
 				roaming.OnSuccess += (request, response) => answered.Add("roaming");
 				roaming.Execute(true);
