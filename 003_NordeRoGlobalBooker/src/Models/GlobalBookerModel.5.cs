@@ -31,7 +31,7 @@ namespace NordeRo.GlobalBooker.Models
         /// Pays for an active trip by card. On success the callback gets the combined server
         /// messages and the booking from history. On failure it gets an error text and null.
         /// </summary>
-        public void CreateRidePayBooking(CreditCardRegistration card,
+        public void CreateRidePayBooking(string carNumber, string promoCode, CreditCardRegistration card,
             Action<string, Booking> callbackAction)
         {
             var ridePayAccount = new RidePayAccount(card);
@@ -40,7 +40,7 @@ namespace NordeRo.GlobalBooker.Models
             ridePayAccount.DeviceFingerprintID = this.Customer.CustomerID.ToString() +
                 ValidationHelper.GetNumbersOnly(this.Customer.Mobile);
 
-            var request = new CreateRidePayBookingRequest(RequestType.HostHome, new CreateRidePayBookingRequestData { RidePayAccount = ridePayAccount })
+            var request = new CreateRidePayBookingRequest(RequestType.HostHome, new CreateRidePayBookingRequestData { RidePayAccount = ridePayAccount, CarNumber = carNumber, PromoCode = promoCode })
             {
                 Delegate = this
             };
