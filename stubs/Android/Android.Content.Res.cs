@@ -1,4 +1,4 @@
-// Stand-in for android.content.res.Resources: reads the embedded Resources/values/*.xml, ids and names met through `Resource` classes.
+// Stand-in for android.content.res.Resources: reads the embedded Resources/values/*.xml (strings, string arrays, colours) and drawables, ids and names met through `Resource` classes; ColorStateList.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -19,10 +19,45 @@ namespace Android.Content.Res
 		{
 		}
 
+		/// <summary>The phone's screen: 1080 x 1920 pixels at 480 dpi.</summary>
+		public Android.Util.DisplayMetrics DisplayMetrics { get; } = new Android.Util.DisplayMetrics { WidthPixels = 1080, HeightPixels = 1920, Density = 3, DensityDpi = 480 };
+
 		public string GetString(int id)
 		{
+			if (Android.Resource.Values.TryGetValue(id, out var framework))
+			{
+				return framework;
+			}
 			string name = Values.Value.Name("String", id);
 			return FindString(name) ?? throw new NotFoundException($"String resource ID #0x{id:x} ({name})");
+		}
+
+		public string[] GetStringArray(int id)
+		{
+			string name = Values.Value.Name("Array", id);
+			return Values.Value.Arrays.TryGetValue(name, out var items) ? items : throw new NotFoundException($"String array resource ID #0x{id:x} ({name})");
+		}
+
+		/// <summary>A colour resource as an ARGB int.</summary>
+		public int GetColor(int id)
+		{
+			if (Android.Resource.Values.TryGetValue(id, out var framework))
+			{
+				return Android.Graphics.Color.ParseColor(framework);
+			}
+			string name = Values.Value.Name("Color", id);
+			return Values.Value.Colors.TryGetValue(name, out var value) ? Android.Graphics.Color.ParseColor(value) : throw new NotFoundException($"Color resource ID #0x{id:x} ({name})");
+		}
+
+		/// <summary>A drawable resource: a &lt;shape&gt; in Resources/drawable gives a GradientDrawable.</summary>
+		public Android.Graphics.Drawables.Drawable GetDrawable(int id)
+		{
+			string name = Values.Value.Name("Drawable", id);
+			if (!Values.Value.Drawables.Contains(name))
+			{
+				throw new NotFoundException($"Drawable resource ID #0x{id:x} ({name})");
+			}
+			return new Android.Graphics.Drawables.GradientDrawable();
 		}
 
 		/// <summary>A string resource by name, or null.</summary>
@@ -35,6 +70,9 @@ namespace Android.Content.Res
 		private sealed class Table
 		{
 			public readonly Dictionary<string, string> Strings = new Dictionary<string, string>();
+			public readonly Dictionary<string, string> Colors = new Dictionary<string, string>();
+			public readonly Dictionary<string, string[]> Arrays = new Dictionary<string, string[]>();
+			public readonly HashSet<string> Drawables = new HashSet<string>();
 			private readonly Dictionary<(string Kind, int Id), string> _names = new Dictionary<(string, int), string>();
 
 			public static Table Load()
@@ -48,11 +86,24 @@ namespace Android.Content.Res
 					{
 						using (var stream = assembly.GetManifestResourceStream(file))
 						{
-							foreach (var element in XElement.Load(stream).Elements("string"))
+							var values = XElement.Load(stream);
+							foreach (var element in values.Elements("string"))
 							{
 								table.Strings[(string)element.Attribute("name")] = Unescape(element.Value);
 							}
+							foreach (var element in values.Elements("color"))
+							{
+								table.Colors[(string)element.Attribute("name")] = element.Value.Trim();
+							}
+							foreach (var element in values.Elements("string-array"))
+							{
+								table.Arrays[(string)element.Attribute("name")] = element.Elements("item").Select(i => Unescape(i.Value)).ToArray();
+							}
 						}
+					}
+					foreach (var drawable in assembly.GetManifestResourceNames().Where(n => n.StartsWith("Resources/drawable/")))
+					{
+						table.Drawables.Add(System.IO.Path.GetFileNameWithoutExtension(drawable));
 					}
 					if (files.Count > 0)
 					{
@@ -97,5 +148,18 @@ namespace Android.Content.Res
 			{
 			}
 		}
+	}
+
+	/// <summary>Colours by view state; the code only uses single colours.</summary>
+	public class ColorStateList : Java.Lang.Object
+	{
+		private ColorStateList(int color)
+		{
+			DefaultColor = color;
+		}
+
+		public int DefaultColor { get; }
+
+		public static ColorStateList ValueOf(int color) => new ColorStateList(color);
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for android.content: Context, Intent, shared preferences (kept as XML files in the app's folder), receivers.
+// Stand-in for android.content: Context, Intent, shared preferences (kept as XML files in the app's folder), receivers, the content resolver.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -13,10 +13,13 @@ namespace Android.Content
 	public abstract class Context : Java.Lang.Object
 	{
 		public const string NotificationService = "notification";
+		public const string InputMethodService = "input_method";
 
 		public Context ApplicationContext => ActivityThread.CurrentApplication;
 
 		public Resources Resources => Resources.Instance;
+
+		public ContentResolver ContentResolver { get; } = new ContentResolver();
 
 		public string GetString(int resId) => Resources.GetString(resId);
 
@@ -26,6 +29,8 @@ namespace Android.Content
 			{
 				case NotificationService:
 					return NotificationManager.Instance;
+				case InputMethodService:
+					return Android.Views.InputMethods.InputMethodManager.Instance;
 				default:
 					return null;
 			}
@@ -34,6 +39,22 @@ namespace Android.Content
 
 	public class ContextWrapper : Context
 	{
+	}
+
+	/// <summary>Answers content queries from the phone's providers (the contacts' phone numbers).</summary>
+	public class ContentResolver : Java.Lang.Object
+	{
+		/// <summary>The rows of the URI's provider, or null when no provider answers it. A selection is not supported.</summary>
+		public Android.Database.ICursor Query(Android.Net.Uri uri, string[] projection, string selection, string[] selectionArgs, string sortOrder)
+		{
+			if (selection != null)
+			{
+				throw new NotSupportedException("The stand-in's content providers take no selection.");
+			}
+			return uri.ToString() == Android.Provider.ContactsContract.CommonDataKinds.Phone.ContentUri.ToString()
+				? Android.Provider.ContactsContract.QueryPhones(projection, sortOrder)
+				: null;
+		}
 	}
 
 	[Flags]
@@ -45,9 +66,22 @@ namespace Android.Content
 	/// <summary>An action or an explicit component, with flags and extras.</summary>
 	public class Intent : Java.Lang.Object
 	{
+		public const string ActionView = "android.intent.action.VIEW";
+		public const string ActionSend = "android.intent.action.SEND";
+		public const string ActionChooser = "android.intent.action.CHOOSER";
+		public const string ExtraText = "android.intent.extra.TEXT";
+		public const string ExtraIntent = "android.intent.extra.INTENT";
+		public const string ExtraTitle = "android.intent.extra.TITLE";
+
 		public Intent(string action)
 		{
 			Action = action;
+		}
+
+		public Intent(string action, Android.Net.Uri uri)
+		{
+			Action = action;
+			Data = uri;
 		}
 
 		public Intent(Context packageContext, Type type)
@@ -56,6 +90,11 @@ namespace Android.Content
 		}
 
 		public string Action { get; }
+
+		public Android.Net.Uri Data { get; }
+
+		/// <summary>The MIME type of the data, e.g. "text/plain".</summary>
+		public string Type { get; private set; }
 
 		internal Type Component { get; }
 
@@ -80,6 +119,33 @@ namespace Android.Content
 			Extras[name] = value;
 			return this;
 		}
+
+		public Intent PutExtra(string name, int value)
+		{
+			Extras[name] = value;
+			return this;
+		}
+
+		public Intent SetType(string type)
+		{
+			Type = type;
+			return this;
+		}
+
+		/// <summary>An intent that asks the user which app should take <paramref name="target"/>.</summary>
+		public static Intent CreateChooser(Intent target, string title)
+		{
+			var chooser = new Intent(ActionChooser);
+			chooser.Extras[ExtraIntent] = target;
+			chooser.Extras[ExtraTitle] = title;
+			return chooser;
+		}
+
+		public int GetIntExtra(string name, int defaultValue) => Extras.TryGetValue(name, out var value) && value is int i ? i : defaultValue;
+
+		public string GetStringExtra(string name) => Extras.TryGetValue(name, out var value) ? value as string : null;
+
+		public bool GetBooleanExtra(string name, bool defaultValue) => Extras.TryGetValue(name, out var value) && value is bool b ? b : defaultValue;
 	}
 
 	public class IntentFilter : Java.Lang.Object
@@ -203,5 +269,24 @@ namespace Android.Content
 				}
 			}
 		}
+	}
+}
+
+namespace Android.Content.PM
+{
+	public enum Permission
+	{
+		Denied = -1,
+		Granted = 0
+	}
+
+	public enum ScreenOrientation
+	{
+		Unspecified = -1,
+		Portrait = 1
+	}
+
+	public abstract class PackageManager : Java.Lang.Object
+	{
 	}
 }

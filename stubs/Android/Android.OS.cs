@@ -1,4 +1,4 @@
-// Stand-in for android.os: Build, Looper (one thread running a timed message queue) and Handler.
+// Stand-in for android.os: Build, Bundle, Looper (one thread running a timed message queue) and Handler.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -20,6 +20,22 @@ namespace Android.OS
 			/// <summary>The stand-in phone runs Android 10.</summary>
 			public static BuildVersionCodes SdkInt => BuildVersionCodes.Q;
 		}
+	}
+
+	/// <summary>Saved state and arguments: values by key.</summary>
+	public sealed class Bundle : Java.Lang.Object
+	{
+		private readonly Dictionary<string, object> _values = new Dictionary<string, object>();
+
+		public bool ContainsKey(string key) => _values.ContainsKey(key);
+
+		public void PutString(string key, string value) => _values[key] = value;
+
+		public string GetString(string key) => _values.TryGetValue(key, out var value) ? value as string : null;
+
+		public void PutBoolean(string key, bool value) => _values[key] = value;
+
+		public bool GetBoolean(string key, bool defaultValue) => _values.TryGetValue(key, out var value) && value is bool b ? b : defaultValue;
 	}
 
 	/// <summary>

@@ -1,4 +1,4 @@
-// Stand-in for android.util.Log: logcat lines go to standard error as "D/tag: message".
+// Stand-in for android.util: Log (logcat lines go to standard error as "D/tag: message") and DisplayMetrics.
 using System;
 
 namespace Android.Util
@@ -17,5 +17,17 @@ namespace Android.Util
 			Console.Error.WriteLine(line);
 			return line.Length;
 		}
+	}
+
+	/// <summary>The screen's size and density (Density: pixels per dp).</summary>
+	public class DisplayMetrics : Java.Lang.Object
+	{
+		public int WidthPixels { get; set; }
+
+		public int HeightPixels { get; set; }
+
+		public float Density { get; set; }
+
+		public int DensityDpi { get; set; }
 	}
 }

@@ -1,6 +1,7 @@
 // The stand-in phone (host stand-in, not part of the app): runs each launch of an app part as its own process and drives it.
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -25,6 +26,7 @@ namespace Device
 
 		private static readonly string InstallDir = Path.GetDirectoryName(typeof(Phone).Assembly.Location);
 
+		private readonly HashSet<string> _denied = new HashSet<string>();
 		private AppProcess _process;
 
 		private Phone(string app, string dataRoot)
@@ -56,6 +58,10 @@ namespace Device
 		{
 			_process = new AppProcess(App);
 			_process.Call("Main", _process.AppAssembly, Path.Combine(InstallDir, "apps", App, "AndroidManifest.xml"), DataRoot);
+			foreach (var permission in _denied)
+			{
+				_process.Call("Deny", permission);
+			}
 			RunUntilIdle();
 		}
 
@@ -126,6 +132,58 @@ namespace Device
 				.Select(p => $"{p.Name}={Format(p.GetValue(value), false)}")) + "}";
 		}
 
+		/// <summary>
+		/// Taps the view known by <paramref name="id"/> (its id's name, the name the phone gives it,
+		/// or its text) on the top window (the last dialog, else the activity), in list row
+		/// <paramref name="row"/> if given (the row itself when the id is the list's), then runs
+		/// until idle. What the screen refuses (no such view, not shown, disabled) throws
+		/// InvalidOperationException; the actions below do the same.
+		/// </summary>
+		public bool Tap(string id, int? row = null) => Act("Tap", id, row ?? -1);
+
+		/// <summary>Types <paramref name="text"/> into the field, replacing its text.</summary>
+		public bool Type(string id, string text) => Act("Type", id, text);
+
+		/// <summary>Presses the keyboard's action key (Go, Next, Done) in the field.</summary>
+		public bool Submit(string id) => Act("Submit", id);
+
+		public bool Check(string id) => Act("Check", id);
+
+		/// <summary>Turns a picker to a value (number picker entry, yyyy-MM-dd, HH:mm, stars).</summary>
+		public bool Pick(string id, string value) => Act("Pick", id, value);
+
+		/// <summary>Swipes row <paramref name="row"/> of a list "left" or "right".</summary>
+		public bool Swipe(string id, int row, string direction) => Act("Swipe", id, row, direction);
+
+		/// <summary>The back key.</summary>
+		public bool Back() => Act("Back");
+
+		/// <summary>The device's location, handed to the app's location callbacks.</summary>
+		public bool Location(double latitude, double longitude) => Act("Location", latitude, longitude);
+
+		/// <summary>Drags the shown map so that its centre comes to the point.</summary>
+		public bool Map(double latitude, double longitude) => Act("Map", latitude, longitude);
+
+		/// <summary>A push with these data entries, to the app's messaging service.</summary>
+		public bool Push(IDictionary<string, string> data) => Act("Push", data);
+
+		/// <summary>Taps notification <paramref name="id"/> (as the screen lists it).</summary>
+		public bool TapNotification(int id) => Act("TapNotification", id);
+
+		/// <summary>Denies the permission (READ_CONTACTS or android.permission.READ_CONTACTS) from now on, also after a restart.</summary>
+		public void Deny(string permission)
+		{
+			_denied.Add(permission);
+			_process.Call("Deny", permission);
+		}
+
+		/// <summary>Runs a device method of the app's process, then until idle; false if it did not become idle.</summary>
+		private bool Act(string method, params object[] arguments)
+		{
+			_process.Call(method, arguments);
+			return RunUntilIdle();
+		}
+
 		/// <summary>Ends the app's process and launches it again on the same data.</summary>
 		public void Restart()
 		{
@@ -175,7 +233,7 @@ namespace Device
 				return Assemblies.Select(a => a.GetType(name)).First(t => t != null);
 			}
 
-			/// <summary>Calls a static method of ActivityThread, throwing what it threw.</summary>
+			/// <summary>Calls a static method of ActivityThread, throwing what it (or the main thread for it) threw.</summary>
 			public object Call(string method, params object[] arguments)
 			{
 				try
@@ -184,7 +242,12 @@ namespace Device
 				}
 				catch (TargetInvocationException e)
 				{
-					System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+					Exception thrown = e;
+					while (thrown is TargetInvocationException && thrown.InnerException != null)
+					{
+						thrown = thrown.InnerException;
+					}
+					System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(thrown).Throw();
 					throw;
 				}
 			}

@@ -16,8 +16,10 @@ namespace Realms
 
         public event PropertyChangedEventHandler PropertyChanged;
 
+        [Newtonsoft.Json.JsonIgnore]
         public bool IsManaged => Realm != null;
 
+        [Newtonsoft.Json.JsonIgnore]
         public Realm Realm { get; internal set; }
 
         protected object GetValue(string propertyName)

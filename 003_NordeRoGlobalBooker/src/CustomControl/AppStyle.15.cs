@@ -23,15 +23,14 @@ namespace NordeRo.GlobalBooker.CustomControl
 		// Paint, rects and paths come from a per-icon context rather than being allocated on every
 		// draw. Each object taken from it is reset or overwritten before use, so nothing from an
 		// earlier call carries into this one.
-		var context = CacheForBidCarouselCanvas;
-		var _bidCarouselPaint = context.Paint;
+		var _bidCarouselPaint = CacheForBidCarouselCanvas.Paint;
 
 		// Save Graphics State - 1
 		canvas.Save ();
-		var resizedFrame = context.ResizedFrame;
+		var resizedFrame = CacheForBidCarouselCanvas.ResizedFrame;
 		// resizedFrame is read after this call as its result, so it must be filled here before the
 		// translate and scale below use it.
-		ResizingBehaviorApply (resizing, context.OriginalFrame, targetFrame, resizedFrame);
+		ResizingBehaviorApply (resizing, CacheForBidCarouselCanvas.OriginalFrame, targetFrame, resizedFrame);
 		// Translate comes before Scale so the offset stays in target units and only the design
 		// coordinates are scaled. A design point (x, y) lands at (Left + x·W/300, Top + y·H/300).
 		// For a resized frame at (10, 20) sized 600×600, the point (150, 150) lands at (310, 320).
@@ -41,9 +40,9 @@ namespace NordeRo.GlobalBooker.CustomControl
 		// frame scales everything to nothing, so no icon appears.
 		canvas.Scale (resizedFrame.Width () / 300.0f, resizedFrame.Height () / 300.0f);
 
-		var bezierRect = context.BezierRect;
+		var bezierRect = CacheForBidCarouselCanvas.BezierRect;
 		bezierRect.Set (5.0f, 218.31f, 168.7f, 277.51f);
-		var bezierPath = context.BezierPath;
+		var bezierPath = CacheForBidCarouselCanvas.BezierPath;
 		// The path comes from the shared context, so Reset drops contours left by an earlier call.
 		// Without it, each draw would add another copy of the outline. The fill type is never set
 		// here, so how the nested contours below combine depends on their direction under the
@@ -88,9 +87,9 @@ namespace NordeRo.GlobalBooker.CustomControl
 		_bidCarouselPaint.Color = new Android.Graphics.Color (fillColor);
 		canvas.DrawPath (bezierPath, _bidCarouselPaint);
 
-		var bezier2Rect = context.Bezier2Rect;
+		var bezier2Rect = CacheForBidCarouselCanvas.Bezier2Rect;
 		bezier2Rect.Set (71.1f, 22.23f, 295.0f, 245.88f);
-		var bezier2Path = context.Bezier2Path;
+		var bezier2Path = CacheForBidCarouselCanvas.Bezier2Path;
 		bezier2Path.Reset ();
 		bezier2Path.MoveTo (275.04f, 221.46f);
 		bezier2Path.LineTo (270.57f, 225.92f);
@@ -197,19 +196,18 @@ namespace NordeRo.GlobalBooker.CustomControl
 		/// </summary>
 		public static void DrawFastTrackFeeCarouselCanvas (Android.Graphics.Canvas canvas, Android.Graphics.RectF targetFrame, ResizingBehavior resizing, int fillColor)
 		{
-		var context = CacheForFastTrackFeeCarouselCanvas;
-		var _fastTrackFeeCarouselPaint = context.Paint;
+		var _fastTrackFeeCarouselPaint = CacheForFastTrackFeeCarouselCanvas.Paint;
 
 		// Save Graphics State - 1
 		canvas.Save ();
-		var resizedFrame = context.ResizedFrame;
-		ResizingBehaviorApply (resizing, context.OriginalFrame, targetFrame, resizedFrame);
+		var resizedFrame = CacheForFastTrackFeeCarouselCanvas.ResizedFrame;
+		ResizingBehaviorApply (resizing, CacheForFastTrackFeeCarouselCanvas.OriginalFrame, targetFrame, resizedFrame);
 		canvas.Translate (resizedFrame.Left, resizedFrame.Top);
 		canvas.Scale (resizedFrame.Width () / 300.0f, resizedFrame.Height () / 300.0f);
 
-		var bezierRect = context.BezierRect;
+		var bezierRect = CacheForFastTrackFeeCarouselCanvas.BezierRect;
 		bezierRect.Set (5.0f, 80.15f, 294.53f, 220.17f);
-		var bezierPath = context.BezierPath;
+		var bezierPath = CacheForFastTrackFeeCarouselCanvas.BezierPath;
 		bezierPath.Reset ();
 		// Three rounded speed bars, each 14.76 units tall, for example 171.91 to 186.67 for this
 		// lowest one. Each bar starts further right than the one above it.
@@ -337,21 +335,20 @@ namespace NordeRo.GlobalBooker.CustomControl
 		/// </summary>
 		public static void DrawPaymentTypeAccount (Android.Graphics.Canvas canvas, Android.Graphics.RectF targetFrame, ResizingBehavior resizing, int fillColor)
 		{
-		var context = CacheForPaymentTypeAccount;
-		var _paymentTypeAccountPaint = context.Paint;
+		var _paymentTypeAccountPaint = CacheForPaymentTypeAccount.Paint;
 
 		// Save Graphics State - 1
 		canvas.Save ();
-		var resizedFrame = context.ResizedFrame;
-		ResizingBehaviorApply (resizing, context.OriginalFrame, targetFrame, resizedFrame);
+		var resizedFrame = CacheForPaymentTypeAccount.ResizedFrame;
+		ResizingBehaviorApply (resizing, CacheForPaymentTypeAccount.OriginalFrame, targetFrame, resizedFrame);
 		canvas.Translate (resizedFrame.Left, resizedFrame.Top);
 		canvas.Scale (resizedFrame.Width () / 300.0f, resizedFrame.Height () / 300.0f);
 
-		var ovalRect = context.OvalRect;
+		var ovalRect = CacheForPaymentTypeAccount.OvalRect;
 		// The head circle is 94.8 units across and centred on x = 150, the same centre as the
 		// shoulders, which keeps the figure on the icon's vertical centre line.
 		ovalRect.Set (102.6f, 47.75f, 197.4f, 142.55f);
-		var ovalPath = context.OvalPath;
+		var ovalPath = CacheForPaymentTypeAccount.OvalPath;
 		ovalPath.Reset ();
 		ovalPath.AddOval (ovalRect, Android.Graphics.Path.Direction.Cw);
 		_paymentTypeAccountPaint.Reset ();
@@ -360,9 +357,9 @@ namespace NordeRo.GlobalBooker.CustomControl
 		_paymentTypeAccountPaint.Color = new Android.Graphics.Color (fillColor);
 		canvas.DrawPath (ovalPath, _paymentTypeAccountPaint);
 
-		var bezierRect = context.BezierRect;
+		var bezierRect = CacheForPaymentTypeAccount.BezierRect;
 		bezierRect.Set (66.48f, 154.24f, 233.52f, 231.61f);
-		var bezierPath = context.BezierPath;
+		var bezierPath = CacheForPaymentTypeAccount.BezierPath;
 		bezierPath.Reset ();
 		bezierPath.MoveTo (66.48f, 218.34f);
 		bezierPath.CubicTo (66.48f, 182.94f, 103.87f, 154.24f, 150.0f, 154.24f);
@@ -378,11 +375,11 @@ namespace NordeRo.GlobalBooker.CustomControl
 		_paymentTypeAccountPaint.Color = new Android.Graphics.Color (fillColor);
 		canvas.DrawPath (bezierPath, _paymentTypeAccountPaint);
 
-		var oval2Rect = context.Oval2Rect;
+		var oval2Rect = CacheForPaymentTypeAccount.Oval2Rect;
 		// The ring is inset 5 units from each edge. The 1.68-unit stroke is centred on the path,
 		// so its outer edge sits at 4.16 units, still inside the design box.
 		oval2Rect.Set (5.0f, 5.0f, 295.0f, 295.0f);
-		var oval2Path = context.Oval2Path;
+		var oval2Path = CacheForPaymentTypeAccount.Oval2Path;
 		oval2Path.Reset ();
 		oval2Path.AddOval (oval2Rect, Android.Graphics.Path.Direction.Cw);
 		_paymentTypeAccountPaint.Reset ();

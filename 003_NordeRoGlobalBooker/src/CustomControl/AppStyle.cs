@@ -62,7 +62,6 @@ using AndroidX.Core.Content;
             canvas.Restore();
             
         }
-        internal static Bitmap imageOfMapAccessory;
         public static void DrawMapAccessory (Canvas canvas) {
             DrawMapAccessory (canvas, new RectF (0f, 0f, 300f, 300f), ResizingBehavior.AspectFit);
         }

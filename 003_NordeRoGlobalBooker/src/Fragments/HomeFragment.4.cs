@@ -135,9 +135,8 @@ namespace NordeRo.GlobalBooker.Fragments
 
                 new LORRIRIAAlertDialogWithTwoButtons(Resources.GetString(Resource.String.parent_tracker_privacy),
                         message, Resources.GetString(Resource.String.yes), Resources.GetString(Resource.String.no),
-                        okAction: () => { ContinueBookingCreate(); },
-                        cancelAction: () => { },
-                        closeOnPositiveAction: true)
+                        firstCallbackAction: () => { ContinueBookingCreate(); },
+                        secondCallbackAction: () => { })
                     .Show(ParentFragmentManager, "ParentPolicyMessage");
             }
             else
@@ -227,9 +226,9 @@ BindBookingFeatures();
                         {
                             // When the details screen closes, it is removed and details may load
                             // again.
-                            FragmentsManager.Instance.RemoveFragment((AppCompatActivity)Activity, summaryFragment, addToBackStack:
+                            FragmentsManager.Instance.RemoveFragment((AppCompatActivity)Activity, summaryFragment, raiseOnFragmentRemovedEven:
                                 true,
-                                reset: true);
+                                checkClearAll: true);
                             lock (_bookingDetailsLock)
                             {
                                 _canLoadDetails = true;
@@ -278,11 +277,11 @@ BindBookingFeatures();
                         new LORRIRIAAlertDialogWithTwoButtons(this.Resources.GetString(Resource.String.booking_failed),
                             message, this.Resources.GetString(Resource.String.create_booking_using) + " " +
                                      paymentName, this.Resources.GetString(Resource.String.cancel_booking),
-                            okAction: () =>
+                            firstCallbackAction: () =>
                             {                        CurBooking!.PaymentMethod = CurBooking.CoPaymentMethod.Value;
                                 CurBooking.CoPaymentMethod = BookingPaymentMethod.None;
                                 CurBooking.Account = null;
-                                CreateBooking(true);}).Show(ParentFragmentManager, "Create Booking Failed Dialog");
+                                CreateBooking(true);}, secondCallbackAction: null).Show(ParentFragmentManager, "Create Booking Failed Dialog");
                     }
                     else
                     {
@@ -310,9 +309,9 @@ UpdateCurrentLocation(true);
 
         private void OnTripSummaryClosed (NordeRo.GlobalBooker.Fragments.TripSummaryFragment summaryFragment)
 {
-FragmentsManager.Instance.RemoveFragment((AppCompatActivity)Activity, summaryFragment, addToBackStack:
+FragmentsManager.Instance.RemoveFragment((AppCompatActivity)Activity, summaryFragment, raiseOnFragmentRemovedEven:
 true,
-reset: true);
+checkClearAll: true);
 lock (_bookingDetailsLock)
 {
 _canLoadDetails = true;
@@ -325,9 +324,9 @@ _canLoadDetails = true;
 
         private void OnTripSummaryDismissed (NordeRo.GlobalBooker.Fragments.TripSummaryFragment summaryFragment)
 {
-FragmentsManager.Instance.RemoveFragment((AppCompatActivity)Activity, summaryFragment, addToBackStack:
+FragmentsManager.Instance.RemoveFragment((AppCompatActivity)Activity, summaryFragment, raiseOnFragmentRemovedEven:
 true,
-reset: true);
+checkClearAll: true);
 lock (_bookingDetailsLock)
 {
 _canLoadDetails = true;

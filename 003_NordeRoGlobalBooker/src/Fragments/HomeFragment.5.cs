@@ -10,6 +10,7 @@ using AndroidX.AppCompat.App;
 using AndroidX.Fragment.App;
 
 using NordeRo.GlobalBooker.Activities;
+using NordeRo.GlobalBooker.CustomControl;
 using NordeRo.GlobalBooker.Fragments.DialogFragments;
 using NordeRo.GlobalBooker.Fragments.BottomSheetDialogFragments;
 using NordeRo.GlobalBooker.Interfaces;
@@ -165,8 +166,8 @@ namespace NordeRo.GlobalBooker.Fragments
                                         var title = this.Resources.GetString(Resource.String.car_type);
                                         var message = string.Format(this.Resources.GetString(Resource.String.default_car_type_not_in_area), customerDefaultCarType?.Name, defaultCarType?.Name);
                                         var dialogFragment = new LORRIRIAAlertDialogWithTwoButtons(title, message, this.Resources.GetString(Resource.String.ok), this.Resources.GetString(Resource.String.ok_and_update_default),
-                                                                                              onPositiveButtonClicked: () => { },
-                                                                                              onNegativeButtonClicked: () =>
+                                                                                              firstCallbackAction: () => { },
+                                                                                              secondCallbackAction: () =>
                                                                                               {
                                                                                                   // The defaults are cloned so that the cached
                                                                                                   // customerDefault is not changed before
@@ -186,7 +187,7 @@ namespace NordeRo.GlobalBooker.Fragments
                                 // The fleet and car type must be set before payment is picked,
                                 // because the fleet settings below are matched by defaultFleet's
                                 // identifier.
-                                SetBookingFleetAndCarType(defaultFleet, defaultCarType, setButtonActive: false);
+                                SetBookingFleetAndCarType(defaultFleet, defaultCarType, checkPaymentType: false);
 
                                 var fleetSettings = _serviceDetails?.FleetSettings?.FirstOrDefault(fs => string.CompareOrdinal(fs.Identifier, defaultFleet?.Identifier) == 0);
 

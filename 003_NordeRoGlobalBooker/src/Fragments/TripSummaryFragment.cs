@@ -152,7 +152,7 @@ namespace NordeRo.GlobalBooker.Fragments
 
             _rvBookingDetails = root.FindViewById<RecyclerView>(Resource.Id.rvBookingDetails);
 
-            _bookingDetailsListAdapter = new BookingDetailsListAdapter(_bookingItemTypes, CallingFragment);
+            _bookingDetailsListAdapter = new BookingDetailsListAdapter(_bookingItemTypes, CallingFragment, null);
 
             var layoutManager = new LinearLayoutManager(Activity, LinearLayoutManager.Vertical, false);
 

@@ -262,6 +262,7 @@ namespace NordeRo.GlobalBooker.Models
                             }
 
                             LoginSessionToken = responseData.SessionToken?.Clone() as string;
+                            LoginState = LoginState.InRegistration;
 
                             paymentGatewaySettings = responseData.DefaultPaymentGatewaySettings?.Clone() as PaymentGatewaySettings;
                             paymentTypes = responseData?.PaymentMethods;

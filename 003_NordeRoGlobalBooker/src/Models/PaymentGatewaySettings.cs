@@ -14,6 +14,17 @@ namespace NordeRo.GlobalBooker.Models
 
         public bool IsActive { get; set; }
 
+        /// <summary>
+        /// Where and as whom the app reaches the gateway to tokenise a card.
+        /// </summary>
+        public string URL { get; set; }
+
+        public string UserName { get; set; }
+
+        public string Password { get; set; }
+
+        public string MerchantNumber { get; set; }
+
         public object Clone()
         {
             return MemberwiseClone();

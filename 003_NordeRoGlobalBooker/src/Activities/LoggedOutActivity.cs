@@ -1,0 +1,246 @@
+using Android.App;
+using Android.Content;
+using Android.Content.PM;
+using Android.OS;
+using Android.Views;
+using Android.Widget;
+using AndroidX.AppCompat.App;
+using NordeRo.GlobalBooker.Fragments.BottomSheetDialogFragments;
+using NordeRo.GlobalBooker.Fragments.DialogFragments;
+using NordeRo.GlobalBooker.Managers;
+using NordeRo.GlobalBooker.Models;
+
+namespace NordeRo.GlobalBooker.Activities
+{
+    /// <summary>
+    /// The screen of a customer who is not logged in: the login form, the sign-up form, and the
+    /// verification of a new account. A successful login opens the home screen.
+    /// </summary>
+    [Activity(Label = "", Theme = "@style/AppTheme",
+        ScreenOrientation = ScreenOrientation.Portrait)]
+    public class LoggedOutActivity : AppCompatActivity
+    {
+        LinearLayout _llLogin, _llSignUp, _llVerification;
+        EditText _txtLoginEmail, _txtLoginPassword;
+        EditText _txtFirstName, _txtLastName, _txtSignUpEmail, _txtContactNumber, _txtSignUpPassword, _txtPasswordConfirm, _txtPromoCode;
+        EditText _txtVerificationCode;
+        TextView _lblVerification;
+        ProgressBar _progressBar;
+
+        /// <summary>
+        /// The credentials of the account being verified, used to log in once it is verified.
+        /// </summary>
+        string _email, _password;
+
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            SetContentView(Resource.Layout.LoggedOutActivity);
+
+            _llLogin = FindViewById<LinearLayout>(Resource.Id.llLogin);
+            _llSignUp = FindViewById<LinearLayout>(Resource.Id.llSignUp);
+            _llVerification = FindViewById<LinearLayout>(Resource.Id.llVerification);
+            _progressBar = FindViewById<ProgressBar>(Resource.Id.progressBar);
+
+            _txtLoginEmail = FindViewById<EditText>(Resource.Id.txtLoginEmail);
+            _txtLoginEmail.Text = GlobalBookerModel.Instance.Customer?.Email;
+            _txtLoginPassword = FindViewById<EditText>(Resource.Id.txtLoginPassword);
+            FindViewById<Button>(Resource.Id.btnLogin).Click += (sender, args) => Login(_txtLoginEmail.Text.Trim(), _txtLoginPassword.Text);
+            FindViewById<TextView>(Resource.Id.btnForgotPassword).Click += (sender, args) => ForgotPassword();
+            FindViewById<TextView>(Resource.Id.btnShowSignUp).Click += (sender, args) => ShowPanel(_llSignUp);
+
+            // Facebook login needs the Facebook SDK, which the app does not carry; the button shows
+            // only where the configuration turns Facebook login on.
+            FindViewById<Button>(Resource.Id.btnFacebookLogin).Visibility =
+                GlobalBookerModel.Instance.AppConfiguration?.FacebookLoginEnabled == true ? ViewStates.Visible : ViewStates.Gone;
+
+            _txtFirstName = FindViewById<EditText>(Resource.Id.txtFirstName);
+            _txtLastName = FindViewById<EditText>(Resource.Id.txtLastName);
+            _txtSignUpEmail = FindViewById<EditText>(Resource.Id.txtSignUpEmail);
+            _txtContactNumber = FindViewById<EditText>(Resource.Id.txtContactNumber);
+            _txtSignUpPassword = FindViewById<EditText>(Resource.Id.txtSignUpPassword);
+            _txtPasswordConfirm = FindViewById<EditText>(Resource.Id.txtPasswordConfirm);
+            _txtPromoCode = FindViewById<EditText>(Resource.Id.txtPromoCode);
+            FindViewById<Button>(Resource.Id.btnSignUp).Click += (sender, args) => SignUp();
+            FindViewById<TextView>(Resource.Id.btnShowLogin).Click += (sender, args) => ShowPanel(_llLogin);
+
+            _lblVerification = FindViewById<TextView>(Resource.Id.lblVerification);
+            _txtVerificationCode = FindViewById<EditText>(Resource.Id.txtVerificationCode);
+            FindViewById<Button>(Resource.Id.btnVerify).Click += (sender, args) => Verify();
+            FindViewById<TextView>(Resource.Id.btnVerificationOptions).Click += (sender, args) =>
+                new RegistrationVerificationBottomSheetDialogFragment(ResendVerification, CancelRegistration).Show(SupportFragmentManager, "Verification Options");
+        }
+
+        void ShowPanel(LinearLayout panel)
+        {
+            _llLogin.Visibility = panel == _llLogin ? ViewStates.Visible : ViewStates.Gone;
+            _llSignUp.Visibility = panel == _llSignUp ? ViewStates.Visible : ViewStates.Gone;
+            _llVerification.Visibility = panel == _llVerification ? ViewStates.Visible : ViewStates.Gone;
+        }
+
+        void ShowAlert(int titleId, string message)
+        {
+            new LORRIRIAAlertDialogFragment(GetString(titleId), message).Show(SupportFragmentManager, "Logged Out Alert");
+        }
+
+        void Login(string email, string password)
+        {
+            if (string.IsNullOrWhiteSpace(email) || string.IsNullOrWhiteSpace(password))
+            {
+                ShowAlert(Resource.String.unable_to_login, GetString(Resource.String.enter_email_and_password));
+                return;
+            }
+            _progressBar.Visibility = ViewStates.Visible;
+            GlobalBookerModel.Instance.EmailLogin(email, password, false, false, (loginState, message) => RunOnUiThread(() =>
+            {
+                _progressBar.Visibility = ViewStates.Gone;
+                switch (loginState)
+                {
+                    case LoginState.LoggedIn:
+                        StartActivity(new Intent(this, typeof(HomeActivity)));
+                        Finish();
+                        break;
+                    case LoginState.InRegistration:
+                        // An account that is not verified yet goes on to its verification.
+                        ShowVerification(email, password, null);
+                        break;
+                    default:
+                        ShowAlert(Resource.String.unable_to_login, message);
+                        break;
+                }
+            }));
+        }
+
+        void ForgotPassword()
+        {
+            var email = _txtLoginEmail.Text.Trim();
+            if (string.IsNullOrWhiteSpace(email))
+            {
+                ShowAlert(Resource.String.forgotten_password, GetString(Resource.String.enter_email));
+                return;
+            }
+            new ForgotPasswordDialog(() =>
+            {
+                _progressBar.Visibility = ViewStates.Visible;
+                GlobalBookerModel.Instance.SendForgottenPasswordEmail(email, (success, message) => RunOnUiThread(() =>
+                {
+                    _progressBar.Visibility = ViewStates.Gone;
+                    ShowAlert(Resource.String.forgotten_password, success ? GetString(Resource.String.password_email_sent) : message);
+                }));
+            }, email, string.Format(GetString(Resource.String.forgotten_password_description), email)).Show(SupportFragmentManager, "Forgot Password");
+        }
+
+        void SignUp()
+        {
+            var validation = ValidationManager.Instance;
+            var firstName = _txtFirstName.Text.Trim();
+            var lastName = _txtLastName.Text.Trim();
+            var email = _txtSignUpEmail.Text.Trim();
+            var contactNumber = _txtContactNumber.Text.Trim();
+            var password = _txtSignUpPassword.Text;
+
+            // The first failed check is shown, in the order of the form, with the profile screen's
+            // limits.
+            int? error = null;
+            if (validation.IsValueTooLong(firstName, 30)) error = Resource.String.long_first_name;
+            else if (!validation.IsNameValid(firstName)) error = Resource.String.invalid_first_name;
+            else if (validation.IsValueTooLong(lastName, 30)) error = Resource.String.long_last_name;
+            else if (!validation.IsNameValid(lastName)) error = Resource.String.invalid_last_name;
+            else if (string.IsNullOrWhiteSpace(email)) error = Resource.String.enter_email;
+            else if (validation.IsValueTooLong(contactNumber, 20)) error = Resource.String.long_contact_number;
+            else if (!validation.IsMobileNumberValid(contactNumber)) error = Resource.String.invalid_contact_number;
+            else if (!validation.IsPasswordValid(password)) error = Resource.String.short_password;
+            else if (!validation.IsPasswordMatch(password, _txtPasswordConfirm.Text)) error = Resource.String.password_do_not_match;
+            if (error != null)
+            {
+                ShowAlert(Resource.String.invalid_profile_details, GetString(error.Value));
+                return;
+            }
+
+            var customerDetails = new CustomerDetailsMain
+            {
+                Email = email,
+                FirstName = firstName,
+                LastName = lastName,
+                ContactNumber = contactNumber
+            };
+            _progressBar.Visibility = ViewStates.Visible;
+            GlobalBookerModel.Instance.RegisterCustomer(customerDetails, password, _txtPromoCode.Text.Trim(),
+                (success, message, customer, doVerify, verificationText, gatewaySettings, paymentTypes, updatePaymentMethod) => RunOnUiThread(() =>
+                {
+                    _progressBar.Visibility = ViewStates.Gone;
+                    if (!success)
+                    {
+                        ShowAlert(Resource.String.sign_up, message);
+                    }
+                    else if (doVerify)
+                    {
+                        ShowVerification(email, password, message);
+                    }
+                    else
+                    {
+                        Login(email, password);
+                    }
+                }));
+        }
+
+        void ShowVerification(string email, string password, string message)
+        {
+            _email = email;
+            _password = password;
+            _lblVerification.Text = string.IsNullOrWhiteSpace(message) ? string.Format(GetString(Resource.String.verification_sent), email) : message;
+            _txtVerificationCode.Text = null;
+            ShowPanel(_llVerification);
+        }
+
+        void Verify()
+        {
+            _progressBar.Visibility = ViewStates.Visible;
+            GlobalBookerModel.Instance.VerifyCustomer(_email, VerificationType.Email, _txtVerificationCode.Text.Trim(), (customer, message) => RunOnUiThread(() =>
+            {
+                _progressBar.Visibility = ViewStates.Gone;
+                if (customer?.IsVerified == true)
+                {
+                    Login(_email, _password);
+                }
+                else
+                {
+                    ShowAlert(Resource.String.verification, message);
+                }
+            }));
+        }
+
+        void ResendVerification()
+        {
+            GlobalBookerModel.Instance.ResendVerification(_email, VerificationType.Email, (success, message) => RunOnUiThread(() =>
+                ShowAlert(Resource.String.verification, success ? string.Format(GetString(Resource.String.verification_sent), _email) : message)));
+        }
+
+        void CancelRegistration()
+        {
+            GlobalBookerModel.Instance.CancelRegistration(_email, GlobalBookerModel.Instance.Customer?.CustomerID, success => RunOnUiThread(() =>
+            {
+                if (success)
+                {
+                    ShowPanel(_llLogin);
+                }
+                else
+                {
+                    ShowAlert(Resource.String.cancel_registration, GetString(Resource.String.please_retry_again));
+                }
+            }));
+        }
+
+        public override void OnBackPressed()
+        {
+            // Back leaves the sign-up and verification forms for the login form, and closes the
+            // app from there.
+            if (_llLogin.Visibility != ViewStates.Visible)
+            {
+                ShowPanel(_llLogin);
+                return;
+            }
+            base.OnBackPressed();
+        }
+    }
+}
