@@ -473,7 +473,7 @@ namespace Android.App
 					foreach (var dialog in Dialogs.Where(d => d.Owner == top).Select(d => d.Dialog))
 					{
 						bool titled = !string.IsNullOrEmpty(dialog.Title) && !dialog.Window.Features.HasFlag(WindowFeatures.NoTitle);
-						screen.Append($"{dialog.Kind}{(titled ? $" \"{dialog.Title}\"" : "")}\n");
+						screen.Append($"{dialog.Kind}{(titled ? $" \"{dialog.Title}\"" : "")}{(dialog.Cancelable ? "" : " (back does nothing)")}\n");
 						if (dialog.ContentView != null)
 						{
 							screen.Append(Indent(ViewDriver.Describe(dialog.ContentView), 1));

@@ -13,7 +13,6 @@ namespace Android.App
 	/// </summary>
 	public class Dialog : Java.Lang.Object, IDialogInterface
 	{
-		private bool _cancelable = true;
 		private bool _created;
 
 		public Dialog(Context context)
@@ -31,7 +30,8 @@ namespace Android.App
 
 		internal View ContentView { get; private set; }
 
-		internal bool CanceledOnTouchOutside { get; private set; } = true;
+		/// <summary>Whether back cancels it.</summary>
+		internal bool Cancelable { get; private set; } = true;
 
 		/// <summary>What a DialogFragment hears of this dialog going.</summary>
 		internal Action<Dialog> Dismissed;
@@ -49,12 +49,12 @@ namespace Android.App
 
 		public void SetCancelable(bool flag)
 		{
-			_cancelable = flag;
+			Cancelable = flag;
 		}
 
+		/// <summary>The stand-in phone has no touch outside a dialog.</summary>
 		public void SetCanceledOnTouchOutside(bool cancel)
 		{
-			CanceledOnTouchOutside = cancel;
 		}
 
 		public void SetContentView(View view)
@@ -104,10 +104,10 @@ namespace Android.App
 			}
 		}
 
-		/// <summary>Back (or an outside touch) on the dialog: cancels it if it is cancelable.</summary>
+		/// <summary>Back on the dialog: cancels it if it is cancelable.</summary>
 		internal void OnBackPressed()
 		{
-			if (_cancelable)
+			if (Cancelable)
 			{
 				Dismiss();
 			}
