@@ -30,6 +30,7 @@ namespace NordeRo.GlobalBooker.Activities
     public class HomeActivity : AppCompatActivity
     {
         const int RcLocationPermission = 1001;
+        const int RcContactsPermission = 1002;
 
         /// <summary>
         /// Raised when the booking on the map is to be started afresh.
@@ -45,6 +46,7 @@ namespace NordeRo.GlobalBooker.Activities
         LinearLayout _llRidePay;
         FusedLocationProviderClient _fusedLocationClient;
         HomeLocationCallback _locationCallback;
+        TrackingDetailsFragment _trackingDetailsFragment;
 
         protected override void OnCreate(Bundle savedInstanceState)
         {
@@ -52,17 +54,17 @@ namespace NordeRo.GlobalBooker.Activities
             SetContentView(Resource.Layout.HomeActivity);
 
             _llRidePay = FindViewById<LinearLayout>(Resource.Id.llRidePay);
-            FindViewById<Button>(Resource.Id.btnRidePay).Click += (sender, args) => OpenMenuScreen(MenuActivity.Screen.RidePay);
+            FindViewById<Button>(Resource.Id.btnRidePay).Click += (sender, args) => OpenMenuScreen(new RidePayFragment());
 
             var configuration = GlobalBookerModel.Instance.AppConfiguration;
             _llMenu = FindViewById<LinearLayout>(Resource.Id.llMenu);
             AddMenuItem(Resource.Id.menuBookATaxi, () => OnClearBooking?.Invoke(this, EventArgs.Empty));
             AddMenuItem(Resource.Id.menuBookings, () => StartActivity(new Intent(this, typeof(BookingsActivity))));
             AddMenuItem(Resource.Id.menuFavourites, () => StartActivity(new Intent(this, typeof(FavouritesActivity))));
-            AddMenuItem(Resource.Id.menuProfile, () => OpenMenuScreen(MenuActivity.Screen.Profile));
-            AddMenuItem(Resource.Id.menuSettings, () => OpenMenuScreen(MenuActivity.Screen.Settings));
-            AddMenuItem(Resource.Id.menuPromoCodes, () => OpenMenuScreen(MenuActivity.Screen.PromoCodes), configuration?.PromocodeEnabled == true);
-            AddMenuItem(Resource.Id.menuTrackMyTaxi, () => OpenMenuScreen(MenuActivity.Screen.TrackMyTaxi), configuration?.TrackMyTaxiEnabled == true);
+            AddMenuItem(Resource.Id.menuProfile, () => OpenMenuScreen(new ProfileFragment()));
+            AddMenuItem(Resource.Id.menuSettings, () => OpenMenuScreen(new SettingsFragment()));
+            AddMenuItem(Resource.Id.menuPromoCodes, () => OpenMenuScreen(new PromoCodesFragment(null, null)), configuration?.PromocodeEnabled == true);
+            AddMenuItem(Resource.Id.menuTrackMyTaxi, () => OpenTrackMyTaxi(), configuration?.TrackMyTaxiEnabled == true);
             AddMenuItem(Resource.Id.menuAbout, () => StartActivity(new Intent(this, typeof(AboutActivity))));
             AddMenuItem(Resource.Id.menuShare, ShareApp);
             AddMenuItem(Resource.Id.menuLogout, () => new LogoutConfirmationBottomSheetFragment(Logout).Show(SupportFragmentManager, "Logout Confirmation"));
@@ -108,6 +110,10 @@ namespace NordeRo.GlobalBooker.Activities
 
         public override void OnRequestPermissionsResult(int requestCode, string[] permissions, Permission[] grantResults)
         {
+            if (requestCode == RcContactsPermission && grantResults.Length == 1 && grantResults[0] == Permission.Granted)
+            {
+                _trackingDetailsFragment?.GetContacts(true);
+            }
             if (requestCode == RcLocationPermission)
             {
                 if (grantResults.Length == 1 && grantResults[0] == Permission.Granted)
@@ -189,11 +195,30 @@ namespace NordeRo.GlobalBooker.Activities
             };
         }
 
-        void OpenMenuScreen(MenuActivity.Screen screen)
+        /// <summary>
+        /// The menu's screens are laid over the home screen in frameContainer.
+        /// </summary>
+        void OpenMenuScreen(AndroidX.Fragment.App.Fragment fragment)
         {
-            var intent = new Intent(this, typeof(MenuActivity));
-            intent.PutExtra(MenuActivity.ScreenExtra, (int)screen);
-            StartActivity(intent);
+            FragmentsManager.Instance.AddFragment(this, Resource.Id.frameContainer, fragment, true);
+        }
+
+        /// <summary>
+        /// The tracker screen names its contacts from the phone's contacts, once it may read them.
+        /// </summary>
+        void OpenTrackMyTaxi()
+        {
+            var permissionGranted = CheckSelfPermission(Manifest.Permission.ReadContacts) == Permission.Granted;
+            _trackingDetailsFragment = new TrackingDetailsFragment(GlobalBookerModel.Instance.TrackMyTaxiContacts?.Contacts ?? new System.Collections.Generic.List<TrackMyTaxiData>(), true, permissionGranted, null);
+            OpenMenuScreen(_trackingDetailsFragment);
+            if (permissionGranted)
+            {
+                _trackingDetailsFragment.GetContacts(true);
+            }
+            else
+            {
+                RequestPermissions(new[] { Manifest.Permission.ReadContacts }, RcContactsPermission);
+            }
         }
 
         void ShareApp()
@@ -246,6 +271,13 @@ namespace NordeRo.GlobalBooker.Activities
             {
                 currentFragment.OnBackButtonClick();
                 SupportFragmentManager.ExecutePendingTransactions();
+                return;
+            }
+
+            // Any other screen laid over the home screen closes back to what is below it.
+            if (FragmentsManager.Instance.BackStackCount(this) > 1)
+            {
+                FragmentsManager.Instance.RemoveFragment(this, SupportFragmentManager.FindFragmentById(Resource.Id.frameContainer));
                 return;
             }
 

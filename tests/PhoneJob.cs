@@ -1,0 +1,54 @@
+using System;
+using System.IO;
+using Device;
+using GlobalBooker.Server;
+using Xunit;
+
+namespace GlobalBooker.Tests
+{
+	/// <summary>
+	/// A job driven as a user would: the branded app on the stand-in phone, against the replacement
+	/// server that the "app" collection starts in this process.
+	/// </summary>
+	[Collection("app")]
+	public abstract class PhoneJob : IDisposable
+	{
+		private Phone _phone;
+
+		protected PhoneJob(App app)
+		{
+			Server = app.Server;
+		}
+
+		protected BookingServer Server { get; }
+
+		protected Phone Phone => _phone;
+
+		/// <summary>Starts the app on a new phone and accepts the first start's disclaimer.</summary>
+		protected Phone Start(string app = "001_EldeNo")
+		{
+			_phone = Phone.Launch(app, Path.Combine(Path.GetTempPath(), "globalbooker-tests", Guid.NewGuid().ToString("N")));
+			if (_phone.Screen().Contains("alert \"Disclaimer\""))
+			{
+				_phone.Tap("OK");
+			}
+			return _phone;
+		}
+
+		/// <summary>Starts the app and logs in through the login form.</summary>
+		protected Phone LogIn(string email = "ann@example.com", string password = "secret1", string app = "001_EldeNo")
+		{
+			Start(app);
+			_phone.Type("txtLoginEmail", email);
+			_phone.Type("txtLoginPassword", password);
+			_phone.Tap("btnLogin");
+			if (_phone.Screen().Contains("alert \"Disclaimer\""))
+			{
+				_phone.Tap("OK");
+			}
+			return _phone;
+		}
+
+		public void Dispose() => _phone?.Quit();
+	}
+}
