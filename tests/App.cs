@@ -10,14 +10,14 @@ using Xunit;
 namespace GlobalBooker.Tests
 {
 	/// <summary>
-	/// The replacement server, and the EldeNo app started in this test process as Android would, so
+	/// The replacement server (on the port that the run settings' proxy names), and the EldeNo app started in this test process as Android would, so
 	/// that tests reach the app's own classes directly; work runs on the app's main thread.
 	/// </summary>
 	public sealed class App : IDisposable
 	{
 		public App()
 		{
-			Server = BookingServer.Start(log: ServerLog);
+			Server = BookingServer.Start(new Uri(Environment.GetEnvironmentVariable("HTTPS_PROXY") ?? "http://127.0.0.1:18480").Port, log: ServerLog);
 			DataRoot = Path.Combine(Path.GetTempPath(), "globalbooker-tests", Guid.NewGuid().ToString("N"));
 			ActivityThread.Main(Assembly.Load("EldeNo"), ManifestOf("001_EldeNo"), DataRoot);
 			Idle();
