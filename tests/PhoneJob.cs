@@ -18,6 +18,8 @@ namespace GlobalBooker.Tests
 		protected PhoneJob(App app)
 		{
 			Server = app.Server;
+			// Each job starts on the seeded state: cars free, no bookings left by another job.
+			Server.State.Reset();
 		}
 
 		protected BookingServer Server { get; }

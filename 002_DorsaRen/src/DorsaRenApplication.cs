@@ -30,7 +30,7 @@ namespace DorsaRen
             // Degrees, with north and east positive: 51.045 N, 114.06 W.
             __newStartupConfig.CityCentreLatitude = 51.045;
             __newStartupConfig.CityCentreLongitude = -114.06;
-            __newStartupConfig.HomeGeocodeServiceClass = "LORRIRIAGeoCodeAddressService";
+            __newStartupConfig.HomeGeocodeServiceClass = "NordeRo.GlobalBooker.Networking.GeocodeService.LORRIRIA.LORRIRIAGeocodeAddressService";
             __newStartupConfig.HomeSystemID = "CCC";
             __newStartupConfig.NearestPlacesServiceClass = "FourSquareNearestPlacesService";
             __newStartupConfig.RoamingGeocodeServiceClass = "GoogleGeocodeAddressService";

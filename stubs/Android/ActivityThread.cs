@@ -381,6 +381,9 @@ namespace Android.App
 		/// <summary>The device's location: handed to the app's location callbacks.</summary>
 		public static void Location(double latitude, double longitude) => FusedLocationProviderClient.DeviceSetLocation(latitude, longitude);
 
+		/// <summary>The Facebook account signed in on the phone, which Facebook's sign-in hands to the app; no id: none.</summary>
+		public static void Facebook(string id, string firstName, string lastName) => Xamarin.Facebook.Login.LoginManager.DeviceSetProfile(id, firstName, lastName);
+
 		/// <summary>Drags the shown map so its centre comes to the point.</summary>
 		public static void Map(double latitude, double longitude)
 		{
@@ -390,13 +393,19 @@ namespace Android.App
 			}
 		}
 
-		/// <summary>A push with these data entries, delivered to the app's messaging service (the [Service] filtering com.google.firebase.MESSAGING_EVENT) on the main thread.</summary>
+		/// <summary>
+		/// A push with these data entries, delivered to the app's messaging service (the [Service] filtering
+		/// com.google.firebase.MESSAGING_EVENT) on the main thread. FCM reserves the key "notification":
+		/// here it carries the body of the push's notification part.
+		/// </summary>
 		public static void Push(IDictionary<string, string> data)
 		{
+			var entries = new Dictionary<string, string>(data);
+			entries.Remove("notification", out var body);
 			var service = ProcessTypes().FirstOrDefault(t => t.IsDefined(typeof(ServiceAttribute), false) && typeof(FirebaseMessagingService).IsAssignableFrom(t)
 				&& t.GetCustomAttributes<IntentFilterAttribute>().Any(f => f.Actions.Contains("com.google.firebase.MESSAGING_EVENT")))
 				?? throw new InvalidOperationException("the app has no messaging service");
-			var message = new RemoteMessage(null, new Dictionary<string, string>(data), null);
+			var message = new RemoteMessage(null, entries, body);
 			new Handler(Looper.MainLooper).Post(() => ((FirebaseMessagingService)Activator.CreateInstance(service)).OnMessageReceived(message));
 		}
 
@@ -407,10 +416,28 @@ namespace Android.App
 			{
 				throw new InvalidOperationException($"no notification {id}");
 			}
+			if (notification.AutoCancel)
+			{
+				NotificationManager.Instance.Cancel(id);
+			}
 			if (notification.ContentIntent != null)
 			{
 				Launch(notification.ContentIntent.Intent);
 			}
+		});
+
+		/// <summary>
+		/// The user opens a link (from a text message, say): Android starts the app's activity whose
+		/// intent filter takes VIEW for the link's scheme, host and path, with the link as its data.
+		/// </summary>
+		public static void Open(string url) => Drive(() =>
+		{
+			var link = new System.Uri(url);
+			var activity = ProcessTypes().FirstOrDefault(t => typeof(Activity).IsAssignableFrom(t) && t.GetCustomAttributes<IntentFilterAttribute>().Any(f =>
+				f.Actions.Contains(Intent.ActionView) && f.DataScheme == link.Scheme && (f.DataHost == null || f.DataHost == link.Host)
+				&& (f.DataPathPrefix == null || link.AbsolutePath.StartsWith(f.DataPathPrefix, StringComparison.Ordinal))))
+				?? throw new InvalidOperationException($"no activity of the app opens {url}");
+			Launch(new Intent(Intent.ActionView, Android.Net.Uri.Parse(url), activity));
 		});
 
 		/// <summary>The device denies this permission (android.permission.X, or X) from now on.</summary>
@@ -490,7 +517,9 @@ namespace Android.App
 				}
 				foreach (var intent in SentIntents)
 				{
-					screen.Append($"sent: {intent.Action} {intent.Data}\n");
+					// A chooser shows the text that its intent shares.
+					var shared = (intent.Extras.TryGetValue(Intent.ExtraIntent, out var target) ? target as Intent : intent)?.GetStringExtra(Intent.ExtraText);
+					screen.Append($"sent: {intent.Action} {intent.Data}{(shared == null ? "" : $" text \"{shared}\"")}\n");
 				}
 				return screen.ToString();
 			}));

@@ -85,6 +85,13 @@ namespace Android.App
 		{
 		}
 
+		/// <summary>The result of a screen this one started for a result (e.g. Facebook's sign-in).</summary>
+		protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data)
+		{
+		}
+
+		internal void DispatchActivityResult(int requestCode, Result resultCode, Intent data) => OnActivityResult(requestCode, resultCode, data);
+
 		/// <summary>Inflates the layout as this screen's content.</summary>
 		public void SetContentView(int layoutResID)
 		{
@@ -194,6 +201,13 @@ namespace Android.App
 
 			public int ItemId { get; }
 		}
+	}
+
+	/// <summary>An activity's result code.</summary>
+	public enum Result
+	{
+		Canceled = 0,
+		Ok = -1
 	}
 
 	/// <summary>How far a fragment has come in its lifecycle; its activity's state bounds it.</summary>

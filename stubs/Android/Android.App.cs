@@ -26,6 +26,15 @@ namespace Android.App
 		}
 
 		public string[] Actions { get; }
+
+		public string[] Categories { get; set; }
+
+		/// <summary>With DataHost and DataPathPrefix: the links (VIEW intents) the activity takes.</summary>
+		public string DataScheme { get; set; }
+
+		public string DataHost { get; set; }
+
+		public string DataPathPrefix { get; set; }
 	}
 
 	/// <summary>The app's process-wide context; the phone creates it before anything else.</summary>
@@ -150,6 +159,15 @@ namespace Android.App
 				_shown[id] = notification;
 			}
 			Log.Info("NotificationManager", $"notify {id}: {notification.Title}: {notification.Text}");
+		}
+
+		/// <summary>Takes the notification away, as a tap does to one built with SetAutoCancel(true).</summary>
+		internal void Cancel(int id)
+		{
+			lock (_shown)
+			{
+				_shown.Remove(id);
+			}
 		}
 	}
 }

@@ -69,7 +69,10 @@ namespace Android.Content
 		public const string ActionView = "android.intent.action.VIEW";
 		public const string ActionSend = "android.intent.action.SEND";
 		public const string ActionChooser = "android.intent.action.CHOOSER";
+		public const string CategoryDefault = "android.intent.category.DEFAULT";
+		public const string CategoryBrowsable = "android.intent.category.BROWSABLE";
 		public const string ExtraText = "android.intent.extra.TEXT";
+		public const string ExtraSubject = "android.intent.extra.SUBJECT";
 		public const string ExtraIntent = "android.intent.extra.INTENT";
 		public const string ExtraTitle = "android.intent.extra.TITLE";
 
@@ -87,6 +90,14 @@ namespace Android.Content
 		public Intent(Context packageContext, Type type)
 		{
 			Component = type;
+		}
+
+		/// <summary>The intent Android resolves to the activity that takes it.</summary>
+		internal Intent(string action, Android.Net.Uri uri, Type component)
+		{
+			Action = action;
+			Data = uri;
+			Component = component;
 		}
 
 		public string Action { get; }

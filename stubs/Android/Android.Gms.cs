@@ -237,7 +237,8 @@ namespace Android.Gms.Maps
 			var mapView = new FrameLayout(context);
 			var controls = new RelativeLayout(context);
 			var zoomControls = new View(context) { Id = 1 };
-			var myLocationButton = new ImageView(context) { Id = 2 };
+			var myLocationButton = new ImageView(context) { Id = 2, DriverName = "myLocationButton" };
+			myLocationButton.Click += (sender, args) => GoogleMap.DeviceTapMyLocationButton();
 			var buttonParams = new RelativeLayout.LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent);
 			buttonParams.AddRule(LayoutRules.AlignParentTop, -1);
 			myLocationButton.LayoutParameters = buttonParams;

@@ -12,6 +12,21 @@ namespace Android.Net
 
 		public static Uri Parse(string uriString) => new Uri(uriString);
 
+		/// <summary>The first value of the query's parameter, decoded; null when there is none.</summary>
+		public string GetQueryParameter(string key)
+		{
+			var query = System.Uri.TryCreate(_text, System.UriKind.Absolute, out var uri) ? uri.Query.TrimStart('?') : "";
+			foreach (var pair in query.Split('&', System.StringSplitOptions.RemoveEmptyEntries))
+			{
+				var parts = pair.Split('=', 2);
+				if (System.Uri.UnescapeDataString(parts[0]) == key)
+				{
+					return parts.Length > 1 ? System.Uri.UnescapeDataString(parts[1].Replace('+', ' ')) : "";
+				}
+			}
+			return null;
+		}
+
 		public override string ToString() => _text;
 	}
 }

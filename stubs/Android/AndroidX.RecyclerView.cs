@@ -45,6 +45,8 @@ namespace AndroidX.RecyclerView.Widget
 		public void SetAdapter(Adapter adapter)
 		{
 			_adapter?.Observers.Remove(this);
+			// The old adapter's holders go with it, as a new adapter's view types mean other rows.
+			ItemRangeRemovedNow(0);
 			RemoveAllViews();
 			_adapter = adapter;
 			_adapter?.Observers.Add(this);

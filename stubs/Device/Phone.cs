@@ -161,14 +161,20 @@ namespace Device
 		/// <summary>The device's location, handed to the app's location callbacks.</summary>
 		public bool Location(double latitude, double longitude) => Act("Location", latitude, longitude);
 
+		/// <summary>The Facebook account on the phone, which the app's Facebook sign-in gets; a null id: none (the sign-in is cancelled).</summary>
+		public void Facebook(string id, string firstName = null, string lastName = null) => _process.Call("Facebook", id, firstName, lastName);
+
 		/// <summary>Drags the shown map so that its centre comes to the point.</summary>
 		public bool Map(double latitude, double longitude) => Act("Map", latitude, longitude);
 
-		/// <summary>A push with these data entries, to the app's messaging service.</summary>
+		/// <summary>A push with these data entries, to the app's messaging service; the key "notification" carries the body of its notification part.</summary>
 		public bool Push(IDictionary<string, string> data) => Act("Push", data);
 
 		/// <summary>Taps notification <paramref name="id"/> (as the screen lists it).</summary>
 		public bool TapNotification(int id) => Act("TapNotification", id);
+
+		/// <summary>Opens a link (say, from a text message) in the app whose activity takes it.</summary>
+		public bool Open(string url) => Act("Open", url);
 
 		/// <summary>Denies the permission (READ_CONTACTS or android.permission.READ_CONTACTS) from now on, also after a restart.</summary>
 		public void Deny(string permission)

@@ -87,6 +87,10 @@ namespace Device
 				case "location":
 					Done(phone.Location(Number(args[0]), Number(args[1])));
 					break;
+				case "facebook":
+					phone.Facebook(args.Length > 0 ? args[0] : null, args.Length > 1 ? args[1] : null, args.Length > 2 ? string.Join(' ', args[2..]) : null);
+					Console.WriteLine("ok");
+					break;
 				case "map":
 					Done(phone.Map(Number(args[0]), Number(args[1])));
 					break;
@@ -95,6 +99,9 @@ namespace Device
 					break;
 				case "notification":
 					Done(phone.TapNotification(int.Parse(rest, CultureInfo.InvariantCulture)));
+					break;
+				case "open":
+					Done(phone.Open(rest));
 					break;
 				case "deny":
 					phone.Deny(rest);

@@ -286,6 +286,7 @@ namespace GlobalBooker.Server
 			{
 				reply[name] = account[name];
 			}
+			reply["CostCentres"] = account["CostCentres"]?.DeepClone() ?? new JArray();
 			return reply;
 		}
 
@@ -332,7 +333,9 @@ namespace GlobalBooker.Server
 			var promo = Str(data, "PromoCode");
 			if (!string.IsNullOrWhiteSpace(promo))
 			{
-				var p = FindPromo(c, promo) ?? throw new ApiError("This promo code is not valid.");
+				// A promotion picked from the current list comes by its identifier (the app's list has no code).
+				var p = FindPromo(c, promo) ?? c.System["Promotions"].Cast<JObject>().FirstOrDefault(x => (string)x["Identifier"] == promo.Trim())
+					?? throw new ApiError("This promo code is not valid.");
 				if (c.Customer.UsedPromoCodes.Contains((string)p["PromotionCode"]))
 				{
 					throw new ApiError("You have already used this promo code.");
@@ -520,10 +523,18 @@ namespace GlobalBooker.Server
 			{
 				throw new ApiError("Please add a mobile number to split the fare with.");
 			}
-			foreach (var mobile in mobiles.Where(m => b.Splits.All(s => (string)s["Mobile"] != m)))
+			// A new mobile gets an invitation; one that declined gets it again, waiting for an answer anew.
+			foreach (var mobile in mobiles.Where(m => b.Splits.All(s => (string)s["Mobile"] != m || (string)s["RequestStatus"] == "Rejected")))
 			{
-				var split = new JObject { ["Token"] = Guid.NewGuid().ToString("N"), ["UserID"] = null, ["UserName"] = null, ["Mobile"] = mobile, ["RequestStatus"] = "Unknown", ["AuthorisedAmount"] = null };
-				b.Splits.Add(split);
+				var split = b.Splits.FirstOrDefault(s => (string)s["Mobile"] == mobile);
+				if (split == null)
+				{
+					split = new JObject { ["Token"] = Guid.NewGuid().ToString("N"), ["Mobile"] = mobile, ["AuthorisedAmount"] = null };
+					b.Splits.Add(split);
+				}
+				split["UserID"] = null;
+				split["UserName"] = null;
+				split["RequestStatus"] = "Unknown";
 				_s.Send($"sms to {mobile}: {c.Customer.FullName} asks you to split the fare of a taxi: {_s.Seed["BaseUrl"]}/split?token={split["Token"]}");
 			}
 			return StatusJson(b, c.Customer);
@@ -559,8 +570,9 @@ namespace GlobalBooker.Server
 		private JToken LiveTracking(Call c)
 		{
 			var b = Owned(c);
-			var contacts = (Prop(c.Data, "Contacts") ?? Prop(c.Data, "TrackingContacts")) as JArray ?? new JArray();
-			foreach (var mobile in Prop(c.Data, "Mobiles") as JArray ?? new JArray())
+			// The numbers sent join the booking's trackers (a full list sent replaces them).
+			var contacts = (Prop(c.Data, "Contacts") ?? Prop(c.Data, "TrackingContacts")) as JArray ?? new JArray(b.TrackingContacts.Select(x => x.DeepClone()));
+			foreach (var mobile in (Prop(c.Data, "Mobiles") as JArray ?? new JArray()).Where(m => contacts.All(x => Str(x, "Mobile") != (string)m)))
 			{
 				contacts.Add(new JObject { ["ID"] = _s.NextId(), ["Mobile"] = mobile, ["PIN"] = int.TryParse(Str(c.Data, "PIN"), out var pin) ? (int?)pin : null });
 			}
@@ -609,7 +621,7 @@ namespace GlobalBooker.Server
 			["Identifier"] = b.Identifier, ["IsRoaming"] = false, ["SystemID"] = b.SystemID, ["URLIdentifier"] = null, ["UserBookingReference"] = b.UserBookingReference
 		};
 
-		private static string StatusText(Booking b) => b.Status switch
+		internal static string StatusText(Booking b) => b.Status switch
 		{
 			"Pending" => "Looking for a taxi",
 			"Dispatched" => "Your booking has been sent to the taxis nearby",
@@ -853,6 +865,8 @@ namespace GlobalBooker.Server
 		{
 			if (!c.Customer.IsOpenAuthCustomer && c.Customer.Password != Str(c.Data, "Password"))
 			{
+				// The app shows the header's messages when a deletion is refused.
+				c.Messages.Add("The password is not correct.");
 				throw new ApiError("The password is not correct.");
 			}
 			_s.Customers.Remove(c.Customer);
@@ -974,7 +988,7 @@ namespace GlobalBooker.Server
 			o["ServiceSettings"] = DS(new JObject { ["BookingDestinationOptional"] = true, ["EstimateFareEnabled"] = true }, 1);
 			o["PaymentGateways"] = DS(new JArray(Gateway()), 1);
 			o["DefaultPaymentGateway"] = Gateway();
-			o["FleetSettings"] = DS(new JArray(c.System["Fleets"].Select(f => new JObject
+			o["FleetSettings"] = DS(new JArray(c.System["Fleets"].Where(f => f["Boundary"] == null || serviced && Inside((JArray)f["Boundary"], at.Value.lat, at.Value.lng)).Select(f => new JObject
 			{
 				["Name"] = f["Name"], ["Identifier"] = f["Identifier"], ["PreferredServiceEnabled"] = f["PreferredServiceEnabled"],
 				["PreferredServiceMessage"] = f["PreferredServiceMessage"], ["PreferredServiceMinimumFare"] = f["PreferredServiceMinimumFare"],
@@ -1027,7 +1041,7 @@ namespace GlobalBooker.Server
 		private JToken ReverseLookup(Call c)
 		{
 			var at = Point(Prop(c.Data, "GeoLocation") ?? Prop(c.Data, "Location")) ?? throw new ApiError("No location was sent.");
-			return new JObject { ["Address"] = Places.AddressJson(Places.Nearest(_s, c.SystemGroup, at.lat, at.lng)) };
+			return new JObject { ["Address"] = Places.AddressJson(Places.At(_s, c.SystemGroup, at.lat, at.lng)) };
 		}
 
 		private JToken AppLog(Call c)
@@ -1092,6 +1106,7 @@ namespace GlobalBooker.Server
 			var d = Obj(c.Data, "Customer") ?? c.Data;
 			var email = Str(d, "Email", "EmailAddress")?.Trim();
 			var password = Str(c.Data, "Password") ?? Str(d, "Password");
+			var oAuthUserId = Str(d, "OAuthProviderUserID");
 			if (string.IsNullOrWhiteSpace(email) || !email.Contains('@') || email.EndsWith("@") || email.StartsWith("@"))
 			{
 				throw new ApiError("Please enter a valid email address.");
@@ -1100,7 +1115,7 @@ namespace GlobalBooker.Server
 			{
 				throw new ApiError("Please enter your first name.");
 			}
-			if (string.IsNullOrWhiteSpace(password) || password.Length < 6)
+			if (oAuthUserId == null && (string.IsNullOrWhiteSpace(password) || password.Length < 6))
 			{
 				throw new ApiError("The password must have at least 6 characters.");
 			}
@@ -1119,6 +1134,15 @@ namespace GlobalBooker.Server
 			customer.LastName = Str(d, "LastName");
 			customer.ContactNumber = Str(d, "ContactNumber") ?? Str(d, "Mobile");
 			customer.Mobile = Str(d, "Mobile") ?? customer.ContactNumber;
+			if (oAuthUserId != null)
+			{
+				// A sign-up with a Facebook (open-auth) identity logs in through OpenAuthLogin, not with a password.
+				customer.Password = null;
+				customer.IsOpenAuthCustomer = true;
+				customer.OAuthProviderUserID = oAuthUserId;
+				customer.OAuthProviderType = Prop(d, "OAuthProviderType")?.DeepClone();
+				customer.ProfileImage = Str(d, "ProfileImage");
+			}
 			customer.VerificationCode = Code(4);
 			RegisterPromo(c, customer, Str(c.Data, "PromoCode"));
 			_s.Send($"email to {email}: your verification code is {customer.VerificationCode}");

@@ -24,6 +24,25 @@ namespace GlobalBooker.Server
 
 		public static double Distance(JObject a, double lat, double lng) => Km((double)a["Lat"], (double)a["Lng"], lat, lng);
 
+		/// <summary>
+		/// The address at a point: the nearest listed one within 5 km (the list stands in for the
+		/// town's streets), else an unnamed road of the nearest one's town at the point itself.
+		/// </summary>
+		public static JObject At(ServerState s, string sg, double lat, double lng)
+		{
+			var nearest = Nearest(s, sg, lat, lng);
+			if (Distance(nearest, lat, lng) <= 5)
+			{
+				return nearest;
+			}
+			var at = new JObject { ["StreetName"] = "Unnamed Road", ["Lat"] = lat, ["Lng"] = lng };
+			foreach (var name in new[] { "Locality1", "AdminLevel1", "AdminLevel1Name", "Country", "CountryCode", "System" })
+			{
+				at[name] = nearest[name]?.DeepClone();
+			}
+			return at;
+		}
+
 		/// <summary>Addresses holding every word of the text, nearest first when a point is given.</summary>
 		public static IEnumerable<JObject> Search(ServerState s, string sg, string text, (double lat, double lng)? near)
 		{

@@ -42,7 +42,7 @@ namespace EldeNo
 				CityCentreLatitude = 50.03084400,
 				CityCentreLongitude = -110.67716000,
 
-				HomeGeocodeServiceClass = "LORRIRIAGeoCodeAddressService",
+				HomeGeocodeServiceClass = "NordeRo.GlobalBooker.Networking.GeocodeService.LORRIRIA.LORRIRIAGeocodeAddressService",
 				HomeSystemID = "CCMH",
 				NearestPlacesServiceClass = "FourSquareNearestPlacesService",
 				RoamingGeocodeServiceClass = "GoogleGeocodeAddressService",

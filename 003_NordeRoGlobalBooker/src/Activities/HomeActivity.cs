@@ -70,6 +70,13 @@ namespace NordeRo.GlobalBooker.Activities
             AddMenuItem(Resource.Id.menuLogout, () => new LogoutConfirmationBottomSheetFragment(Logout).Show(SupportFragmentManager, "Logout Confirmation"));
 
             FragmentsManager.Instance.LoadFragment(this, Resource.Id.frameContainer, new HomeFragment(Logout));
+            // A split-fare invitation the app was opened with is looked at now that the customer
+            // is logged in; the home screen prompts for it.
+            if (!string.IsNullOrWhiteSpace(GlobalBookerModel.Instance.SplitPaymentToken))
+            {
+                GlobalBookerModel.Instance.SetSplitPaymentBooking(GlobalBookerModel.Instance.SplitPaymentToken, true);
+                GlobalBookerModel.Instance.SplitPaymentToken = null;
+            }
             FragmentsManager.Instance.OnHomeActivityFragment += OnHomeFragmentVisibilityChanged;
             FragmentsManager.Instance.OnCallFinish += (sender, activity) =>
             {
@@ -204,28 +211,40 @@ namespace NordeRo.GlobalBooker.Activities
         }
 
         /// <summary>
-        /// The tracker screen names its contacts from the phone's contacts, once it may read them.
+        /// The tracker screen names its contacts from the phone's contacts: at once when it may read
+        /// them (its view does), else after the permission. It refills the list it gets in place,
+        /// so it gets its own copy of the model's.
         /// </summary>
         void OpenTrackMyTaxi()
         {
             var permissionGranted = CheckSelfPermission(Manifest.Permission.ReadContacts) == Permission.Granted;
-            _trackingDetailsFragment = new TrackingDetailsFragment(GlobalBookerModel.Instance.TrackMyTaxiContacts?.Contacts ?? new System.Collections.Generic.List<TrackMyTaxiData>(), true, permissionGranted, null);
+            var contacts = new System.Collections.Generic.List<TrackMyTaxiData>(GlobalBookerModel.Instance.TrackMyTaxiContacts?.Contacts ?? new System.Collections.Generic.List<TrackMyTaxiData>());
+            _trackingDetailsFragment = new TrackingDetailsFragment(contacts, true, permissionGranted, null);
             OpenMenuScreen(_trackingDetailsFragment);
-            if (permissionGranted)
-            {
-                _trackingDetailsFragment.GetContacts(true);
-            }
-            else
+            if (!permissionGranted)
             {
                 RequestPermissions(new[] { Manifest.Permission.ReadContacts }, RcContactsPermission);
             }
         }
 
+        /// <summary>
+        /// Shares the server's share details (RetrieveShareDetails at login); the app's own line
+        /// until they have come.
+        /// </summary>
         void ShareApp()
         {
+            var shareSettings = GlobalBookerModel.Instance.ShareSettings;
             var intent = new Intent(Intent.ActionSend);
             intent.SetType("text/plain");
-            intent.PutExtra(Intent.ExtraText, string.Format(GetString(Resource.String.share_app_message), GetString(Resource.String.app_name)));
+            if (shareSettings != null)
+            {
+                intent.PutExtra(Intent.ExtraSubject, shareSettings.ShareSubject);
+                intent.PutExtra(Intent.ExtraText, $"{shareSettings.ShareText} {shareSettings.ShareUrl}");
+            }
+            else
+            {
+                intent.PutExtra(Intent.ExtraText, string.Format(GetString(Resource.String.share_app_message), GetString(Resource.String.app_name)));
+            }
             StartActivity(Intent.CreateChooser(intent, GetString(Resource.String.share)));
         }
 

@@ -1,3 +1,4 @@
+using System;
 using Android.App;
 using Android.Content;
 using Android.Content.PM;
@@ -9,12 +10,14 @@ using NordeRo.GlobalBooker.Fragments.BottomSheetDialogFragments;
 using NordeRo.GlobalBooker.Fragments.DialogFragments;
 using NordeRo.GlobalBooker.Managers;
 using NordeRo.GlobalBooker.Models;
+using Xamarin.Facebook;
+using Xamarin.Facebook.Login;
 
 namespace NordeRo.GlobalBooker.Activities
 {
     /// <summary>
-    /// The screen of a customer who is not logged in: the login form, the sign-up form, and the
-    /// verification of a new account. A successful login opens the home screen.
+    /// The screen of a customer who is not logged in: the login form, Facebook login, the sign-up
+    /// form, and the verification of a new account. A successful login opens the home screen.
     /// </summary>
     [Activity(Label = "", Theme = "@style/AppTheme",
         ScreenOrientation = ScreenOrientation.Portrait)]
@@ -26,11 +29,17 @@ namespace NordeRo.GlobalBooker.Activities
         EditText _txtVerificationCode;
         TextView _lblVerification;
         ProgressBar _progressBar;
+        ICallbackManager _callbackManager;
 
         /// <summary>
         /// The credentials of the account being verified, used to log in once it is verified.
         /// </summary>
         string _email, _password;
+
+        /// <summary>
+        /// The Facebook identity being signed up or verified, which logs in instead of a password.
+        /// </summary>
+        CustomerDetailsMain _openAuthDetails;
 
         protected override void OnCreate(Bundle savedInstanceState)
         {
@@ -47,12 +56,14 @@ namespace NordeRo.GlobalBooker.Activities
             _txtLoginPassword = FindViewById<EditText>(Resource.Id.txtLoginPassword);
             FindViewById<Button>(Resource.Id.btnLogin).Click += (sender, args) => Login(_txtLoginEmail.Text.Trim(), _txtLoginPassword.Text);
             FindViewById<TextView>(Resource.Id.btnForgotPassword).Click += (sender, args) => ForgotPassword();
-            FindViewById<TextView>(Resource.Id.btnShowSignUp).Click += (sender, args) => ShowPanel(_llSignUp);
+            FindViewById<TextView>(Resource.Id.btnShowSignUp).Click += (sender, args) => ShowSignUp(null);
 
-            // Facebook login needs the Facebook SDK, which the app does not carry; the button shows
-            // only where the configuration turns Facebook login on.
-            FindViewById<Button>(Resource.Id.btnFacebookLogin).Visibility =
-                GlobalBookerModel.Instance.AppConfiguration?.FacebookLoginEnabled == true ? ViewStates.Visible : ViewStates.Gone;
+            // The Facebook button shows only where the configuration turns Facebook login on.
+            var btnFacebookLogin = FindViewById<Button>(Resource.Id.btnFacebookLogin);
+            btnFacebookLogin.Visibility = GlobalBookerModel.Instance.AppConfiguration?.FacebookLoginEnabled == true ? ViewStates.Visible : ViewStates.Gone;
+            _callbackManager = CallbackManagerFactory.Create();
+            LoginManager.Instance.RegisterCallback(_callbackManager, new FacebookCallback(FacebookLogin, message => ShowAlert(Resource.String.unable_to_login, message)));
+            btnFacebookLogin.Click += (sender, args) => LoginManager.Instance.LogInWithReadPermissions(this, new[] { "public_profile" });
 
             _txtFirstName = FindViewById<EditText>(Resource.Id.txtFirstName);
             _txtLastName = FindViewById<EditText>(Resource.Id.txtLastName);
@@ -69,6 +80,12 @@ namespace NordeRo.GlobalBooker.Activities
             FindViewById<Button>(Resource.Id.btnVerify).Click += (sender, args) => Verify();
             FindViewById<TextView>(Resource.Id.btnVerificationOptions).Click += (sender, args) =>
                 new RegistrationVerificationBottomSheetDialogFragment(ResendVerification, CancelRegistration).Show(SupportFragmentManager, "Verification Options");
+        }
+
+        protected override void OnActivityResult(int requestCode, Result resultCode, Intent data)
+        {
+            base.OnActivityResult(requestCode, resultCode, data);
+            _callbackManager.OnActivityResult(requestCode, (int)resultCode, data);
         }
 
         void ShowPanel(LinearLayout panel)
@@ -97,18 +114,67 @@ namespace NordeRo.GlobalBooker.Activities
                 switch (loginState)
                 {
                     case LoginState.LoggedIn:
-                        StartActivity(new Intent(this, typeof(HomeActivity)));
-                        Finish();
+                        OpenHome();
                         break;
                     case LoginState.InRegistration:
                         // An account that is not verified yet goes on to its verification.
-                        ShowVerification(email, password, null);
+                        ShowVerification(email, password, null, null);
                         break;
                     default:
                         ShowAlert(Resource.String.unable_to_login, message);
                         break;
                 }
             }));
+        }
+
+        void OpenHome()
+        {
+            StartActivity(new Intent(this, typeof(HomeActivity)));
+            Finish();
+        }
+
+        /// <summary>
+        /// Logs in with a Facebook identity; one the server does not know yet goes on to the sign-up
+        /// form, filled in from the profile.
+        /// </summary>
+        void FacebookLogin(CustomerDetailsMain details)
+        {
+            _progressBar.Visibility = ViewStates.Visible;
+            GlobalBookerModel.Instance.OpenAuthLogin(details, null, true, false, (success, loginState, message) => RunOnUiThread(() =>
+            {
+                _progressBar.Visibility = ViewStates.Gone;
+                switch (loginState)
+                {
+                    case LoginState.LoggedIn:
+                        OpenHome();
+                        break;
+                    case LoginState.CheckForSignUpFailed:
+                        ShowSignUp(details);
+                        break;
+                    case LoginState.InRegistration:
+                        ShowVerification(GlobalBookerModel.Instance.Customer?.Email, null, details, null);
+                        break;
+                    default:
+                        ShowAlert(Resource.String.unable_to_login, message);
+                        break;
+                }
+            }));
+        }
+
+        /// <summary>
+        /// The sign-up form, filled in from a Facebook profile when one is given: that account needs
+        /// no password, as it logs in through Facebook.
+        /// </summary>
+        void ShowSignUp(CustomerDetailsMain openAuthDetails)
+        {
+            _openAuthDetails = openAuthDetails;
+            if (openAuthDetails != null)
+            {
+                _txtFirstName.Text = openAuthDetails.FirstName;
+                _txtLastName.Text = openAuthDetails.LastName;
+            }
+            _txtSignUpPassword.Visibility = _txtPasswordConfirm.Visibility = openAuthDetails == null ? ViewStates.Visible : ViewStates.Gone;
+            ShowPanel(_llSignUp);
         }
 
         void ForgotPassword()
@@ -149,23 +215,23 @@ namespace NordeRo.GlobalBooker.Activities
             else if (string.IsNullOrWhiteSpace(email)) error = Resource.String.enter_email;
             else if (validation.IsValueTooLong(contactNumber, 20)) error = Resource.String.long_contact_number;
             else if (!validation.IsMobileNumberValid(contactNumber)) error = Resource.String.invalid_contact_number;
-            else if (!validation.IsPasswordValid(password)) error = Resource.String.short_password;
-            else if (!validation.IsPasswordMatch(password, _txtPasswordConfirm.Text)) error = Resource.String.password_do_not_match;
+            else if (_openAuthDetails == null && !validation.IsPasswordValid(password)) error = Resource.String.short_password;
+            else if (_openAuthDetails == null && !validation.IsPasswordMatch(password, _txtPasswordConfirm.Text)) error = Resource.String.password_do_not_match;
             if (error != null)
             {
                 ShowAlert(Resource.String.invalid_profile_details, GetString(error.Value));
                 return;
             }
 
-            var customerDetails = new CustomerDetailsMain
-            {
-                Email = email,
-                FirstName = firstName,
-                LastName = lastName,
-                ContactNumber = contactNumber
-            };
+            // A Facebook sign-up keeps the identity from the profile and sends no password.
+            var openAuthDetails = _openAuthDetails;
+            var customerDetails = openAuthDetails?.Clone() as CustomerDetailsMain ?? new CustomerDetailsMain();
+            customerDetails.Email = email;
+            customerDetails.FirstName = firstName;
+            customerDetails.LastName = lastName;
+            customerDetails.ContactNumber = contactNumber;
             _progressBar.Visibility = ViewStates.Visible;
-            GlobalBookerModel.Instance.RegisterCustomer(customerDetails, password, _txtPromoCode.Text.Trim(),
+            GlobalBookerModel.Instance.RegisterCustomer(customerDetails, openAuthDetails == null ? password : null, _txtPromoCode.Text.Trim(),
                 (success, message, customer, doVerify, verificationText, gatewaySettings, paymentTypes, updatePaymentMethod) => RunOnUiThread(() =>
                 {
                     _progressBar.Visibility = ViewStates.Gone;
@@ -175,19 +241,20 @@ namespace NordeRo.GlobalBooker.Activities
                     }
                     else if (doVerify)
                     {
-                        ShowVerification(email, password, message);
+                        ShowVerification(email, password, openAuthDetails, message);
                     }
                     else
                     {
-                        Login(email, password);
+                        LogInAgain(email, password, openAuthDetails);
                     }
                 }));
         }
 
-        void ShowVerification(string email, string password, string message)
+        void ShowVerification(string email, string password, CustomerDetailsMain openAuthDetails, string message)
         {
             _email = email;
             _password = password;
+            _openAuthDetails = openAuthDetails;
             _lblVerification.Text = string.IsNullOrWhiteSpace(message) ? string.Format(GetString(Resource.String.verification_sent), email) : message;
             _txtVerificationCode.Text = null;
             ShowPanel(_llVerification);
@@ -201,13 +268,28 @@ namespace NordeRo.GlobalBooker.Activities
                 _progressBar.Visibility = ViewStates.Gone;
                 if (customer?.IsVerified == true)
                 {
-                    Login(_email, _password);
+                    LogInAgain(_email, _password, _openAuthDetails);
                 }
                 else
                 {
                     ShowAlert(Resource.String.verification, message);
                 }
             }));
+        }
+
+        /// <summary>
+        /// Logs a new account in: through Facebook when it was signed up with a Facebook identity.
+        /// </summary>
+        void LogInAgain(string email, string password, CustomerDetailsMain openAuthDetails)
+        {
+            if (openAuthDetails != null)
+            {
+                FacebookLogin(openAuthDetails);
+            }
+            else
+            {
+                Login(email, password);
+            }
         }
 
         void ResendVerification()
@@ -241,6 +323,45 @@ namespace NordeRo.GlobalBooker.Activities
                 return;
             }
             base.OnBackPressed();
+        }
+
+        /// <summary>
+        /// Facebook's answer to the sign-in: the signed-in profile as the details an open-auth login
+        /// sends; a cancelled sign-in leaves the screen as it is.
+        /// </summary>
+        class FacebookCallback : Java.Lang.Object, IFacebookCallback
+        {
+            readonly Action<CustomerDetailsMain> _onSignedIn;
+            readonly Action<string> _onError;
+
+            public FacebookCallback(Action<CustomerDetailsMain> onSignedIn, Action<string> onError)
+            {
+                _onSignedIn = onSignedIn;
+                _onError = onError;
+            }
+
+            public void OnSuccess(Java.Lang.Object result)
+            {
+                var profile = Profile.CurrentProfile;
+                _onSignedIn(new CustomerDetailsMain
+                {
+                    OAuthProviderUserID = profile.Id,
+                    OAuthProviderType = "Facebook",
+                    FirstName = profile.FirstName,
+                    MiddleName = profile.MiddleName,
+                    LastName = profile.LastName,
+                    ProfileImage = profile.GetProfilePictureUri(200, 200).ToString()
+                });
+            }
+
+            public void OnCancel()
+            {
+            }
+
+            public void OnError(FacebookException error)
+            {
+                _onError(error.Message);
+            }
         }
     }
 }

@@ -15,9 +15,11 @@ namespace NordeRo.GlobalBooker.Activities
     /// The launcher: the first screen Android starts, and the one a tapped notification opens. It
     /// loads the host details and the app configuration, shows a disclaimer the user has not seen,
     /// logs a stored customer in again and opens the home screen, or the logged-out screen when
-    /// nobody can be logged in.
+    /// nobody can be logged in. It also opens the links to split-fare invitations.
     /// </summary>
     [Activity(MainLauncher = true, NoHistory = true)]
+    [IntentFilter(new[] { Intent.ActionView }, Categories = new[] { Intent.CategoryDefault, Intent.CategoryBrowsable },
+        DataScheme = "https", DataHost = "booking.example", DataPathPrefix = "/GA/split")]
     public class SplashScreenActivity : AppCompatActivity
     {
         /// <summary>
@@ -37,6 +39,19 @@ namespace NordeRo.GlobalBooker.Activities
             }
 
             var model = GlobalBookerModel.Instance;
+            // An invitation link (.../split?token=...) is looked at over the screen on show, or
+            // once the customer is logged in.
+            var splitPaymentToken = Intent?.Data?.GetQueryParameter("token");
+            if (!string.IsNullOrWhiteSpace(splitPaymentToken))
+            {
+                if (model.LoginState == LoginState.LoggedIn && FragmentsManager.Instance.ActivityCount > 0)
+                {
+                    model.SetSplitPaymentBooking(splitPaymentToken);
+                    Finish();
+                    return;
+                }
+                model.SplitPaymentToken = splitPaymentToken;
+            }
             if (Intent?.GetBooleanExtra("NOTIFICATION_TAPPED", false) == true)
             {
                 model.ResumeFromNotification = true;
@@ -53,6 +68,23 @@ namespace NordeRo.GlobalBooker.Activities
                     }
                     return;
                 }
+            }
+
+            LoadConfiguration();
+        }
+
+        /// <summary>
+        /// Loads the host details and the app configuration, then shows the disclaimer or goes on
+        /// to log in. The application fills in the model's start-up settings only once AppCenter's
+        /// install id has arrived (its OnCreate awaits it), so until then this waits.
+        /// </summary>
+        void LoadConfiguration()
+        {
+            var model = GlobalBookerModel.Instance;
+            if (model.AppConfig == null)
+            {
+                new Handler(Looper.MainLooper).PostDelayed(LoadConfiguration, 100);
+                return;
             }
 
             model.RetrieveAppConfigurations(configuration => RunOnUiThread(() =>

@@ -1,16 +1,18 @@
-// Stand-in for the BPoint payment gateway's SOAP web service proxy: tokens are kept in memory, per merchant, for the life of the process.
+// Stand-in for the BPoint payment gateway's SOAP web service proxy (made from the gateway's WSDL in the product): each call is a SOAP request to Url.
 using System;
-using System.Collections.Generic;
-using System.Security.Cryptography;
-using System.Threading;
+using System.Net.Http;
+using System.Text;
 using System.Threading.Tasks;
+using System.Xml.Linq;
 
 namespace NordeRo.GlobalBooker.BPointGateway
 {
 	public enum ResponseCode
 	{
 		SUCCESS,
-		TOKEN_NOT_FOUND
+		INVALID_LOGIN_DETAILS,
+		INVALID_CARD,
+		INVALID_TOKEN
 	}
 
 	public class TokenRequest
@@ -61,15 +63,18 @@ namespace NordeRo.GlobalBooker.BPointGateway
 	}
 
 	/// <summary>
-	/// Each *Async call returns at once; its *Completed event is raised later on the caller's
-	/// synchronization context (or the thread pool when there is none).
+	/// Each *Async call returns at once; its *Completed event is raised on the caller's
+	/// synchronization context once the gateway answered. When the gateway cannot be reached, the
+	/// event's results are null.
 	/// </summary>
 	public class Service
 	{
-		private static readonly Dictionary<string, TokenRequest> _tokens = new Dictionary<string, TokenRequest>();
+		private static readonly XNamespace Soap = "http://schemas.xmlsoap.org/soap/envelope/";
+		private static readonly XNamespace Gateway = "urn:bpoint:gateway";
+		private static readonly HttpClient Client = new HttpClient();
 
 		/// <summary>
-		/// The gateway's address; the tokens here never leave the process, so it is not used.
+		/// The gateway's web service address.
 		/// </summary>
 		public string Url { get; set; }
 
@@ -80,79 +85,63 @@ namespace NordeRo.GlobalBooker.BPointGateway
 		public event EventHandler<DeleteTokenCompletedEventArgs> DeleteTokenCompleted;
 
 		/// <summary>
-		/// Files the card under a new 16-digit token.
+		/// Files the card under a new token.
 		/// </summary>
-		public void AddTokenAsync(string userName, string password, string merchantNumber, TokenRequest tokenRequest)
+		public async void AddTokenAsync(string userName, string password, string merchantNumber, TokenRequest tokenRequest)
 		{
-			string token;
-
-			lock (_tokens)
+			var reply = await Call("AddToken", userName, password, merchantNumber, new XElement(Gateway + "tokenRequest",
+				new XElement(Gateway + "CRN1", tokenRequest.CRN1),
+				new XElement(Gateway + "CardNumber", tokenRequest.CardNumber),
+				new XElement(Gateway + "ExpiryDate", tokenRequest.ExpiryDate)));
+			var result = reply?.Element(Gateway + "AddTokenResult");
+			AddTokenCompleted?.Invoke(this, new AddTokenCompletedEventArgs
 			{
-				do
+				Result = result == null ? null : new TokenResponse { Token = (string)result.Element(Gateway + "Token") },
+				response = Response(reply?.Element(Gateway + "response"))
+			});
+		}
+
+		public async void SearchTokensAsync(string userName, string password, string merchantNumber, TokenSearch tokenSearch)
+		{
+			var reply = await Call("SearchTokens", userName, password, merchantNumber, new XElement(Gateway + "tokenSearch", new XElement(Gateway + "Token", tokenSearch.Token)));
+			SearchTokensCompleted?.Invoke(this, new SearchTokensCompletedEventArgs { response = Response(reply?.Element(Gateway + "response")) });
+		}
+
+		public async void DeleteTokenAsync(string userName, string password, string merchantNumber, string token)
+		{
+			var reply = await Call("DeleteToken", userName, password, merchantNumber, new XElement(Gateway + "token", token));
+			DeleteTokenCompleted?.Invoke(this, new DeleteTokenCompletedEventArgs { Result = Response(reply?.Element(Gateway + "DeleteTokenResult")) });
+		}
+
+		/// <summary>
+		/// Posts the operation with the merchant's credentials and the argument; the reply's
+		/// operation element, or null when the gateway could not be reached.
+		/// </summary>
+		private async Task<XElement> Call(string operation, string userName, string password, string merchantNumber, XElement argument)
+		{
+			var envelope = new XElement(Soap + "Envelope", new XElement(Soap + "Body", new XElement(Gateway + operation,
+				new XElement(Gateway + "userName", userName),
+				new XElement(Gateway + "password", password),
+				new XElement(Gateway + "merchantNumber", merchantNumber),
+				argument)));
+			try
+			{
+				using (var content = new StringContent(envelope.ToString(SaveOptions.DisableFormatting), Encoding.UTF8, "text/xml"))
+				using (var reply = await Client.PostAsync(Url, content))
 				{
-					token = RandomNumberGenerator.GetInt32(1, 10).ToString() + RandomNumberGenerator.GetInt32(0, 1_000_000_000).ToString("D9") + RandomNumberGenerator.GetInt32(0, 1_000_000).ToString("D6");
+					reply.EnsureSuccessStatusCode();
+					return XDocument.Parse(await reply.Content.ReadAsStringAsync()).Root?.Element(Soap + "Body")?.Element(Gateway + (operation + "Response"));
 				}
-				while (_tokens.ContainsKey(Key(merchantNumber, token)));
-
-				_tokens[Key(merchantNumber, token)] = tokenRequest;
 			}
-
-			var args = new AddTokenCompletedEventArgs
+			catch (Exception e) when (e is HttpRequestException || e is TaskCanceledException)
 			{
-				Result = new TokenResponse { Token = token },
-				response = new GatewayResponse { ResponseCode = ResponseCode.SUCCESS }
-			};
-			Complete(() => AddTokenCompleted?.Invoke(this, args));
+				return null;
+			}
 		}
 
-		public void SearchTokensAsync(string userName, string password, string merchantNumber, TokenSearch tokenSearch)
+		private static GatewayResponse Response(XElement element)
 		{
-			bool found;
-
-			lock (_tokens)
-			{
-				found = _tokens.ContainsKey(Key(merchantNumber, tokenSearch.Token));
-			}
-
-			var args = new SearchTokensCompletedEventArgs { response = Response(found) };
-			Complete(() => SearchTokensCompleted?.Invoke(this, args));
-		}
-
-		public void DeleteTokenAsync(string userName, string password, string merchantNumber, string token)
-		{
-			bool removed;
-
-			lock (_tokens)
-			{
-				removed = _tokens.Remove(Key(merchantNumber, token));
-			}
-
-			var args = new DeleteTokenCompletedEventArgs { Result = Response(removed) };
-			Complete(() => DeleteTokenCompleted?.Invoke(this, args));
-		}
-
-		private static string Key(string merchantNumber, string token)
-		{
-			return $"{merchantNumber}/{token}";
-		}
-
-		private static GatewayResponse Response(bool tokenFound)
-		{
-			return new GatewayResponse { ResponseCode = tokenFound ? ResponseCode.SUCCESS : ResponseCode.TOKEN_NOT_FOUND };
-		}
-
-		private static void Complete(Action raise)
-		{
-			var context = SynchronizationContext.Current;
-
-			if (context != null)
-			{
-				context.Post(_ => raise(), null);
-			}
-			else
-			{
-				Task.Run(raise);
-			}
+			return element == null ? null : new GatewayResponse { ResponseCode = Enum.Parse<ResponseCode>((string)element.Element(Gateway + "ResponseCode")) };
 		}
 	}
 }

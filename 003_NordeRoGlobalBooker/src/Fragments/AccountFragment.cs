@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
@@ -67,6 +68,60 @@ namespace NordeRo.GlobalBooker.Fragments
         }
 
         void EditItem(AccountItemType accountItemType)
+        {
+            if (accountItemType == AccountItemType.CostCentre)
+            {
+                ChooseCostCentre();
+            }
+            else
+            {
+                EditValue(accountItemType);
+            }
+        }
+
+        /// <summary>
+        /// The account tells which cost centres it offers: they are listed, or, when it lists none,
+        /// the cost centre is typed.
+        /// </summary>
+        void ChooseCostCentre()
+        {
+            _progressBar.Visibility = ViewStates.Visible;
+            GlobalBookerModel.Instance.GetRequiredDetailsForAccount(_account, (requiredDetails, message) => Activity?.RunOnUiThread(() =>
+            {
+                _progressBar.Visibility = ViewStates.Gone;
+                if (requiredDetails == null)
+                {
+                    new LORRIRIAAlertDialogFragment(Resources.GetString(Resource.String.account_authentication_failed), message).Show(ParentFragmentManager, "Account Authentication");
+                    return;
+                }
+                var costCentres = requiredDetails.CostCentres;
+                if (!(costCentres?.Count > 0))
+                {
+                    EditValue(AccountItemType.CostCentre);
+                    return;
+                }
+
+                var selected = costCentres.FirstOrDefault(c => !string.IsNullOrWhiteSpace(c.Identifier) && c.Name == _account.CostCentreName);
+                if (selected == null && !string.IsNullOrWhiteSpace(_account.CostCentreName) && string.IsNullOrWhiteSpace(costCentres[0].Identifier))
+                {
+                    // A typed cost centre shows again in the free-form entry.
+                    selected = costCentres[0];
+                    selected.Name = _account.CostCentreName;
+                }
+                var activity = (AppCompatActivity)Activity;
+                FragmentsManager.Instance.AddFragment(activity, Resource.Id.frameContainer, new CostCentresFragment(selected, costCentres, (costCentre, fragment) =>
+                {
+                    FragmentsManager.Instance.RemoveFragment(activity, fragment);
+                    if (costCentre != null)
+                    {
+                        _account.CostCentreName = costCentre.Name;
+                        _accountDetailsListAdapter.NotifyDataSetChanged();
+                    }
+                }), true);
+            }));
+        }
+
+        void EditValue(AccountItemType accountItemType)
         {
             int titleId;
             bool isNumberOnly = true, isPin = false, allowEmpty = true;

@@ -1,7 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Android.Gms.Maps;
+using Android.Gms.Maps.Model;
+using Android.Graphics;
 using Android.OS;
+using Android.Runtime;
 using Android.Text;
 using Android.Views;
 using Android.Widget;
@@ -9,7 +13,11 @@ using AndroidX.AppCompat.App;
 using AndroidX.Core.Content;
 using AndroidX.RecyclerView.Widget;
 using NordeRo.GlobalBooker.Adapters;
+using NordeRo.GlobalBooker.CustomControl;
+using NordeRo.GlobalBooker.Fragments.BottomSheetDialogFragments;
+using NordeRo.GlobalBooker.Fragments.DialogFragments;
 using NordeRo.GlobalBooker.Interfaces;
+using NordeRo.GlobalBooker.Managers;
 using NordeRo.GlobalBooker.Models;
 using Fragment = AndroidX.Fragment.App.Fragment;
 using Toolbar = AndroidX.AppCompat.Widget.Toolbar;
@@ -17,10 +25,12 @@ using Toolbar = AndroidX.AppCompat.Widget.Toolbar;
 namespace NordeRo.GlobalBooker.Fragments
 {
     /// <summary>
-    /// A booking's status and details, kept up to date with its status updates. It is also the
-    /// IBookingDetails source that the details adapter reads its row texts from.
+    /// A booking's status and details, kept up to date with its status updates, with the taxi on
+    /// the map and the live booking's actions (picked up, options, cancel), or for an invitation
+    /// to share another's fare, accept and decline. It is also the IBookingDetails source that the
+    /// details adapter reads its row texts from.
     /// </summary>
-    public class BookingDetailsFragment : Fragment, IBackButton, IBookingDetails
+    public class BookingDetailsFragment : Fragment, IBackButton, IBookingDetails, IOnMapReadyCallback
     {
         readonly Booking _booking;
         readonly bool _closeWhenFinished;
@@ -28,7 +38,12 @@ namespace NordeRo.GlobalBooker.Fragments
         readonly List<BookingItemType> _bookingItemTypes = new List<BookingItemType>();
         FleetServiceSettings _fleetServiceSettings;
         BookingDetailsListAdapter _bookingDetailsListAdapter;
+        RecyclerView _rvBookingDetails;
         TextView _lblStatus;
+        Button _btnPickedUp, _btnBookingOptions, _btnBookingCancel, _btnAcceptSplit, _btnDeclineSplit;
+        ProgressBar _progressBar;
+        GoogleMap _map;
+        Marker _vehicleMarker;
         bool _finished;
 
         /// <summary>
@@ -58,14 +73,28 @@ namespace NordeRo.GlobalBooker.Fragments
             _fleetServiceSettings = serviceDetails?.FleetSettings?.FirstOrDefault(fs => string.CompareOrdinal(fs.Identifier, _booking.Fleet?.Identifier) == 0);
 
             _lblStatus = view.FindViewById<TextView>(Resource.Id.lblStatus);
-            _bookingDetailsListAdapter = new BookingDetailsListAdapter(_bookingItemTypes, () => this, null);
-            var rvBookingDetails = view.FindViewById<RecyclerView>(Resource.Id.rvBookingDetails);
-            rvBookingDetails.SetLayoutManager(new LinearLayoutManager(Activity, LinearLayoutManager.Vertical, false));
-            rvBookingDetails.SetAdapter(_bookingDetailsListAdapter);
+            _bookingDetailsListAdapter = new BookingDetailsListAdapter(_bookingItemTypes, () => this, OnBookingItemClicked);
+            _rvBookingDetails = view.FindViewById<RecyclerView>(Resource.Id.rvBookingDetails);
+            _rvBookingDetails.SetLayoutManager(new LinearLayoutManager(Activity, LinearLayoutManager.Vertical, false));
+            _rvBookingDetails.SetAdapter(_bookingDetailsListAdapter);
+
+            _progressBar = view.FindViewById<ProgressBar>(Resource.Id.progressBar);
+            _btnPickedUp = view.FindViewById<Button>(Resource.Id.btnPickedUp);
+            _btnPickedUp.Click += (sender, args) => NotifyPickedUp();
+            _btnBookingOptions = view.FindViewById<Button>(Resource.Id.btnBookingOptions);
+            _btnBookingOptions.Click += (sender, args) => ShowOptions();
+            _btnBookingCancel = view.FindViewById<Button>(Resource.Id.btnBookingCancel);
+            _btnBookingCancel.Click += (sender, args) => CancelBooking();
+            _btnAcceptSplit = view.FindViewById<Button>(Resource.Id.btnAcceptSplit);
+            _btnAcceptSplit.Click += (sender, args) => AnswerSplitPayment(SplitPaymentRequestStatusType.Accepted);
+            _btnDeclineSplit = view.FindViewById<Button>(Resource.Id.btnDeclineSplit);
+            _btnDeclineSplit.Click += (sender, args) => AnswerSplitPayment(SplitPaymentRequestStatusType.Rejected);
+            ChildFragmentManager.FindFragmentById(Resource.Id.map).JavaCast<SupportMapFragment>()?.GetMapAsync(this);
 
             _booking.OnStatusUpdate += OnStatusUpdate;
             UpdateStatus();
-            if (_booking.IsActive)
+            // An invitation is not the customer's booking until accepted, so its status is not asked.
+            if (_booking.IsActive && !IsSplitInvitation)
             {
                 model.BookingStatusUpdate(_booking);
             }
@@ -86,8 +115,23 @@ namespace NordeRo.GlobalBooker.Fragments
         void UpdateStatus()
         {
             _lblStatus.Text = _booking.DisplayStatusText;
+            var itemTypes = _bookingItemTypes.ToList();
             UpdateBookingItemTypes();
-            _bookingDetailsListAdapter.NotifyDataSetChanged();
+            if (itemTypes.SequenceEqual(_bookingItemTypes))
+            {
+                _bookingDetailsListAdapter.NotifyDataSetChanged();
+            }
+            else
+            {
+                // The adapter's view types are row positions, so other rows need new holders.
+                _bookingDetailsListAdapter = new BookingDetailsListAdapter(_bookingItemTypes, () => this, OnBookingItemClicked);
+                _rvBookingDetails.SetAdapter(_bookingDetailsListAdapter);
+            }
+            _btnPickedUp.Visibility = _booking.Status == DispatchStatus.Accepted ? ViewStates.Visible : ViewStates.Gone;
+            _btnBookingOptions.Visibility = _booking.CanUpdateDriverNotes || CanSplitFare || CanAddTrackers ? ViewStates.Visible : ViewStates.Gone;
+            _btnBookingCancel.Visibility = _booking.CanCancel ? ViewStates.Visible : ViewStates.Gone;
+            _btnAcceptSplit.Visibility = _btnDeclineSplit.Visibility = IsSplitInvitation ? ViewStates.Visible : ViewStates.Gone;
+            ShowVehicle();
 
             if (_closeWhenFinished && !_finished && !_booking.IsActive)
             {
@@ -102,7 +146,7 @@ namespace NordeRo.GlobalBooker.Fragments
         void UpdateBookingItemTypes()
         {
             _bookingItemTypes.Clear();
-            if (_booking.VehicleETAInMinutes.HasValue && (_booking.Status == DispatchStatus.Accepted || _booking.Status == DispatchStatus.Dispatched))
+            if (VehicleEta.HasValue && (_booking.Status == DispatchStatus.Accepted || _booking.Status == DispatchStatus.Dispatched))
             {
                 _bookingItemTypes.Add(BookingItemType.Eta);
             }
@@ -152,6 +196,214 @@ namespace NordeRo.GlobalBooker.Fragments
             }
         }
 
+        /// <summary>
+        /// The taxi's ETA as the latest status (or push) gives it, else the booking's own.
+        /// </summary>
+        double? VehicleEta => _booking.BookingStatus?.Vehicle?.VehicleETAInMinutes ?? _booking.VehicleETAInMinutes;
+
+        public void OnMapReady(GoogleMap googleMap)
+        {
+            _map = googleMap;
+            var pickup = _booking.Pickup?.Address?.GEOLocation;
+            if (pickup != null)
+            {
+                var position = new LatLng(pickup.Latitude, pickup.Longitude);
+                _map.AddMarker(new MarkerOptions().SetPosition(position).SetTitle(Resources.GetString(Resource.String.pickup)));
+                _map.MoveCamera(CameraUpdateFactory.NewLatLngZoom(position, 15));
+            }
+            ShowVehicle();
+        }
+
+        /// <summary>
+        /// The booking's taxi where its latest status places it, while the booking is live.
+        /// </summary>
+        void ShowVehicle()
+        {
+            var vehicle = _booking.BookingStatus?.Vehicle;
+            if (_map == null)
+            {
+                return;
+            }
+            if (vehicle?.GEOLocation == null || !_booking.IsActive)
+            {
+                _vehicleMarker?.Remove();
+                _vehicleMarker = null;
+                return;
+            }
+            var position = new LatLng(vehicle.GEOLocation.Latitude, vehicle.GEOLocation.Longitude);
+            if (_vehicleMarker != null)
+            {
+                _vehicleMarker.Position = position;
+                return;
+            }
+            var icon = AppStyle.ImageOfVehicleMarker(new RectF(0, 0, 30, 30), ContextCompat.GetColor(Activity, Resource.Color.iconFillColor), ContextCompat.GetColor(Activity, Resource.Color.iconInnerFillColor));
+            _vehicleMarker = _map.AddMarker(new MarkerOptions().SetPosition(position).SetTitle(vehicle.Description).SetIcon(BitmapDescriptorFactory.FromBitmap(icon)));
+        }
+
+        void OnBookingItemClicked(BookingItemType itemType)
+        {
+            if (itemType == BookingItemType.Tip && _booking.CanUpdate)
+            {
+                UpdateTip();
+            }
+            else if (itemType == BookingItemType.Remarks && _booking.CanUpdateDriverNotes)
+            {
+                EditRemarks();
+            }
+            else if (itemType == BookingItemType.TrackMyTaxi && CanAddTrackers)
+            {
+                TrackMyTaxi();
+            }
+            else if (itemType == BookingItemType.SplitPayment && CanSplitFare)
+            {
+                SplitFare();
+            }
+        }
+
+        /// <summary>
+        /// The live booking's options: a higher tip while the booking can be changed, the driver's
+        /// remark until the passenger is on board.
+        /// </summary>
+        void ShowOptions()
+        {
+            new BookingOptionsDialogFragment(CanSplitFare ? SplitFare : null, CanAddTrackers ? TrackMyTaxi : null, _booking.CanUpdate ? UpdateTip : null, _booking.CurrencySymbol, _booking.Tip,
+                _booking.CanUpdateDriverNotes ? EditRemarks : null).Show(ParentFragmentManager, "Booking Options");
+        }
+
+        bool CanAddTrackers => GlobalBookerModel.Instance.AppConfiguration?.TrackMyTaxiEnabled == true && _booking.IsActive;
+
+        bool CanSplitFare => GlobalBookerModel.Instance.AppConfiguration?.SplitPayEnabled == true && _booking.BookingOwner && _booking.IsActive;
+
+        /// <summary>
+        /// Another customer's booking whose fare this customer was invited to share.
+        /// </summary>
+        bool IsSplitInvitation => _booking.Status == DispatchStatus.Invitation && !_booking.BookingOwner;
+
+        void SplitFare()
+        {
+            var activity = (AppCompatActivity)Activity;
+            var permissionGranted = activity.CheckSelfPermission(Android.Manifest.Permission.ReadContacts) == Android.Content.PM.Permission.Granted;
+            FragmentsManager.Instance.AddFragment(activity, Resource.Id.frameContainer, new SplitPaymentsFragment(_booking, permissionGranted));
+        }
+
+        /// <summary>
+        /// Answers with the invitation the model marked as this customer's, and closes; the model
+        /// tells the screen below how it went.
+        /// </summary>
+        void AnswerSplitPayment(SplitPaymentRequestStatusType answer)
+        {
+            var customerID = GlobalBookerModel.Instance.Customer?.CustomerID;
+            var token = _booking.SplitPaymentsList.FirstOrDefault(s => s.UserID == customerID)?.Token;
+            GlobalBookerModel.Instance.AnswerSplitPaymentBooking(_booking, token, answer);
+            _onDone?.Invoke(this, false);
+        }
+
+        /// <summary>
+        /// More contacts may follow the live booking: the tracker screen hands back the numbers
+        /// picked, and they go to the server under a PIN.
+        /// </summary>
+        void TrackMyTaxi()
+        {
+            var activity = (AppCompatActivity)Activity;
+            var permissionGranted = activity.CheckSelfPermission(Android.Manifest.Permission.ReadContacts) == Android.Content.PM.Permission.Granted;
+            FragmentsManager.Instance.AddFragment(activity, Resource.Id.frameContainer, new TrackingDetailsFragment(_booking.TrackingContacts, true, permissionGranted, (mobiles, fragment) =>
+                new PinInfoDialog(pin => AddTrackers(mobiles, pin.ToString(), fragment), null).Show(ParentFragmentManager, "Pin Info Dialog")));
+        }
+
+        void AddTrackers(List<string> mobiles, string pin, TrackingDetailsFragment fragment)
+        {
+            _progressBar.Visibility = ViewStates.Visible;
+            GlobalBookerModel.Instance.AddTrackMyTaxiLiveBookingContacts(_booking, mobiles, pin, (success, message) => Activity?.RunOnUiThread(() =>
+            {
+                _progressBar.Visibility = ViewStates.Gone;
+                if (success)
+                {
+                    FragmentsManager.Instance.RemoveFragment((AppCompatActivity)Activity, fragment);
+                    UpdateStatus();
+                }
+                new LORRIRIAAlertDialogFragment(null, message).Show(ParentFragmentManager, "Track My Taxi Dialog");
+            }));
+        }
+
+        void UpdateTip()
+        {
+            new TipSelectionDialogFragment(_booking.Tip, true, tip => UpdateBooking(tip, null)).Show(ParentFragmentManager, "Tip Selection");
+        }
+
+        /// <summary>
+        /// The area's pickup remarks as the home screen lists them; "none" clears the remark.
+        /// </summary>
+        void EditRemarks()
+        {
+            var model = GlobalBookerModel.Instance;
+            var isHome = model.IsHomeLocation(_booking.Pickup?.Address?.GEOLocation);
+            var remarks = new List<NameIdentifierPair>
+            {
+                new NameIdentifierPair { Name = Resources.GetString(Resource.String.none), Identifier = "MTICLEARREMARK" }
+            };
+            var pickupRemarks = (isHome ? model.HomeRemarks : model.RoamingRemarks)?.Pickup;
+            if (pickupRemarks != null)
+            {
+                remarks.AddRange(pickupRemarks);
+            }
+            if ((isHome ? model.HomeBookingDefaults : model.RoamingBookingDefaults)?.AllowFreeFormRemarks == true)
+            {
+                remarks.Insert(0, new NameIdentifierPair { Identifier = string.Empty, Name = string.Empty });
+            }
+
+            var activity = (AppCompatActivity)Activity;
+            var current = string.IsNullOrWhiteSpace(_booking.Pickup?.Remark?.Name) ? null : _booking.Pickup.Remark.Clone() as NameIdentifierPair;
+            FragmentsManager.Instance.AddFragment(activity, Resource.Id.frameContainer, new RemarksFragment(current, remarks, (remark, fragment) =>
+            {
+                FragmentsManager.Instance.RemoveFragment(activity, fragment);
+                if (string.CompareOrdinal(remark?.Name ?? string.Empty, current?.Name ?? string.Empty) != 0)
+                {
+                    UpdateBooking(null, remark ?? new NameIdentifierPair { Name = string.Empty });
+                }
+            }));
+        }
+
+        void UpdateBooking(TipInfo tip, NameIdentifierPair remark)
+        {
+            _progressBar.Visibility = ViewStates.Visible;
+            GlobalBookerModel.Instance.UpdateBooking(_booking, tip, remark, (success, message) => Activity?.RunOnUiThread(() =>
+            {
+                _progressBar.Visibility = ViewStates.Gone;
+                UpdateStatus();
+                new LORRIRIAAlertDialogFragment(success ? Resources.GetString(Resource.String.booking_updated) : null, message).Show(ParentFragmentManager, "Booking Update Dialog");
+            }));
+        }
+
+        void NotifyPickedUp()
+        {
+            _progressBar.Visibility = ViewStates.Visible;
+            GlobalBookerModel.Instance.NotifyUserPickedUp(_booking, message => Activity?.RunOnUiThread(() =>
+            {
+                _progressBar.Visibility = ViewStates.Gone;
+                if (message != null)
+                {
+                    new LORRIRIAAlertDialogFragment(null, message).Show(ParentFragmentManager, "Picked Up Dialog");
+                }
+            }));
+        }
+
+        /// <summary>
+        /// Asks first. The server's answer is shown; the cancelled booking then shows its new status,
+        /// or the screen closes as it does for any finished booking.
+        /// </summary>
+        void CancelBooking()
+        {
+            new CancelBookingBottomSheetDialogFragment(() =>
+            {
+                _progressBar.Visibility = ViewStates.Visible;
+                GlobalBookerModel.Instance.CancelBooking(_booking, (success, message) => Activity?.RunOnUiThread(() =>
+                {
+                    _progressBar.Visibility = ViewStates.Gone;
+                    new LORRIRIAAlertDialogFragment(Resources.GetString(Resource.String.cancel_booking), message).Show(ParentFragmentManager, "Cancel Booking Dialog");
+                }));
+            }).Show(ParentFragmentManager, "Cancel Booking");
+        }
+
         public void OnBackButtonClick()
         {
             _onDone?.Invoke(this, false);
@@ -160,7 +412,7 @@ namespace NordeRo.GlobalBooker.Fragments
         public bool HideDetailsViewVisible => true;
 
         public SpannableString EtaDescription =>
-            new SpannableString($"{Resources.GetString(Resource.String.eta)} {(int)(_booking.VehicleETAInMinutes ?? 0)}{Resources.GetString(Resource.String.mins)}".ToUpper());
+            new SpannableString($"{Resources.GetString(Resource.String.eta)} {(int)(VehicleEta ?? 0)}{Resources.GetString(Resource.String.mins)}".ToUpper());
 
         public string PickupTimeDescription => _booking.BookingDetailTimeDescription?.ToUpper();
 

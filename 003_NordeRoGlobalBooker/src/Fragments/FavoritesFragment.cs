@@ -2,11 +2,13 @@ using System;
 using System.Collections.Generic;
 using Android.OS;
 using Android.Views;
+using Android.Widget;
 using AndroidX.AppCompat.App;
 using AndroidX.Core.Content;
 using AndroidX.RecyclerView.Widget;
 using NordeRo.GlobalBooker.Adapters;
 using NordeRo.GlobalBooker.Fragments.DialogFragments;
+using NordeRo.GlobalBooker.Managers;
 using NordeRo.GlobalBooker.Models;
 using Fragment = AndroidX.Fragment.App.Fragment;
 using Toolbar = AndroidX.AppCompat.Widget.Toolbar;
@@ -14,7 +16,8 @@ using Toolbar = AndroidX.AppCompat.Widget.Toolbar;
 namespace NordeRo.GlobalBooker.Fragments
 {
     /// <summary>
-    /// The customer's favourite addresses, home and roaming; a row swiped away is deleted.
+    /// The customer's favourite addresses, home and roaming; a row swiped away is deleted, a
+    /// tapped row or the add button opens the favourite's form.
     /// </summary>
     public class FavoritesFragment : Fragment
     {
@@ -31,14 +34,22 @@ namespace NordeRo.GlobalBooker.Fragments
             ((AppCompatActivity)Activity).SetSupportActionBar(toolbar);
             ((AppCompatActivity)Activity).SupportActionBar.SetDisplayHomeAsUpEnabled(true);
 
-            _favoritesListAdapter = new FavoritesListAdapter(_favorites, null);
+            _favoritesListAdapter = new FavoritesListAdapter(_favorites, OpenFavorite);
             var rvFavorites = view.FindViewById<RecyclerView>(Resource.Id.rvFavorites);
             rvFavorites.SetLayoutManager(new LinearLayoutManager(Activity, LinearLayoutManager.Vertical, false));
             rvFavorites.SetAdapter(_favoritesListAdapter);
             new ItemTouchHelper(new FavoriteItemTouchHelperCallback(_favoritesListAdapter, view, this)).AttachToRecyclerView(rvFavorites);
 
-            BindFavorites(GlobalBookerModel.Instance.FavoriteLocations);
-            GlobalBookerModel.Instance.FavoritesChanged += OnFavoritesChanged;
+            view.FindViewById<Button>(Resource.Id.btnAddFavorite).Click += (sender, args) => OpenFavorite(null);
+
+            var model = GlobalBookerModel.Instance;
+            BindFavorites(model.FavoriteLocations);
+            model.FavoritesChanged += OnFavoritesChanged;
+            model.RetrieveFavorites(true);
+            if (model.AppConfiguration?.RoamingEnabled == true)
+            {
+                model.RetrieveFavorites(false);
+            }
             return view;
         }
 
@@ -61,6 +72,11 @@ namespace NordeRo.GlobalBooker.Fragments
                 _favorites.AddRange(favoriteLocations.Favorites);
             }
             _favoritesListAdapter.NotifyDataSetChanged();
+        }
+
+        void OpenFavorite(FavoriteLocation favorite)
+        {
+            FragmentsManager.Instance.AddFragment((AppCompatActivity)Activity, Resource.Id.frameContainer, new NewEditFavoriteFragment(favorite), true);
         }
 
         /// <summary>

@@ -194,11 +194,12 @@ namespace NordeRo.GlobalBooker.Fragments
 
         /// <summary>
         /// Checks the service at the pickup (_bookingAddress) and rebuilds the booking for it; the
-        /// callback runs on the UI thread.
+        /// callback runs on the UI thread. The promotion banner shows the campaign of the pickup's area.
         /// </summary>
         private void UpdateBookingWithPickup(Action<BookingDetails, string, bool> callbackAction)
         {
             var location = (_bookingAddress as Address)?.GEOLocation ?? (_bookingAddress as BookingLocation)?.Address?.GEOLocation;
+            GlobalBookerModel.Instance.RetrieveCampaignDetials(location, ShowPromotionCampaign);
             HandleNearbyCars(true, location, (booking, failureMessage, isServiced) => Activity?.RunOnUiThread(() =>
             {
                 if (!isServiced && !string.IsNullOrWhiteSpace(failureMessage))
@@ -208,6 +209,15 @@ namespace NordeRo.GlobalBooker.Fragments
                 callbackAction?.Invoke(booking, failureMessage, isServiced);
             }));
         }
+
+        /// <summary>
+        /// The banner is shown while the campaign has its adverts on; a tap on it opens the campaign's page.
+        /// </summary>
+        private void ShowPromotionCampaign(PromotionCampaignDetails details) => Activity?.RunOnUiThread(() =>
+        {
+            _promotionCampaignDetails = details;
+            _llPromotionAdLayout.Visibility = details?.PromotionAdsEnabled == true ? ViewStates.Visible : ViewStates.Gone;
+        });
 
         private void UpdateTimeZone()
         {

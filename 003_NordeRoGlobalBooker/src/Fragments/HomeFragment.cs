@@ -322,8 +322,8 @@ namespace NordeRo.GlobalBooker.Fragments
                 // exist once the view is shown.
                 CurBooking.Destination = null;
                 ResetEstimate();
-                _llShowDestination.Visibility = ViewStates.Gone;
-                _rlDestinationDetails.Visibility = ViewStates.Visible;
+                _llShowDestination.Visibility = ViewStates.Visible;
+                _rlDestinationDetails.Visibility = ViewStates.Gone;
             };
 
             _progressBar = view.FindViewById<ProgressBar>(Resource.Id.progressBar);

@@ -19,7 +19,7 @@ namespace NordeRo.GlobalBooker.Fragments
     /// <summary>
     /// The promotions on offer, the customer's promo codes, a row to type a code, and the payback
     /// credit. Done hands the chosen code (a typed one once verified) to the callback; without a
-    /// callback (opened from the menu) it closes the screen.
+    /// callback (opened from the menu, over the home screen) it closes this screen.
     /// </summary>
     public class PromoCodesFragment : Fragment, IBackButton
     {
@@ -117,7 +117,7 @@ namespace NordeRo.GlobalBooker.Fragments
             }
             else
             {
-                FragmentsManager.Instance.ClearBackStack((AppCompatActivity)Activity);
+                FragmentsManager.Instance.RemoveFragment((AppCompatActivity)Activity, this);
             }
         }
 

@@ -75,8 +75,20 @@ namespace NordeRo.GlobalBooker.Fragments
             };
             _notificationSettingsListAdapter = new NotificationSettingsListAdapter(notificationSettings, () => this, OnNotificationSettingClicked);
             SetUpList(view, Resource.Id.rvNotificationSettings, _notificationSettingsListAdapter);
+            model.AccountDetailsChanged += OnAccountDetailsChanged;
             return view;
         }
+
+        public override void OnDestroyView()
+        {
+            GlobalBookerModel.Instance.AccountDetailsChanged -= OnAccountDetailsChanged;
+            base.OnDestroyView();
+        }
+
+        /// <summary>
+        /// The account row shows the account saved on the account screen above this one.
+        /// </summary>
+        void OnAccountDetailsChanged(object sender, EventArgs args) => Activity?.RunOnUiThread(BindSettings);
 
         void SetUpList(View view, int id, RecyclerView.Adapter adapter)
         {
@@ -169,7 +181,14 @@ namespace NordeRo.GlobalBooker.Fragments
                         })).Show(ParentFragmentManager, Resources.GetString(Resource.String.select_car_type));
                     break;
                 case SettingType.Tip:
-                    new DefaultTipSelectionDialogFragment(tip => ChangeDefaults(isHome, defaults => defaults.TipID = tip?.Identifier)).Show(ParentFragmentManager, "Select Tip");
+                    // The dialog reports null for Cancel and for a picker never turned: nothing to save.
+                    new DefaultTipSelectionDialogFragment(tip =>
+                    {
+                        if (tip != null)
+                        {
+                            ChangeDefaults(isHome, defaults => defaults.TipID = tip.Identifier);
+                        }
+                    }).Show(ParentFragmentManager, "Select Tip");
                     break;
                 case SettingType.Account:
                     FragmentsManager.Instance.AddFragment(activity, Resource.Id.frameContainer, new AccountFragment(), true);

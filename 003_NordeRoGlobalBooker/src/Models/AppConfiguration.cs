@@ -86,6 +86,14 @@ namespace NordeRo.GlobalBooker.Models
 
         public string ParentTrackerPrivacyPolicyMessage { get; set; }
 
+        public string TermsAndConditions { get; set; }
+
+        public string TermsAndConditionsDataStamp { get; set; }
+
+        public string TermsAndConditionsUrl { get; set; }
+
+        public string PrivacyPolicyUrl { get; set; }
+
         /// <summary>
         /// Stored as an int, like the other enums kept in the realm.
         /// </summary>
@@ -135,11 +143,18 @@ namespace NordeRo.GlobalBooker.Models
             PoorGPSServiceRequestMessage = configuration.PoorGPSServiceRequestMessage;
             ParentTrackerPrivacyPolicyEnabled = configuration.ParentTrackerPrivacyPolicyEnabled;
             ParentTrackerPrivacyPolicyMessage = configuration.ParentTrackerPrivacyPolicyMessage;
+            TermsAndConditionsUrl = configuration.TermsAndConditionsUrl;
+            PrivacyPolicyUrl = configuration.PrivacyPolicyUrl;
 
             if (Changed(configuration.Disclaimer, takeAll))
             {
                 Disclaimer = configuration.Disclaimer.Data;
                 DisclaimerDataStamp = configuration.Disclaimer.DataStamp;
+            }
+            if (Changed(configuration.TermsAndConditions, takeAll))
+            {
+                TermsAndConditions = configuration.TermsAndConditions.Data;
+                TermsAndConditionsDataStamp = configuration.TermsAndConditions.DataStamp;
             }
             if (Changed(configuration.BookingFeatures, takeAll))
             {

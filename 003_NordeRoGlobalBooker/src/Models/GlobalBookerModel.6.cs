@@ -60,6 +60,7 @@ namespace NordeRo.GlobalBooker.Models
             var request = new AppConfigurationRequest(RequestType.Default, new ConfigurationRequestData
             {
                 DisclaimerDataStamp = storedConfiguration?.DisclaimerDataStamp,
+                TermsAndConditionsDataStamp = storedConfiguration?.TermsAndConditionsDataStamp,
                 BookingFeaturesDataStamp = storedConfiguration?.BookingFeaturesDataStamp,
                 DriverRatingFeedbackOptionsDataStamp = storedConfiguration?.DriverRatingFeedbackOptionsDataStamp,
                 RidePayDisplayTextDataStamp = storedConfiguration?.RidePayDisplayTextDataStamp
@@ -302,6 +303,7 @@ namespace NordeRo.GlobalBooker.Models
                 {
                     BookingHistory?.ActiveBookings?.Remove(booking);
                     BookingHistory?.ActiveBookingsUpdated();
+                    BookingHistory?.HistoryUpdated();
                 }
             }
         }

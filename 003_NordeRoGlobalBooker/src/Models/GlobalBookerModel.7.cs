@@ -502,5 +502,271 @@ namespace NordeRo.GlobalBooker.Models
             request.OnFailed += (apiRequest) => callbackAction?.Invoke(ErrorText(null));
             request.Execute(true);
         }
+
+        /// <summary>
+        /// Adds a favourite to the system whose area holds its address; the reply's list replaces
+        /// that system's.
+        /// </summary>
+        public void AddFavorite(FavoriteLocation favorite, Action<bool, string> callbackAction)
+        {
+            var isHome = AppConfiguration?.RoamingEnabled != true || IsHomeLocation(favorite.Address?.GEOLocation);
+            var request = new AddFavouriteRequest(isHome ? RequestType.HostHome : RequestType.HostRoaming, new AddFavouriteRequestData { Favourite = favorite })
+            {
+                Delegate = this
+            };
+            request.OnSuccess += (apiRequest, response) => OnFavoriteSaved(response, isHome, callbackAction);
+            request.OnFailed += (apiRequest) => callbackAction?.Invoke(false, ErrorText(null));
+            request.Execute(true);
+        }
+
+        /// <summary>
+        /// Changes a favourite's name or address on the system that holds it.
+        /// </summary>
+        public void UpdateFavorite(FavoriteLocation favorite, Action<bool, string> callbackAction)
+        {
+            var isHome = FavoriteLocations?.RoamingFavorites?.Any(f => f.Identifier == favorite.Identifier) != true;
+            var request = new UpdateFavouriteRequest(isHome ? RequestType.HostHome : RequestType.HostRoaming, new UpdateFavouriteRequestData { Favourite = favorite })
+            {
+                Delegate = this
+            };
+            request.OnSuccess += (apiRequest, response) => OnFavoriteSaved(response, isHome, callbackAction);
+            request.OnFailed += (apiRequest) => callbackAction?.Invoke(false, ErrorText(null));
+            request.Execute(true);
+        }
+
+        private void OnFavoriteSaved(WebAPIResponse response, bool isHome, Action<bool, string> callbackAction)
+        {
+            if (response.Success && response.Response is AddFavouriteResponseData responseData)
+            {
+                ProcessFavorites(responseData.Favourites, isHome);
+                callbackAction?.Invoke(true, responseData.Message);
+            }
+            else
+            {
+                callbackAction?.Invoke(false, ErrorText(response));
+            }
+        }
+
+        /// <summary>
+        /// Cancels a live booking; the server's status for it is taken on. The callback gets whether
+        /// the server took the cancel, and its message or the error text.
+        /// </summary>
+        public void CancelBooking(Booking booking, Action<bool, string> callbackAction)
+        {
+            var request = new CancelRequest(booking.Identifier?.IsRoaming == true ? RequestType.HostRoaming : RequestType.HostHome,
+                new CancelBookingRequestData { Identifier = booking.Identifier })
+            {
+                Delegate = this
+            };
+            request.OnSuccess += (apiRequest, response) =>
+            {
+                if (response.Success && response.Response is CancelBookingResponseData responseData)
+                {
+                    callbackAction?.Invoke(true, responseData.Message);
+                    if (responseData.BookingStatus != null)
+                    {
+                        ApplyBookingStatus(booking, responseData.BookingStatus);
+                    }
+                }
+                else
+                {
+                    callbackAction?.Invoke(false, ErrorText(response));
+                }
+            };
+            request.OnFailed += (apiRequest) => callbackAction?.Invoke(false, ErrorText(null));
+            request.Execute(true);
+        }
+
+        /// <summary>
+        /// Changes the tip or the driver's remark of a live booking (null leaves it as it is); once
+        /// the server takes it, the booking holds the change. The callback gets whether it was
+        /// taken, and the server's message or the error text.
+        /// </summary>
+        public void UpdateBooking(Booking booking, TipInfo tip, NameIdentifierPair remark, Action<bool, string> callbackAction)
+        {
+            var request = new UpdateRequest(booking.Identifier?.IsRoaming == true ? RequestType.HostRoaming : RequestType.HostHome,
+                new UpdateBookingRequestData { Identifier = booking.Identifier, Tip = tip, Remark = remark })
+            {
+                Delegate = this
+            };
+            request.OnSuccess += (apiRequest, response) =>
+            {
+                if (response.Success && response.Response is UpdateBookingResponseData responseData)
+                {
+                    booking.Tip = tip ?? booking.Tip;
+                    if (remark != null && booking.Pickup != null)
+                    {
+                        booking.Pickup.Remark = remark;
+                    }
+                    callbackAction?.Invoke(true, responseData.Message);
+                    if (responseData.BookingStatus != null)
+                    {
+                        ApplyBookingStatus(booking, responseData.BookingStatus);
+                    }
+                }
+                else
+                {
+                    callbackAction?.Invoke(false, ErrorText(response));
+                }
+            };
+            request.OnFailed += (apiRequest) => callbackAction?.Invoke(false, ErrorText(null));
+            request.Execute(true);
+        }
+
+        /// <summary>
+        /// Tells the server the passenger is in the taxi; its status for the booking is taken on.
+        /// The callback gets null on success, else the error text.
+        /// </summary>
+        public void NotifyUserPickedUp(Booking booking, Action<string> callbackAction)
+        {
+            var request = new NotifyUserPickedUpStatusRequest(booking.Identifier?.IsRoaming == true ? RequestType.HostRoaming : RequestType.HostHome,
+                new NotifyUserPickedUpStatusRequestData { Identifier = booking.Identifier })
+            {
+                Delegate = this
+            };
+            request.OnSuccess += (apiRequest, response) =>
+            {
+                if (response.Success && response.Response is BookingStatus status)
+                {
+                    ApplyBookingStatus(booking, status);
+                    callbackAction?.Invoke(null);
+                }
+                else
+                {
+                    callbackAction?.Invoke(ErrorText(response));
+                }
+            };
+            request.OnFailed += (apiRequest) => callbackAction?.Invoke(ErrorText(null));
+            request.Execute(true);
+        }
+
+        /// <summary>
+        /// Lets more contacts follow a live booking under one PIN; once the server takes them, the
+        /// booking keeps them with its trackers. The callback gets the server's message, or the
+        /// error text.
+        /// </summary>
+        public void AddTrackMyTaxiLiveBookingContacts(Booking booking, List<string> mobileNumbers, string pin, Action<bool, string> callbackAction)
+        {
+            var request = new TrackMyTaxiLiveBookingPhoneNumbersRequest(booking.Identifier?.IsRoaming == true ? RequestType.HostRoaming : RequestType.HostHome,
+                new TrackMyTaxiLiveBookingPhoneNumberRequestData { Identifier = booking.Identifier, Mobiles = mobileNumbers, PIN = pin })
+            {
+                Delegate = this
+            };
+            request.OnSuccess += (apiRequest, response) =>
+            {
+                if (response.Success)
+                {
+                    var contacts = booking.TrackingContacts;
+                    contacts.AddRange(mobileNumbers.Select(mobile => new TrackMyTaxiData { Mobile = mobile }));
+                    var contactsJson = Newtonsoft.Json.JsonConvert.SerializeObject(contacts);
+                    lock (_bookingHistoryLock)
+                    {
+                        var storedBooking = _customerRealm?.All<Booking>().FirstOrDefault(b => b.BkIdentifier == booking.BkIdentifier);
+                        _customerRealm?.Write(() =>
+                        {
+                            booking.TrackingContactsJson = contactsJson;
+                            if (storedBooking != null)
+                            {
+                                storedBooking.TrackingContactsJson = contactsJson;
+                            }
+                        });
+                    }
+                    callbackAction?.Invoke(true, (response.Response as MessageResponse)?.Message);
+                }
+                else
+                {
+                    callbackAction?.Invoke(false, ErrorText(response));
+                }
+            };
+            request.OnFailed += (apiRequest) => callbackAction?.Invoke(false, ErrorText(null));
+            request.Execute(true);
+        }
+
+        /// <summary>
+        /// The customer accepts the terms and conditions the app holds (by their stamp). The message
+        /// is null on success.
+        /// </summary>
+        public void AcceptTermsAndConditions(Action<bool, string> callbackAction)
+        {
+            var request = new AcceptTermsAndConditionsRequest(RequestType.HostHome, new AcceptTAndCRequestData { DataStamp = AppConfiguration?.TermsAndConditionsDataStamp })
+            {
+                Delegate = this
+            };
+            request.OnSuccess += (apiRequest, response) => callbackAction?.Invoke(response.Success, response.Success ? null : ErrorText(response));
+            request.OnFailed += (apiRequest) => callbackAction?.Invoke(false, ErrorText(null));
+            request.Execute(true);
+        }
+
+        /// <summary>
+        /// Sends the customer's rating of the app, with comments if any. The callback gets the
+        /// server's message, or the error text.
+        /// </summary>
+        public void RateApp(int rating, string comments, Action<bool, string> callbackAction)
+        {
+            var request = new RateAppRequest(RequestType.HostHome, new CreateAppRatingRequestData { Rating = rating, Comments = comments })
+            {
+                Delegate = this
+            };
+            request.OnSuccess += (apiRequest, response) =>
+                callbackAction?.Invoke(response.Success, response.Success ? (response.Response as MessageResponse)?.Message : ErrorText(response));
+            request.OnFailed += (apiRequest) => callbackAction?.Invoke(false, ErrorText(null));
+            request.Execute(true);
+        }
+
+        /// <summary>
+        /// Invites these mobiles to share the fare of the customer's live booking (a rejected
+        /// invitation is sent again); the booking then keeps the server's status and split list.
+        /// The callback gets whether the server took them, and the error text if not.
+        /// </summary>
+        public void RequestSplitPayments(Booking booking, List<string> mobileNumbers, Action<bool, string> callbackAction)
+        {
+            var request = new SplitPaymentsRequest(booking.Identifier?.IsRoaming == true ? RequestType.HostRoaming : RequestType.HostHome,
+                new SplitPaymentRequestData { Identifier = booking.Identifier, Mobiles = mobileNumbers })
+            {
+                Delegate = this
+            };
+            request.OnSuccess += (apiRequest, response) =>
+            {
+                if (response.Success && response.Response is BookingStatus status)
+                {
+                    var splitPaymentsJson = Newtonsoft.Json.JsonConvert.SerializeObject(status.SplitPayments ?? new List<SplitPayment>());
+                    lock (_bookingHistoryLock)
+                    {
+                        var storedBooking = _customerRealm?.All<Booking>().FirstOrDefault(b => b.BkIdentifier == booking.BkIdentifier);
+                        _customerRealm?.Write(() =>
+                        {
+                            foreach (var splitBooking in new[] { booking, storedBooking }.Where(b => b != null))
+                            {
+                                splitBooking.IsSplitPayment = true;
+                                splitBooking.SplitPaymentsJson = splitPaymentsJson;
+                            }
+                        });
+                    }
+                    ApplyBookingStatus(booking, status);
+                    callbackAction?.Invoke(true, null);
+                }
+                else
+                {
+                    callbackAction?.Invoke(false, ErrorText(response));
+                }
+            };
+            request.OnFailed += (apiRequest) => callbackAction?.Invoke(false, ErrorText(null));
+            request.Execute(true);
+        }
+
+        /// <summary>
+        /// Answers a split-fare invitation; once the server has answered,
+        /// OnSplitPaymentBookingComplete tells the screen on show how it went.
+        /// </summary>
+        public void AnswerSplitPaymentBooking(Booking booking, string token, SplitPaymentRequestStatusType answer)
+        {
+            UpdateSplitPaymentBooking(booking, token, answer, (success, message, historyBooking) =>
+            {
+                OnSplitPaymentBookingComplete?.Invoke(this, new SplitPaymentMessage
+                {
+                    Message = message ?? Android.App.Application.Context.Resources.GetString(answer == SplitPaymentRequestStatusType.Rejected ? Resource.String.declined : Resource.String.accepted)
+                });
+            });
+        }
     }
 }

@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using NordeRo.GlobalBooker.Models;
+
 namespace NordeRo.GlobalBooker.ResponseData
 {
     /// <summary>
@@ -19,5 +22,11 @@ namespace NordeRo.GlobalBooker.ResponseData
         public bool? ExternallyVerified { get; set; }
 
         public bool? RequiresCoPayment { get; set; }
+
+        /// <summary>
+        /// The cost centres the account offers; a first entry with a blank Identifier is the one
+        /// the customer types.
+        /// </summary>
+        public List<NameIdentifierPair> CostCentres { get; set; }
     }
 }

@@ -1,0 +1,195 @@
+using System;
+using Device;
+using NordeRo.GlobalBooker.Models;
+using NordeRo.GlobalBooker.Networking;
+using NordeRo.GlobalBooker.Networking.Customer;
+using NordeRo.GlobalBooker.RequestData;
+using Xunit;
+
+namespace GlobalBooker.Tests
+{
+	/// <summary>Profile, account and settings.</summary>
+	public class Jobs9Tests : PhoneJob
+	{
+		private readonly App _app;
+
+		public Jobs9Tests(App app) : base(app)
+		{
+			_app = app;
+		}
+
+		private GlobalBooker.Server.Customer Customer(string email) => Server.State.FindCustomer(email, "CCMG");
+
+		/// <summary>Signs up a new customer through the form, verifies it and opens a screen from the side menu.</summary>
+		private (Phone, string) NewCustomer(string menuItem)
+		{
+			var email = $"j9-{Guid.NewGuid():N}@example.com";
+			var phone = Start();
+			phone.Tap("btnShowSignUp");
+			phone.Type("txtFirstName", "Jo");
+			phone.Type("txtLastName", "Nine");
+			phone.Type("txtSignUpEmail", email);
+			phone.Type("txtContactNumber", "4035550199");
+			phone.Type("txtSignUpPassword", "secret9");
+			phone.Type("txtPasswordConfirm", "secret9");
+			phone.Tap("btnSignUp");
+			phone.Type("txtVerificationCode", Server.State.VerificationCode(email, "CCMG"));
+			phone.Tap("btnVerify");
+			if (phone.Screen().Contains("alert \"Disclaimer\""))
+			{
+				phone.Tap("OK");
+			}
+			phone.Tap("toolbar");
+			phone.Tap(menuItem);
+			return (phone, email);
+		}
+
+		[Fact]
+		public void J30_ProfileSaveChangesMyName()
+		{
+			var (phone, email) = NewCustomer("menuProfile");
+
+			phone.Type("txtFirstName", "Joanna");
+			phone.Tap("btnSaveDetails");
+
+			Assert.Equal("Joanna", Customer(email).FirstName);
+			Assert.DoesNotContain("Profile update failed", phone.Screen());
+		}
+
+		[Fact]
+		public void J31_NewPasswordLogsInAgainAfterARestart()
+		{
+			var (phone, email) = NewCustomer("menuProfile");
+
+			phone.Type("txtCurrentPassword", "secret9");
+			phone.Type("txtPasswordNew", "secret10");
+			phone.Type("txtPasswordConfirm", "secret10");
+			phone.Tap("btnUpdatePassword");
+			phone.Restart();
+			if (phone.Screen().Contains("alert \"Disclaimer\""))
+			{
+				phone.Tap("OK");
+			}
+
+			Assert.Equal("secret10", Customer(email).Password);
+			Assert.Contains("activity: HomeActivity", phone.Screen());
+		}
+
+		[Fact]
+		public void J31_ConfirmationThatDiffersIsRefused()
+		{
+			var (phone, email) = NewCustomer("menuProfile");
+
+			phone.Type("txtCurrentPassword", "secret9");
+			phone.Type("txtPasswordNew", "secret10");
+			phone.Type("txtPasswordConfirm", "secret11");
+			phone.Tap("btnUpdatePassword");
+
+			Assert.Contains("The passwords do not match.", phone.Screen());
+			Assert.Equal("secret9", Customer(email).Password);
+		}
+
+		[Fact]
+		public void J32_DeletedAccountLogsOut()
+		{
+			var (phone, email) = NewCustomer("menuProfile");
+
+			phone.Tap("btnDelete");
+			phone.Type("txtValue", "secret9");
+			phone.Tap("btnYes");
+			phone.Tap("OK");
+
+			Assert.Null(Customer(email));
+			Assert.Contains("activity: LoggedOutActivity", phone.Screen());
+		}
+
+		[Fact]
+		public void J33_MobileIsVerifiedWithTheCodeSent()
+		{
+			var model = GlobalBookerModel.Instance;
+			_app.Main(() => model.EmailLogin("ann@example.com", "secret1", false, false, (state, message) => { }));
+			WebAPIResponse sent = null, confirmed = null;
+
+			_app.Main(() =>
+			{
+				var request = new VerifyMobileRequest(RequestType.HostHome, new VerifyMobileRequestData { Mobile = "4035550101" }) { Delegate = model };
+				request.OnSuccess += (apiRequest, response) => sent = response;
+				request.Execute(true);
+			});
+			_app.Main(() =>
+			{
+				var code = new ConfirmMobileVerficationCodeRequest { Mobile = "4035550101", Code = Customer("ann@example.com").MobileCode };
+				var request = new ConfirmMobileVerificationCodeRequest(RequestType.HostHome, code) { Delegate = model };
+				request.OnSuccess += (apiRequest, response) => confirmed = response;
+				request.Execute(true);
+			});
+
+			Assert.True(sent.Success && confirmed.Success);
+			Assert.True(Customer("ann@example.com").MobileVerified);
+		}
+
+		[Fact]
+		public void J34_AccountWithACostCentreIsSaved()
+		{
+			var (phone, email) = NewCustomer("menuSettings");
+
+			phone.Tap("rvHomeSettings", 3);
+			foreach (var (row, value) in new[] { (0, "7001"), (1, "4321"), (2, "15"), (3, "1515") })
+			{
+				phone.Tap("rvAccountDetails", row);
+				phone.Type("txtValue", value);
+				phone.Tap("btnOk");
+			}
+			phone.Tap("rvAccountDetails", 4);
+			phone.Tap("Head office");
+			phone.Tap("btnSave");
+
+			Assert.Equal("Head office", (string)Customer(email).Account["CostCentreName"]);
+			Assert.Contains("txtValue TextView \"7001\"", phone.Screen());
+		}
+
+		[Fact]
+		public void J35_CarTypeAndTipDefaultsAreSaved()
+		{
+			var (phone, email) = NewCustomer("menuSettings");
+
+			phone.Tap("rvHomeSettings", 1);
+			phone.Pick("npCarTypes", "Van");
+			phone.Tap("btnSelect");
+			phone.Tap("OK");
+			phone.Tap("rvHomeSettings", 2);
+			phone.Pick("tipTypePicker", "Percentage");
+			phone.Pick("tipPicker", "15%");
+			phone.Tap("btnSelect");
+			phone.Tap("OK");
+
+			var defaults = Customer(email).Defaults;
+			Assert.Equal(("3", "3"), ((string)defaults["CarTypeID"], (string)defaults["TipID"]));
+			Assert.Contains("txtValue TextView \"15%\"", phone.Screen());
+		}
+
+		[Fact]
+		public void J36_RidePinIsRequired()
+		{
+			var (phone, email) = NewCustomer("menuSettings");
+
+			phone.Tap("rvHomeSettings", 5);
+			phone.Check("switchVerifyPINEnabled");
+			phone.Tap("btnDone");
+
+			Assert.True((bool)Customer(email).Defaults["MandatedPassengerVerificationCodeEnabled"]);
+			Assert.DoesNotContain("fragment RidePINFragment", phone.Screen());
+		}
+
+		[Fact]
+		public void J37_EmailOnApproachIsTurnedOn()
+		{
+			var (phone, email) = NewCustomer("menuSettings");
+
+			phone.Tap("rvNotificationSettings", 1);
+
+			Assert.True((bool)Customer(email).Settings["EmailOnApproach"]);
+			Assert.Matches("\"Email on approach\"\\s+chkSettings CheckBox checked", phone.Screen());
+		}
+	}
+}
