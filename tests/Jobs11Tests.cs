@@ -76,7 +76,7 @@ namespace GlobalBooker.Tests
 		{
 			var email = SignUp();
 			Phone.Location(50.0405, -110.6764);
-			Phone.Tap("btnBookNow");
+			BookNow();
 			Phone.Tap("OK");
 			var booking = Server.State.Bookings.Last(b => b.CustomerID == Server.State.FindCustomer(email).CustomerID);
 			while (booking.Status != "Completed")
@@ -165,7 +165,7 @@ namespace GlobalBooker.Tests
 			var mobile = NewMobile();
 			var email = SignUp();
 			Phone.Location(50.0405, -110.6764);
-			Phone.Tap("btnBookNow");
+			BookNow();
 			Phone.Tap("OK");
 			Open("menuBookings");
 			Phone.Tap("rvBookings", 1);

@@ -22,7 +22,7 @@ namespace GlobalBooker.Tests
 		{
 			var phone = LogIn();
 			phone.Location(50.030844, -110.67716);
-			phone.Tap("btnBookNow");
+			BookNow();
 			phone.Tap("OK");
 			var ann = Server.State.FindCustomer("ann@example.com", "CCMG");
 			return Server.State.Bookings.Last(b => b.CustomerID == ann.CustomerID);

@@ -96,6 +96,7 @@ namespace GlobalBooker.Tests
 			Assert.Contains("lblHeader TextView \"$ 46\"", phone.Screen());
 			phone.Tap("rvCourousal", 0);
 			phone.Tap("Accept and book");
+			phone.Tap("btnConfirm");
 
 			Assert.Contains("Booking created", phone.Screen());
 			var price = LastBooking(email, "CCCG")["Price"];
@@ -129,7 +130,7 @@ namespace GlobalBooker.Tests
 			PayByCard(phone);
 			Assert.Contains("lblDetail TextView \"Card\"", phone.Screen());
 
-			phone.Tap("btnBookNow");
+			BookNow();
 
 			// The app sends the enum's number: None, Cash, Account, Card.
 			Assert.Equal(3, (int)LastBooking(email)["PaymentMethod"]);
@@ -147,7 +148,7 @@ namespace GlobalBooker.Tests
 			phone.Tap("btnSelect");
 			Assert.Contains("lblDetail TextView \"15%\"", phone.Screen());
 
-			phone.Tap("btnBookNow");
+			BookNow();
 
 			Assert.Equal("15%", (string)LastBooking(email)["Tip"]["Name"]);
 		}
@@ -161,7 +162,7 @@ namespace GlobalBooker.Tests
 			phone.Tap("rvNotes", 5);
 			Assert.Contains("lblDetail TextView \"Wheelchair user\"", phone.Screen());
 
-			phone.Tap("btnBookNow");
+			BookNow();
 
 			Assert.Equal("P2", (string)LastBooking(email)["Pickup"]["Remark"]["Identifier"]);
 		}
@@ -176,7 +177,7 @@ namespace GlobalBooker.Tests
 			phone.Tap("OK");
 			Assert.Contains("lblDetail TextView \"Using\"", phone.Screen());
 
-			phone.Tap("btnBookNow");
+			BookNow();
 
 			Assert.True((bool)LastBooking(email)["IsPreferredService"]);
 		}
@@ -192,7 +193,7 @@ namespace GlobalBooker.Tests
 			phone.Tap("btnDone");
 			Assert.Contains("lblDetail TextView \"HATRIDE\"", phone.Screen());
 
-			phone.Tap("btnBookNow");
+			BookNow();
 
 			Assert.Equal("HATRIDE", (string)LastBooking(email)["PromoCode"]);
 		}

@@ -66,7 +66,7 @@ namespace GlobalBooker.Tests
 		private (Phone, Booking) OpenNewBooking()
 		{
 			var (phone, customer) = NewCustomer();
-			phone.Tap("btnBookNow");
+			BookNow();
 			phone.Tap("OK");
 			phone.Tap("toolbar");
 			phone.Tap("menuBookings");
@@ -100,7 +100,7 @@ namespace GlobalBooker.Tests
 		{
 			var (phone, customer) = NewCustomer(c => c.Contacts.Add(new JObject { ["ID"] = "j7", ["Mobile"] = "4035550178", ["PIN"] = 1234 }));
 
-			phone.Tap("btnBookNow");
+			BookNow();
 			Assert.Contains("4035550178", phone.Screen());
 			phone.Tap("Yes");
 
@@ -123,10 +123,30 @@ namespace GlobalBooker.Tests
 			phone.Pick("timePicker", "10:30");
 			phone.Tap("btnOk");
 			phone.Tap("btnDone");
+			phone.Tap("btnConfirm");
 
 			Assert.Contains("\"Booking created\"", phone.Screen());
 			var booking = Server.State.Bookings.Single(b => b.CustomerID == customer.CustomerID);
 			Assert.Equal(TimeZoneInfo.ConvertTimeToUtc(tomorrow.AddHours(10.5), zone), booking.RequestedUtc);
+		}
+
+		[Fact]
+		public void J22_PlaceDataFieldsGoWithTheBooking()
+		{
+			var (phone, customer) = NewCustomer();
+			phone.Location(50.0189, -110.7211);
+
+			phone.Tap("btnBookNow");
+			phone.Tap("lblPlaceDetails");
+			phone.Tap("rvDataFields", 0);
+			phone.Type("txtValue", "WS 3114");
+			phone.Tap("btnOk");
+			phone.Tap("btnSave");
+			phone.Tap("btnConfirm");
+
+			Assert.Contains("\"Booking created\"", phone.Screen());
+			var booking = Server.State.Bookings.Single(b => b.CustomerID == customer.CustomerID);
+			Assert.Equal("WS 3114", (string)booking.Data["DataFields"][0]["FieldContent"]);
 		}
 
 		[Fact]
@@ -193,7 +213,7 @@ namespace GlobalBooker.Tests
 		public void J26_RateTheTripWhenItEnds()
 		{
 			var (phone, customer) = NewCustomer();
-			phone.Tap("btnBookNow");
+			BookNow();
 			phone.Tap("OK");
 			var booking = Server.State.Bookings.Single(b => b.CustomerID == customer.CustomerID);
 

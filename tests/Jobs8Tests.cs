@@ -47,7 +47,7 @@ namespace GlobalBooker.Tests
 		{
 			var phone = LogIn();
 			phone.Location(50.030844, -110.67716);
-			phone.Tap("btnBookNow");
+			BookNow();
 			phone.Tap("OK");
 			var booking = Server.State.Bookings.Last(b => b.CustomerID == Ann.CustomerID);
 			phone.Tap("toolbar");

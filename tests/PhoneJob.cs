@@ -51,6 +51,13 @@ namespace GlobalBooker.Tests
 			return _phone;
 		}
 
+		/// <summary>Books a taxi now from the home screen and confirms it on the confirm screen.</summary>
+		protected void BookNow()
+		{
+			_phone.Tap("btnBookNow");
+			_phone.Tap("btnConfirm");
+		}
+
 		public void Dispose() => _phone?.Quit();
 	}
 }

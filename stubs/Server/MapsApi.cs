@@ -18,7 +18,9 @@ namespace GlobalBooker.Server
 		private static IEnumerable<JObject> All(ServerState s, string sg = null) =>
 			s.SystemGroups.Where(g => sg == null || g == sg).SelectMany(g => s.System(g)["Addresses"].Cast<JObject>());
 
-		public static JObject Find(ServerState s, string id) => id == null ? null : All(s).FirstOrDefault(a => string.Equals((string)a["Id"], id.Trim(), StringComparison.OrdinalIgnoreCase));
+		/// <summary>The address with this id, or the place with this name (the app keeps a place's name, not its id).</summary>
+		public static JObject Find(ServerState s, string id) => id == null ? null : All(s).FirstOrDefault(a => string.Equals((string)a["Id"], id.Trim(), StringComparison.OrdinalIgnoreCase))
+			?? All(s).FirstOrDefault(a => string.Equals((string)a["Place"], id.Trim(), StringComparison.OrdinalIgnoreCase));
 
 		public static JObject Nearest(ServerState s, string sg, double lat, double lng) => All(s, sg).OrderBy(a => Distance(a, lat, lng)).First();
 

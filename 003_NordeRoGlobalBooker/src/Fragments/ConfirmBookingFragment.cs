@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
@@ -15,9 +16,9 @@ namespace NordeRo.GlobalBooker.Fragments
 {
     /// <summary>
     /// The booking about to be made, for a last look: pickup, destination, car type, payment, the
-    /// ETA and the pickup remark, which can still be changed. The booking goes back through onDone.
-    /// serviceDetails and dataFieldsChecked are taken for the place data fields, which this screen
-    /// does not show.
+    /// ETA and the pickup remark, which can still be changed, and, where the home system asks for
+    /// them, the pickup place's data fields. Confirm hands the booking back through onDone; back
+    /// leaves without booking. serviceDetails and dataFieldsChecked are taken but not used.
     /// </summary>
     public class ConfirmBookingFragment : Fragment, IBackButton
     {
@@ -27,6 +28,7 @@ namespace NordeRo.GlobalBooker.Fragments
         readonly List<NameIdentifierPair> _remarks;
         readonly Action<BookingDetails, ConfirmBookingFragment> _onDone;
         TextView _lblRemarks;
+        ProgressBar _progressBar;
 
         public ConfirmBookingFragment(BookingDetails booking, int eta, FleetServiceSettings fleetServiceSettings, ServiceDetails serviceDetails,
             List<NameIdentifierPair> remarks, bool dataFieldsChecked, Action<BookingDetails, ConfirmBookingFragment> onDone)
@@ -58,6 +60,12 @@ namespace NordeRo.GlobalBooker.Fragments
             _lblRemarks.Text = _booking.Pickup?.Remark?.Name ?? Resources.GetString(Resource.String.none);
             _lblRemarks.Click += (sender, args) => ChangeRemark();
 
+            // Place data fields are offered when they are enabled and the pickup is a named place.
+            var lblPlaceDetails = view.FindViewById<TextView>(Resource.Id.lblPlaceDetails);
+            lblPlaceDetails.Visibility = GlobalBookerModel.Instance.AppConfiguration?.DataFieldsEnabled == true && !string.IsNullOrWhiteSpace(_booking.Pickup?.Address?.Place) ? ViewStates.Visible : ViewStates.Gone;
+            lblPlaceDetails.Click += (sender, args) => ShowPlaceDetails();
+            _progressBar = view.FindViewById<ProgressBar>(Resource.Id.progressBar);
+
             view.FindViewById<Button>(Resource.Id.btnConfirm).Click += (sender, args) => _onDone?.Invoke(_booking, this);
             return view;
         }
@@ -74,9 +82,35 @@ namespace NordeRo.GlobalBooker.Fragments
                 }));
         }
 
+        /// <summary>
+        /// Fetches the pickup place's data fields and opens them; Save puts the edited fields on the
+        /// booking, back keeps what it had.
+        /// </summary>
+        void ShowPlaceDetails()
+        {
+            var activity = (AppCompatActivity)Activity;
+            _progressBar.Visibility = ViewStates.Visible;
+            GlobalBookerModel.Instance.GetPlaceByID(_booking.Pickup.Address.Place, place => activity.RunOnUiThread(() =>
+            {
+                _progressBar.Visibility = ViewStates.Gone;
+                if (place == null)
+                {
+                    return;
+                }
+                FragmentsManager.Instance.AddFragment(activity, Resource.Id.frameContainer,
+                    new PlaceDetailFragment(_booking.Pickup.Address.GEOLocation, _booking.DataFields ?? place.DataFields ?? new List<DataField>(), (fragment, dataFields) =>
+                    {
+                        _booking.DataFields = dataFields?.ToList() ?? _booking.DataFields;
+                        FragmentsManager.Instance.RemoveFragment(activity, fragment);
+                    }));
+            }));
+        }
+
         public void OnBackButtonClick()
         {
-            _onDone?.Invoke(_booking, this);
+            // Back books nothing, and the place's data fields filled in here are dropped.
+            _booking.DataFields = null;
+            FragmentsManager.Instance.RemoveFragment((AppCompatActivity)Activity, this);
         }
     }
 }

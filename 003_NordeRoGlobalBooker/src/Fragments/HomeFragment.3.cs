@@ -302,6 +302,7 @@ namespace NordeRo.GlobalBooker.Fragments
                         CurBooking = booking;
                         
                         FragmentsManager.Instance.RemoveFragment((AppCompatActivity)Activity, fragment);
+                        SubmitBooking();
                     }));
         }
         

@@ -253,13 +253,14 @@ namespace NordeRo.GlobalBooker.Fragments
         }
 
         /// <summary>
-        /// Book now sends the booking at once; book later first asks for the pickup time.
+        /// Book now shows the booking for confirmation at once; book later first asks for the
+        /// pickup time.
         /// </summary>
         private void CreateBooking(bool bookLater)
         {
             if (!bookLater)
             {
-                SubmitBooking();
+                ConfirmBooking();
                 return;
             }
 
@@ -267,7 +268,7 @@ namespace NordeRo.GlobalBooker.Fragments
             {
                 CurBooking.RequestedDateUTC = requestedDateUTC ?? DateTime.UtcNow;
                 CurBooking.RequestedDateType = dateType;
-                SubmitBooking();
+                ConfirmBooking();
             }).Show(ParentFragmentManager, "Scheduled Time Pickup");
         }
 

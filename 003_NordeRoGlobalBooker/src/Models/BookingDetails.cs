@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace NordeRo.GlobalBooker.Models
 {
@@ -42,5 +43,7 @@ namespace NordeRo.GlobalBooker.Models
         public string PreferredServiceMessage { get; set; }
 
         public bool FixedPriceEnabled { get; set; }
+
+        public List<DataField> DataFields { get; set; }
     }
 }

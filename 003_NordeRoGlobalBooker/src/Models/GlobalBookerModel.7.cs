@@ -258,6 +258,7 @@ namespace NordeRo.GlobalBooker.Models
                 CurrencyCode = booking.CurrencyCode,
                 PromoCode = booking.PromoCode,
                 FixedPriceEnabled = booking.FixedPriceEnabled,
+                DataFields = booking.DataFields,
                 TrackingContacts = TrackMyTaxiContacts?.Contacts?.ToList()
             };
             var request = new CreateRequest(isHome ? RequestType.HostHome : RequestType.HostRoaming, requestData)
@@ -767,6 +768,22 @@ namespace NordeRo.GlobalBooker.Models
                     Message = message ?? Android.App.Application.Context.Resources.GetString(answer == SplitPaymentRequestStatusType.Rejected ? Resource.String.declined : Resource.String.accepted)
                 });
             });
+        }
+
+        /// <summary>
+        /// A place the home system knows: its address and the data fields to fill in for it; null
+        /// when it cannot be had.
+        /// </summary>
+        public void GetPlaceByID(string placeID, Action<GetPlaceByIDResponseData> callbackAction)
+        {
+            var request = new GetPlaceByIDRequest(new GetPlaceByIDRequestData { PlaceID = placeID })
+            {
+                Delegate = this
+            };
+            request.OnSuccess += (apiRequest, response) =>
+                callbackAction?.Invoke(response.Success ? response.Response as GetPlaceByIDResponseData : null);
+            request.OnFailed += (apiRequest) => callbackAction?.Invoke(null);
+            request.Execute(true);
         }
     }
 }
