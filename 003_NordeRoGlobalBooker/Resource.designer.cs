@@ -342,21 +342,23 @@ namespace NordeRo.GlobalBooker
 			public const int RegistrationVerificationBottomSheetDialogFragmentLayout = 2130968646;
 			public const int RemarksFragment = 2130968647;
 			public const int RemarksItemLayout = 2130968648;
-			public const int RidePayFragment = 2130968649;
-			public const int RidePINFragment = 2130968650;
-			public const int ScheduledTimePickupBottomSheetFragmentLayout = 2130968651;
-			public const int SettingsFragment = 2130968652;
-			public const int SettingsItemLayout = 2130968653;
-			public const int SingleButtonDialog = 2130968654;
-			public const int SplitPaymentAddDialogFragment = 2130968655;
-			public const int SplitPaymentItemLayout = 2130968656;
-			public const int SplitPaymentsFragment = 2130968657;
-			public const int TextInputDialog = 2130968658;
-			public const int TimePickerDialogFragmentLayout = 2130968659;
-			public const int TipPicker = 2130968660;
-			public const int TrackingDetailsFragment = 2130968661;
-			public const int TripSummaryFragment = 2130968662;
-			public const int TwoButtonsDialog = 2130968663;
+			public const int RidePayActivity = 2130968649;
+			public const int RidePayFragment = 2130968650;
+			public const int RidePINFragment = 2130968651;
+			public const int ScheduledTimePickupBottomSheetFragmentLayout = 2130968652;
+			public const int SettingsFragment = 2130968653;
+			public const int SettingsItemLayout = 2130968654;
+			public const int SingleButtonDialog = 2130968655;
+			public const int SplitPaymentAddDialogFragment = 2130968656;
+			public const int SplitPaymentItemLayout = 2130968657;
+			public const int SplitPaymentsFragment = 2130968658;
+			public const int TextInputDialog = 2130968659;
+			public const int TimePickerDialogFragmentLayout = 2130968660;
+			public const int TipPicker = 2130968661;
+			public const int TrackingDetailsFragment = 2130968662;
+			public const int TrackMyTaxiActivity = 2130968663;
+			public const int TripSummaryFragment = 2130968664;
+			public const int TwoButtonsDialog = 2130968665;
 		}
 		public partial class Mipmap
 		{

@@ -175,6 +175,17 @@ namespace GlobalBooker.Tests
 			Assert.Contains("txtContact TextView \"" + contact, Phone.Screen());
 			Assert.Equal(2, Server.State.Messages.Count(m => m.StartsWith($"sms to {typed}:")));
 			Assert.All(LastBooking(email).Splits, s => Assert.Equal("Unknown", (string)s["RequestStatus"]));
+
+			// After a restart the booking shows its riders' count.
+			Phone.Restart();
+			if (Phone.Screen().Contains("alert \"Disclaimer\""))
+			{
+				Phone.Tap("OK");
+			}
+			Phone.Tap("toolbar");
+			Phone.Tap("menuBookings");
+			Phone.Tap("rvBookings", 1);
+			Assert.Matches("txtTitle TextView \"Split payments\"\\s+txtValue TextView \"2\"", Phone.Screen());
 		}
 
 		[Fact]
@@ -204,6 +215,10 @@ namespace GlobalBooker.Tests
 			var taxi = RidePay();
 
 			Assert.Contains("activity: BookingStatusActivity", Phone.Screen());
+			System.Threading.Thread.Sleep(3500);
+			Phone.RunUntilIdle();
+			Phone.Back();
+			Assert.Contains("activity: HomeActivity", Phone.Screen());
 			var booking = LastBooking(email);
 			Assert.True(booking.Vehicle.Name == taxi && (string)booking.Data["Card"]["CardName"] == "Visa");
 		}

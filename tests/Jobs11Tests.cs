@@ -113,13 +113,13 @@ namespace GlobalBooker.Tests
 			Phone.Tap("rvContacts", 0);
 			Phone.Tap("btnDone");
 			Phone.Tap("btnSave");
-			Phone.Type("txtValue", "4821");
+			Phone.Type("txtValue", "0427");
 			Phone.Tap("btnOk");
 
 			Phone.Tap("Agree");
 
 			Assert.Contains("txtContact TextView \"Bob Hart\"", Phone.Screen());
-			Assert.Equal("4821", Server.State.TrackingPin(email, mobile));
+			Assert.Equal("427", Server.State.TrackingPin(email, mobile));
 		}
 
 		[Fact]

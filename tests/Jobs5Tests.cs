@@ -29,10 +29,13 @@ namespace GlobalBooker.Tests
 		{
 			var phone = LogIn();
 			var device = SessionsOf("ann@example.com").Last().DeviceID;
+			phone.Location(50.0214, -110.6446);
 
 			phone.Restart();
 			AcceptDisclaimer(phone);
-			Assert.Contains("activity: HomeActivity", phone.Screen());
+			var screen = phone.Screen();
+			Assert.Contains("activity: HomeActivity", screen);
+			Assert.Contains("txtPickUpAddress TextView \"Medicine Hat College", screen);
 
 			Server.ExpireSessions();
 			phone.Tap("toolbar");

@@ -44,6 +44,37 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
+		public void J9_FavouritesAreOfferedForPickupAndDestination()
+		{
+			var ann = Server.State.FindCustomer("ann@example.com", "CCMG");
+			lock (Server.State.Gate)
+			{
+				foreach (var (name, line, lat, lng) in new[] { ("Home", "1050 Kingsway Ave SE", 50.0296, -110.6651), ("Gym", "25 Ross Glen Dr SE", 50.0059, -110.6388) })
+				{
+					ann.Favourites.Add(new JObject
+					{
+						["Identifier"] = name, ["Name"] = name,
+						["Address"] = new JObject { ["AddressLine1"] = line, ["FullTextAddress"] = line + ", Medicine Hat", ["GEOLocation"] = new JObject { ["Latitude"] = lat, ["Longitude"] = lng } }
+					});
+				}
+				ann.Stamp++;
+			}
+			var phone = LogIn();
+			phone.Location(HatLat, HatLng);
+			phone.Tap("llPickupAddressDetails");
+			phone.Tap("25 Ross Glen Dr SE");
+			phone.Tap("btnSave");
+			phone.Tap("llShowDestination");
+			phone.Tap("rlDestinationDetails");
+
+			phone.Tap("1050 Kingsway Ave SE");
+
+			var screen = phone.Screen();
+			Assert.Contains("txtPickUpAddress TextView \"25 Ross Glen Dr SE", screen);
+			Assert.Contains("txtDestinationAddress TextView \"1050 Kingsway Ave SE", screen);
+		}
+
+		[Fact]
 		public void J10_SetThenClearDestination()
 		{
 			var phone = LogIn();
@@ -68,6 +99,16 @@ namespace GlobalBooker.Tests
 			var freeCars = Server.State.Snapshot()["Vehicles"].Count(v => (string)v["SystemGroup"] == "CCMG" && (string)v["BookingID"] == null);
 			Assert.Equal(freeCars, screen.Split('\n').Count(l => l.StartsWith("  marker ")));
 			Assert.Matches("lblEtaMins TextView \"ETA \\d+MINS\"", screen);
+
+			// With no taxi in reach the badge goes, and no ETA reaches the confirm screen.
+			lock (Server.State.Gate)
+			{
+				Server.State.Vehicles.ForEach(v => v.Latitude += 1);
+			}
+			phone.Map(HatLat + 0.001, HatLng);
+			Assert.DoesNotContain("lblEtaMins", phone.Screen());
+			phone.Tap("btnBookNow");
+			Assert.DoesNotContain("lblEta ", phone.Screen());
 		}
 
 		[Fact]
@@ -143,14 +184,14 @@ namespace GlobalBooker.Tests
 			phone.Location(HatLat, HatLng);
 			PayByCard(phone);
 			phone.Tap("rvCourousal", 3);
+			// The new type's first tip, as the picker shows it.
 			phone.Pick("tipTypePicker", "Percentage");
-			phone.Pick("tipPicker", "15%");
 			phone.Tap("btnSelect");
-			Assert.Contains("lblDetail TextView \"15%\"", phone.Screen());
+			Assert.Contains("lblDetail TextView \"10%\"", phone.Screen());
 
 			BookNow();
 
-			Assert.Equal("15%", (string)LastBooking(email)["Tip"]["Name"]);
+			Assert.Equal("10%", (string)LastBooking(email)["Tip"]["Name"]);
 		}
 
 		[Fact]

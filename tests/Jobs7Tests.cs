@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using Device;
@@ -213,16 +214,24 @@ namespace GlobalBooker.Tests
 		public void J26_RateTheTripWhenItEnds()
 		{
 			var (phone, customer) = NewCustomer();
-			BookNow();
-			phone.Tap("OK");
-			var booking = Server.State.Bookings.Single(b => b.CustomerID == customer.CustomerID);
+			// Each trip of the run is offered for rating.
+			for (var trip = 0; trip < 2; trip++)
+			{
+				BookNow();
+				phone.Tap("OK");
+				var booking = Server.State.Bookings.Last(b => b.CustomerID == customer.CustomerID);
 
-			Advance(booking, 4);
-			WaitFor("fragment TripSummaryFragment");
-			phone.Pick("ratingbar", "5");
+				Advance(booking, 4);
+				WaitFor("fragment TripSummaryFragment");
+				phone.Pick("ratingbar", "5");
 
-			Assert.Contains("\"Driver rating\"", phone.Screen());
-			Assert.Equal(5, (int)booking.Rating["Rating"]);
+				Assert.Contains("\"Driver rating\"", phone.Screen());
+				Assert.Equal(5, (int)booking.Rating["Rating"]);
+				phone.Tap("OK");
+			}
+			// The snapshots that the next login rebuilds the trips from know them rated.
+			var store = JObject.Parse(File.ReadAllText(Directory.GetFiles(Path.Combine(phone.DataRoot, "com.nordero.eldeno", "files"), "customer*").Single()));
+			Assert.All(store["Objects"].Where(o => o["FrozenBooking"] != null), o => Assert.True((bool)JObject.Parse((string)o["FrozenBooking"])["DriverRatingSubmitted"]));
 		}
 	}
 }

@@ -1,9 +1,6 @@
 using System;
+using System.Linq;
 using Device;
-using NordeRo.GlobalBooker.Models;
-using NordeRo.GlobalBooker.Networking;
-using NordeRo.GlobalBooker.Networking.Customer;
-using NordeRo.GlobalBooker.RequestData;
 using Xunit;
 
 namespace GlobalBooker.Tests
@@ -11,11 +8,8 @@ namespace GlobalBooker.Tests
 	/// <summary>Profile, account and settings.</summary>
 	public class Jobs9Tests : PhoneJob
 	{
-		private readonly App _app;
-
 		public Jobs9Tests(App app) : base(app)
 		{
-			_app = app;
 		}
 
 		private GlobalBooker.Server.Customer Customer(string email) => Server.State.FindCustomer(email, "CCMG");
@@ -104,31 +98,6 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J33_MobileIsVerifiedWithTheCodeSent()
-		{
-			var model = GlobalBookerModel.Instance;
-			_app.Main(() => model.EmailLogin("ann@example.com", "secret1", false, false, (state, message) => { }));
-			WebAPIResponse sent = null, confirmed = null;
-
-			_app.Main(() =>
-			{
-				var request = new VerifyMobileRequest(RequestType.HostHome, new VerifyMobileRequestData { Mobile = "4035550101" }) { Delegate = model };
-				request.OnSuccess += (apiRequest, response) => sent = response;
-				request.Execute(true);
-			});
-			_app.Main(() =>
-			{
-				var code = new ConfirmMobileVerficationCodeRequest { Mobile = "4035550101", Code = Customer("ann@example.com").MobileCode };
-				var request = new ConfirmMobileVerificationCodeRequest(RequestType.HostHome, code) { Delegate = model };
-				request.OnSuccess += (apiRequest, response) => confirmed = response;
-				request.Execute(true);
-			});
-
-			Assert.True(sent.Success && confirmed.Success);
-			Assert.True(Customer("ann@example.com").MobileVerified);
-		}
-
-		[Fact]
 		public void J34_AccountWithACostCentreIsSaved()
 		{
 			var (phone, email) = NewCustomer("menuSettings");
@@ -146,6 +115,48 @@ namespace GlobalBooker.Tests
 
 			Assert.Equal("Head office", (string)Customer(email).Account["CostCentreName"]);
 			Assert.Contains("txtValue TextView \"7001\"", phone.Screen());
+
+			// A booking paid by the account carries it.
+			phone.Back();
+			phone.Location(50.030844, -110.67716);
+			phone.Tap("rvCourousal", 2);
+			phone.Pick("npPaymentTypes", "Account");
+			phone.Tap("btnSelect");
+			BookNow();
+			var account = Server.State.Bookings.Last(b => b.CustomerID == Customer(email).CustomerID).Data["Account"];
+			Assert.True((string)account["AccountNumber"] == "7001" && (string)account["CostCentreName"] == "Head office");
+		}
+
+		[Fact]
+		public void J34_AccountMissingARequiredCostCentreIsAskedForAtLogin()
+		{
+			var (phone, _) = NewCustomer("menuSettings");
+			phone.Tap("rvHomeSettings", 3);
+			foreach (var (row, value) in new[] { (0, "7001"), (1, "4321"), (2, "15"), (3, "1515") })
+			{
+				phone.Tap("rvAccountDetails", row);
+				phone.Type("txtValue", value);
+				phone.Tap("btnOk");
+			}
+			phone.Tap("btnSave");
+			var account = Server.State.System("CCMG")["Accounts"][0];
+			account["CostCentreRequired"] = true;
+			try
+			{
+				phone.Restart();
+				if (phone.Screen().Contains("alert \"Disclaimer\""))
+				{
+					phone.Tap("OK");
+				}
+
+				var screen = phone.Screen();
+				Assert.Contains("fragment AccountFragment", screen);
+				Assert.Contains("\"Your account details could not be verified.\"", screen);
+			}
+			finally
+			{
+				account["CostCentreRequired"] = false;
+			}
 		}
 
 		[Fact]

@@ -43,60 +43,83 @@ namespace GlobalBooker.Tests
 		public void RequestGoesToItsKindsUrlAndIsSentAgainAfterATimeout()
 		{
 			using var listener = new SlowListener();
-			_app.Main(() =>
+			var (homeUrl, roamingUrl) = _app.Main(() => (Model.ServiceHomeURL, Model.ServiceRoamingURL));
+			try
 			{
-				Model.ServiceHomeURL = listener.Url + "home";
-				Model.ServiceRoamingURL = listener.Url + "roaming/";
-			});
-			var answered = new List<string>();
+				_app.Main(() =>
+				{
+					Model.ServiceHomeURL = listener.Url + "home";
+					Model.ServiceRoamingURL = listener.Url + "roaming/";
+				});
+				var answered = new List<string>();
 
-			_app.Main(() =>
-			{
-				var home = new StatusRequest(RequestType.ServiceHome, "42") { SendWhenLoggedOut = true, Delegate = Model, TimeOut = TimeSpan.FromMilliseconds(300) };
-				home.OnSuccess += (request, response) => answered.Add("home");
-				home.Execute(true);
-			});
-			_app.Main(() =>
-			{
-				var roaming = new GetDefaultsRequest(RequestType.ServiceRoaming) { SendWhenLoggedOut = true, Delegate = Model };
-				roaming.OnSuccess += (request, response) => answered.Add("roaming");
-				roaming.Execute(true);
-			});
+				_app.Main(() =>
+				{
+					var home = new StatusRequest(RequestType.ServiceHome, "42") { SendWhenLoggedOut = true, Delegate = Model, TimeOut = TimeSpan.FromMilliseconds(300) };
+					home.OnSuccess += (request, response) => answered.Add("home");
+					home.Execute(true);
+				});
+				_app.Main(() =>
+				{
+					var roaming = new GetDefaultsRequest(RequestType.ServiceRoaming) { SendWhenLoggedOut = true, Delegate = Model };
+					roaming.OnSuccess += (request, response) => answered.Add("roaming");
+					roaming.Execute(true);
+				});
 
-			Assert.Equal(new[] { "/home/CCMG/api/Booking/42/Status", "/home/CCMG/api/Booking/42/Status", "/roaming/CCMG/api/Customer/GetDefaults" },
-				listener.Paths.OrderBy(p => p));
-			Assert.Equal(new[] { "home", "roaming" }, answered.OrderBy(a => a));
+				Assert.Equal(new[] { "/home/CCMG/api/Booking/42/Status", "/home/CCMG/api/Booking/42/Status", "/roaming/CCMG/api/Customer/GetDefaults" },
+					listener.Paths.OrderBy(p => p));
+				Assert.Equal(new[] { "home", "roaming" }, answered.OrderBy(a => a));
+			}
+			finally
+			{
+				_app.Main(() =>
+				{
+					Model.ServiceHomeURL = homeUrl;
+					Model.ServiceRoamingURL = roamingUrl;
+				});
+			}
 		}
 
 		[Fact]
 		public void RequestIsDeferredWhileLoggingInAndDroppedWhenLoggedOut()
 		{
 			using var listener = new SlowListener();
-			_app.Main(() => Model.ServiceHomeURL = listener.Url);
-			var processDeferred = typeof(GlobalBookerModel).GetMethod("ProcessDeferredLoginRequests", BindingFlags.Instance | BindingFlags.NonPublic);
+			var homeUrl = _app.Main(() => Model.ServiceHomeURL);
 			var previousState = _app.Main(() => Model.LoginState);
+			try
+			{
+				_app.Main(() => Model.ServiceHomeURL = listener.Url);
+				var processDeferred = typeof(GlobalBookerModel).GetMethod("ProcessDeferredLoginRequests", BindingFlags.Instance | BindingFlags.NonPublic);
 
-			_app.Main(() =>
-			{
-				Model.LoginState = LoginState.LoggingIn;
-				new GetDefaultsRequest(RequestType.ServiceHome) { Delegate = Model }.Execute(true);
-			});
-			Assert.Empty(listener.Paths);
-			_app.Main(() =>
-			{
-				Model.LoginState = LoginState.InRegistration;
-				processDeferred.Invoke(Model, null);
-			});
-			Assert.Single(listener.Paths);
+				_app.Main(() =>
+				{
+					Model.LoginState = LoginState.LoggingIn;
+					new GetDefaultsRequest(RequestType.ServiceHome) { Delegate = Model }.Execute(true);
+				});
+				Assert.Empty(listener.Paths);
+				_app.Main(() =>
+				{
+					Model.LoginState = LoginState.InRegistration;
+					processDeferred.Invoke(Model, null);
+				});
+				Assert.Single(listener.Paths);
 
-			_app.Main(() =>
+				_app.Main(() =>
+				{
+					Model.LoginState = LoginState.LoggedOut;
+					new GetDefaultsRequest(RequestType.ServiceHome) { Delegate = Model }.Execute(true);
+					processDeferred.Invoke(Model, null);
+				});
+				Assert.Single(listener.Paths);
+			}
+			finally
 			{
-				Model.LoginState = LoginState.LoggedOut;
-				new GetDefaultsRequest(RequestType.ServiceHome) { Delegate = Model }.Execute(true);
-				processDeferred.Invoke(Model, null);
-			});
-			Assert.Single(listener.Paths);
-			_app.Main(() => Model.LoginState = previousState);
+				_app.Main(() =>
+				{
+					Model.ServiceHomeURL = homeUrl;
+					Model.LoginState = previousState;
+				});
+			}
 		}
 
 		[Fact]

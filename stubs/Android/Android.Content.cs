@@ -152,8 +152,6 @@ namespace Android.Content
 			return chooser;
 		}
 
-		public int GetIntExtra(string name, int defaultValue) => Extras.TryGetValue(name, out var value) && value is int i ? i : defaultValue;
-
 		public string GetStringExtra(string name) => Extras.TryGetValue(name, out var value) ? value as string : null;
 
 		public bool GetBooleanExtra(string name, bool defaultValue) => Extras.TryGetValue(name, out var value) && value is bool b ? b : defaultValue;

@@ -40,14 +40,5 @@ namespace Android.Locations
 		public int MaxAddressLineIndex => _lines.Count - 1;
 
 		public string GetAddressLine(int index) => index < _lines.Count ? _lines[index] : null;
-
-		public void SetAddressLine(int index, string line)
-		{
-			while (_lines.Count <= index)
-			{
-				_lines.Add(null);
-			}
-			_lines[index] = line;
-		}
 	}
 }

@@ -32,10 +32,6 @@ namespace Android.OS
 		public void PutString(string key, string value) => _values[key] = value;
 
 		public string GetString(string key) => _values.TryGetValue(key, out var value) ? value as string : null;
-
-		public void PutBoolean(string key, bool value) => _values[key] = value;
-
-		public bool GetBoolean(string key, bool defaultValue) => _values.TryGetValue(key, out var value) && value is bool b ? b : defaultValue;
 	}
 
 	/// <summary>

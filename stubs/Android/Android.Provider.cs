@@ -24,20 +24,6 @@ namespace Android.Provider
 			public string Number { get; set; }
 		}
 
-		/// <summary>Host hook: the phone's owner adds a contact with one phone number.</summary>
-		public static void DeviceAddContact(string name, string number)
-		{
-			var entries = ReadContacts();
-			entries.Add(new Entry { Name = name, Number = number });
-			File.WriteAllText(ContactsFile, JsonSerializer.Serialize(entries));
-		}
-
-		/// <summary>Host hook: the phone's owner deletes every contact.</summary>
-		public static void DeviceClearContacts()
-		{
-			File.Delete(ContactsFile);
-		}
-
 		private static List<Entry> ReadContacts()
 		{
 			return File.Exists(ContactsFile) ? JsonSerializer.Deserialize<List<Entry>>(File.ReadAllText(ContactsFile)) : new List<Entry>();

@@ -289,10 +289,6 @@ namespace Android.Views
 		{
 		}
 
-		public void RequestLayout()
-		{
-		}
-
 		protected virtual void OnDraw(Canvas canvas)
 		{
 		}

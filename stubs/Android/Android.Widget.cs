@@ -319,8 +319,6 @@ namespace Android.Widget
 				: base(width, height)
 			{
 			}
-
-			public float Weight { get; set; }
 		}
 	}
 
@@ -342,8 +340,6 @@ namespace Android.Widget
 				: base(width, height)
 			{
 			}
-
-			internal IReadOnlyDictionary<LayoutRules, int> Rules => _rules;
 
 			public void AddRule(LayoutRules verb, int subject)
 			{

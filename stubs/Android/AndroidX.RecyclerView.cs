@@ -40,8 +40,6 @@ namespace AndroidX.RecyclerView.Widget
 
 		public Adapter GetAdapter() => _adapter;
 
-		public LayoutManager GetLayoutManager() => _layoutManager;
-
 		public void SetAdapter(Adapter adapter)
 		{
 			_adapter?.Observers.Remove(this);
@@ -297,8 +295,6 @@ namespace AndroidX.RecyclerView.Widget
 			public View ItemView { get; }
 
 			public int AdapterPosition => Position;
-
-			public int LayoutPosition => Position;
 
 			public int ItemViewType { get; internal set; }
 

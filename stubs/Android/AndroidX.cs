@@ -111,14 +111,6 @@ namespace AndroidX.LocalBroadcastManager.Content
 			}
 		}
 
-		public void UnregisterReceiver(BroadcastReceiver receiver)
-		{
-			lock (_receivers)
-			{
-				_receivers.RemoveAll(r => r.Receiver == receiver);
-			}
-		}
-
 		/// <summary>Queues the delivery and returns whether any receiver matched.</summary>
 		public bool SendBroadcast(Intent intent)
 		{

@@ -64,8 +64,6 @@ namespace Java.Lang
 			_value = value;
 		}
 
-		public bool BooleanValue() => _value;
-
 		public static explicit operator Boolean(bool value) => new Boolean(value);
 
 		public static explicit operator bool(Boolean value) => value._value;

@@ -18,7 +18,6 @@ namespace Android
 	{
 		public static class Permission
 		{
-			public const string AccessCoarseLocation = "android.permission.ACCESS_COARSE_LOCATION";
 			public const string AccessFineLocation = "android.permission.ACCESS_FINE_LOCATION";
 			public const string ReadContacts = "android.permission.READ_CONTACTS";
 		}

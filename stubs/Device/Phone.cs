@@ -27,6 +27,8 @@ namespace Device
 		private static readonly string InstallDir = Path.GetDirectoryName(typeof(Phone).Assembly.Location);
 
 		private readonly HashSet<string> _denied = new HashSet<string>();
+		private (double Latitude, double Longitude)? _location;
+		private (string Id, string FirstName, string LastName)? _facebook;
 		private AppProcess _process;
 
 		private Phone(string app, string dataRoot)
@@ -57,6 +59,15 @@ namespace Device
 		private void Start()
 		{
 			_process = new AppProcess(App);
+			// The phone keeps its location fix and its Facebook account when the app ends.
+			if (_location != null)
+			{
+				_process.Call("Location", _location.Value.Latitude, _location.Value.Longitude);
+			}
+			if (_facebook != null)
+			{
+				_process.Call("Facebook", _facebook.Value.Id, _facebook.Value.FirstName, _facebook.Value.LastName);
+			}
 			_process.Call("Main", _process.AppAssembly, Path.Combine(InstallDir, "apps", App, "AndroidManifest.xml"), DataRoot);
 			foreach (var permission in _denied)
 			{
@@ -158,11 +169,19 @@ namespace Device
 		/// <summary>The back key.</summary>
 		public bool Back() => Act("Back");
 
-		/// <summary>The device's location, handed to the app's location callbacks.</summary>
-		public bool Location(double latitude, double longitude) => Act("Location", latitude, longitude);
+		/// <summary>The device's location, handed to the app's location callbacks; also after a restart.</summary>
+		public bool Location(double latitude, double longitude)
+		{
+			_location = (latitude, longitude);
+			return Act("Location", latitude, longitude);
+		}
 
-		/// <summary>The Facebook account on the phone, which the app's Facebook sign-in gets; a null id: none (the sign-in is cancelled).</summary>
-		public void Facebook(string id, string firstName = null, string lastName = null) => _process.Call("Facebook", id, firstName, lastName);
+		/// <summary>The Facebook account on the phone, which the app's Facebook sign-in gets, also after a restart; a null id: none (the sign-in is cancelled).</summary>
+		public void Facebook(string id, string firstName = null, string lastName = null)
+		{
+			_facebook = (id, firstName, lastName);
+			_process.Call("Facebook", id, firstName, lastName);
+		}
 
 		/// <summary>Drags the shown map so that its centre comes to the point.</summary>
 		public bool Map(double latitude, double longitude) => Act("Map", latitude, longitude);

@@ -63,7 +63,6 @@ namespace GlobalBooker.Server
 				["Booking/Create"] = Create, ["Booking/Cancel"] = Cancel, ["Booking/CreateRidePayBooking"] = RidePay,
 				["Booking/GetServiceEstimate"] = Estimate, ["Booking/Status"] = c => StatusJson(Mine(c), c.Customer),
 				["Booking/GetStatusUpdateForBookings"] = c => new JArray(Listed(c).Select(b => StatusJson(b, c.Customer))),
-				["Booking/GetBookingRatingStatus"] = c => new JArray(Listed(c).Select(b => new JObject { ["Identifier"] = b.Identifier, ["RatingSummitted"] = b.Rating != null, ["IsRoaming"] = false })),
 				["Booking/RateTrip"] = RateTrip, ["Booking/Update"] = Update, ["Booking/NotifyUserPickedUpStatus"] = PickedUp,
 				["Booking/SplitPaymentsRequest"] = SplitPayments, ["Booking/UpdateSplitPaymentRequest"] = UpdateSplit,
 				["Booking/GetBookingDetailsFromRequestTokenForSplitPayment"] = SplitBooking,
@@ -73,17 +72,16 @@ namespace GlobalBooker.Server
 				["Customer/AcceptTermsAndConditions"] = AcceptTerms, ["Customer/AddFavourite"] = c => SaveFavourite(c, true),
 				["Customer/UpdateFavourite"] = c => SaveFavourite(c, false), ["Customer/DeleteFavourite"] = DeleteFavourite,
 				["Customer/GetFavourites"] = c => DS(new JArray(c.Customer.Favourites), c.Customer.Stamp),
-				["Customer/GetDetails"] = c => new JObject { ["Customer"] = CustomerJson(c.Customer) }, ["Customer/ChangeDetails"] = ChangeDetails,
+				["Customer/ChangeDetails"] = ChangeDetails,
 				["Customer/GetDefaults"] = c => new JObject { ["Defaults"] = c.Customer.Defaults.DeepClone() }, ["Customer/ChangeDefaults"] = ChangeDefaults,
 				["Customer/GetAccountDetails"] = c => new JObject { ["Account"] = c.Customer.Account?.DeepClone() }, ["Customer/ChangeAccountDetails"] = ChangeAccount,
-				["Customer/DeleteProfile"] = DeleteProfile, ["Customer/RateApp"] = RateApp, ["Customer/VerifyMobile"] = VerifyMobile,
-				["Customer/ConfirmMobileVerificationCode"] = ConfirmMobile,
+				["Customer/DeleteProfile"] = DeleteProfile, ["Customer/RateApp"] = RateApp,
 				["Customer/TrackMyTaxiRetrievePhoneNumbers"] = c => DS(new JArray(c.Customer.Contacts), c.Customer.Stamp),
 				["Customer/TrackMyTaxiAddPhoneNumber"] = AddContacts, ["Customer/TrackMyTaxiRemovePhoneNumber"] = RemoveContact,
 				["Customer/TrackMyTaxiForgotPin"] = ForgotPin,
 				["CustomerApp/AppConfiguration"] = AppConfiguration, ["CustomerApp/HostRequest"] = c => new JObject { ["HostDetails"] = HostDetails(c) },
 				["CustomerApp/ServiceRequest"] = Service, ["CustomerApp/GetNearbyVehicles"] = Nearby,
-				["CustomerApp/GetPaymentGatewaySettings"] = c => new JObject { ["Settings"] = Gateway() }, ["CustomerApp/GetServiceProviderDetails"] = Providers,
+				["CustomerApp/GetServiceProviderDetails"] = Providers,
 				["CustomerApp/AddressLookup"] = AddressLookup, ["CustomerApp/LatLongForAddress"] = c => new JObject { ["Address"] = Places.AddressJson(Places.Find(_s, Str(c.Data, "Address", "PlaceID")) ?? throw new ApiError("Address not found.")) },
 				["CustomerApp/LatLongToAddress"] = ReverseLookup, ["CustomerApp/Log"] = AppLog,
 				["PromotionCode/GetActiveBookingPromoCodes"] = c => DS(new JArray(Promotions(c).Select(p => PromoJson(p))), c.Customer.Stamp),
@@ -883,37 +881,12 @@ namespace GlobalBooker.Server
 			return new JObject { ["Message"] = "Thank you for rating the app." };
 		}
 
-		private JToken VerifyMobile(Call c)
-		{
-			var mobile = Str(c.Data, "Mobile", "MobileNumber") ?? c.Customer.Mobile;
-			if (string.IsNullOrWhiteSpace(mobile) || mobile.Count(char.IsDigit) < 8)
-			{
-				throw new ApiError("Please enter a valid mobile number.");
-			}
-			c.Customer.MobileCode = Code(4);
-			c.Customer.MobileVerified = false;
-			_s.Send($"sms to {mobile}: your verification code is {c.Customer.MobileCode}");
-			return new JObject { ["Message"] = $"A verification code has been sent to {mobile}." };
-		}
-
-		private JToken ConfirmMobile(Call c)
-		{
-			if (c.Customer.MobileCode == null || c.Customer.MobileCode != Str(c.Data, "Code", "VerificationCode", "EnteredVerificationText"))
-			{
-				throw new ApiError("The verification code is not correct.");
-			}
-			c.Customer.Mobile = Str(c.Data, "Mobile", "MobileNumber") ?? c.Customer.Mobile;
-			c.Customer.MobileVerified = true;
-			c.Customer.MobileCode = null;
-			return new JObject { ["Message"] = "Your mobile number has been verified.", ["Verified"] = true };
-		}
-
 		private JToken AddContacts(Call c)
 		{
-			var pin = Str(c.Data, "PIN", "Pin");
-			if (string.IsNullOrWhiteSpace(pin) || pin.Length < 4 || pin.Length > 9 || !pin.All(char.IsDigit))
+			// The app keeps a PIN as a number, so a PIN that starts with 0 comes with fewer digits.
+			if (!int.TryParse(Str(c.Data, "PIN", "Pin"), NumberStyles.None, CultureInfo.InvariantCulture, out var pin) || pin > 9999)
 			{
-				throw new ApiError("Please enter a PIN of at least 4 digits.");
+				throw new ApiError("Please enter a PIN of 4 digits.");
 			}
 			var mobiles = (Prop(c.Data, "Mobiles") as JArray ?? Prop(c.Data, "MobileNumbers") as JArray ?? new JArray()).Select(m => (string)m)
 				.Concat((Prop(c.Data, "Contacts") as JArray ?? new JArray()).Select(x => Str(x, "Mobile")))
@@ -924,7 +897,7 @@ namespace GlobalBooker.Server
 			}
 			foreach (var mobile in mobiles.Where(m => c.Customer.Contacts.All(x => (string)x["Mobile"] != m)))
 			{
-				c.Customer.Contacts.Add(new JObject { ["ID"] = _s.NextId(), ["Mobile"] = mobile, ["PIN"] = int.Parse(pin, CultureInfo.InvariantCulture) });
+				c.Customer.Contacts.Add(new JObject { ["ID"] = _s.NextId(), ["Mobile"] = mobile, ["PIN"] = pin });
 				_s.Send($"sms to {mobile}: {c.Customer.FullName} has added you to follow their taxi trips");
 			}
 			c.Customer.Stamp++;

@@ -1,7 +1,5 @@
 // Replacement for the booking server and Google's web services: starts them (in-process or from Program), serves each request by its Host, answers the control calls and logs every request.
 using System;
-using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
@@ -23,7 +21,7 @@ namespace GlobalBooker.Server
 {
 	/// <summary>
 	/// The replacement servers. <see cref="Start"/> listens on loopback at <see cref="Port"/> as an
-	/// HTTPS proxy; the app reaches it with the settings of <see cref="ClientEnvironment"/>. Tests
+	/// HTTPS proxy; the app reaches it with the settings in the README and the tests' run settings. Tests
 	/// drive the taxi fleet with <see cref="Advance"/> and <see cref="PlaceVehicle"/> and read
 	/// <see cref="State"/>; the same is served as control calls on http://127.0.0.1:PORT/control/.
 	/// </summary>
@@ -38,7 +36,6 @@ namespace GlobalBooker.Server
 		private readonly MapsApi _maps;
 		private readonly GatewayApi _gateway;
 		private readonly TextWriter _log;
-		private readonly Timer _auto;
 		private readonly string _bookingHost;
 
 		public int Port { get; }
@@ -51,17 +48,16 @@ namespace GlobalBooker.Server
 		public string ProxyUrl => $"http://127.0.0.1:{Port}";
 
 		/// <summary>
-		/// Starts the servers. The seed is the embedded seed.json unless a file is named; the log gets
-		/// one line per request (standard output by default); with autoAdvanceSeconds above 0 every
-		/// active booking moves one status on at that interval, for a person trying the app.
+		/// Starts the servers from the embedded seed.json; the log gets one line per request (standard
+		/// output by default).
 		/// </summary>
-		public static BookingServer Start(int port = DefaultPort, string seedPath = null, TextWriter log = null, int autoAdvanceSeconds = 0, string caFolder = DefaultCaFolder) =>
-			new BookingServer(port, seedPath, log ?? Console.Out, autoAdvanceSeconds, caFolder);
+		public static BookingServer Start(int port = DefaultPort, TextWriter log = null, string caFolder = DefaultCaFolder) =>
+			new BookingServer(port, log ?? Console.Out, caFolder);
 
-		private BookingServer(int port, string seedPath, TextWriter log, int autoAdvanceSeconds, string caFolder)
+		private BookingServer(int port, TextWriter log, string caFolder)
 		{
 			_log = log;
-			State = new ServerState(ReadJson(seedPath != null ? File.ReadAllText(seedPath) : EmbeddedSeed())) { Log = Log };
+			State = new ServerState(ReadJson(EmbeddedSeed())) { Log = Log };
 			_bookingHost = new Uri((string)State.Seed["BaseUrl"]).Host;
 			_api = new BookingApi(State);
 			_maps = new MapsApi(State);
@@ -92,10 +88,6 @@ namespace GlobalBooker.Server
 				throw;
 			}
 			Port = port;
-			if (autoAdvanceSeconds > 0)
-			{
-				_auto = new Timer(_ => AdvanceAll(), null, TimeSpan.FromSeconds(autoAdvanceSeconds), TimeSpan.FromSeconds(autoAdvanceSeconds));
-			}
 		}
 
 		/// <summary>Moves a booking to its next status (Pending, Dispatched, Accepted, PickedUp, Completed); returns it.</summary>
@@ -107,31 +99,8 @@ namespace GlobalBooker.Server
 		/// <summary>Makes every session token stale, so that the app's next call answers InvalidSessionToken.</summary>
 		public void ExpireSessions() => State.ExpireSessions();
 
-		/// <summary>The settings the app's process needs at its start to reach these servers; SSL_CERT_DIR must be unset (null here).</summary>
-		public IDictionary<string, string> ClientEnvironment() => new Dictionary<string, string>
-		{
-			["HTTPS_PROXY"] = ProxyUrl, ["HTTP_PROXY"] = ProxyUrl, ["NO_PROXY"] = "localhost,127.0.0.1", ["SSL_CERT_FILE"] = CaPath, ["SSL_CERT_DIR"] = null
-		};
-
-		/// <summary>Puts <see cref="ClientEnvironment"/> into a process about to start.</summary>
-		public void ApplyTo(ProcessStartInfo process)
-		{
-			foreach (var pair in ClientEnvironment())
-			{
-				if (pair.Value == null)
-				{
-					process.Environment.Remove(pair.Key);
-				}
-				else
-				{
-					process.Environment[pair.Key] = pair.Value;
-				}
-			}
-		}
-
 		public void Stop()
 		{
-			_auto?.Dispose();
 			_proxy.Stop();
 			_app.StopAsync().GetAwaiter().GetResult();
 		}
@@ -140,26 +109,6 @@ namespace GlobalBooker.Server
 		{
 			Stop();
 			((IDisposable)_app).Dispose();
-		}
-
-		private void AdvanceAll()
-		{
-			List<string> active;
-			lock (State.Gate)
-			{
-				active = State.Bookings.Where(b => b.Status is "Pending" or "Dispatched" or "Accepted" or "PickedUp").Select(b => b.Identifier).ToList();
-			}
-			foreach (var id in active)
-			{
-				try
-				{
-					State.Advance(id);
-				}
-				catch (InvalidOperationException e)
-				{
-					Log(e.Message);
-				}
-			}
 		}
 
 		private void Log(string line)
@@ -225,7 +174,7 @@ namespace GlobalBooker.Server
 
 		private async Task<string> Gateway(HttpContext ctx)
 		{
-			var (body, type, result) = _gateway.Handle(ctx.Request.Path.Value ?? "", await Body(ctx.Request));
+			var (body, type, result) = _gateway.Handle(await Body(ctx.Request));
 			if (body == null)
 			{
 				ctx.Response.StatusCode = 404;

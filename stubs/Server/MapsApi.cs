@@ -1,10 +1,8 @@
-// Replacement for Google's geocode / places / directions web services (maps.googleapis.com) and for the card payment gateway, answered from the seed's address list.
+// Replacement for Google's geocode / places web services (maps.googleapis.com) and for the card payment gateway, answered from the seed's address list.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using System.Security.Cryptography;
-using System.Text;
 using System.Xml.Linq;
 using Microsoft.AspNetCore.Http;
 using Newtonsoft.Json.Linq;
@@ -110,10 +108,6 @@ namespace GlobalBooker.Server
 						? new JObject { ["status"] = "NOT_FOUND" }
 						: new JObject { ["html_attributions"] = new JArray(), ["result"] = Result(place, true), ["status"] = "OK" };
 				}
-				else if (path.EndsWith("/directions/json"))
-				{
-					reply = Directions(q);
-				}
 				else
 				{
 					return (null, "NotFound");
@@ -122,30 +116,9 @@ namespace GlobalBooker.Server
 			}
 		}
 
-		/// <summary>Key calls need a key; client calls (directions) need the client id and a valid URL signature.</summary>
-		private string Denied(HttpRequest request)
-		{
-			var config = _s.Seed["AppConfiguration"];
-			var client = request.Query["client"].FirstOrDefault();
-			if (client == null)
-			{
-				return string.IsNullOrWhiteSpace(request.Query["key"].FirstOrDefault()) ? "You must use an API key to authenticate each request to Google Maps Platform APIs." : null;
-			}
-			if (client != (string)config["GoogleClientID"])
-			{
-				return "The client ID is not valid.";
-			}
-			var raw = request.QueryString.Value ?? "";
-			var at = raw.IndexOf("&signature=", StringComparison.Ordinal);
-			if (at < 0)
-			{
-				return "The request is missing a signature.";
-			}
-			var key = Convert.FromBase64String(((string)config["GooglePrivateKey"]).Replace("-", "+").Replace("_", "/"));
-			using var hmac = new HMACSHA1(key);
-			var expected = Convert.ToBase64String(hmac.ComputeHash(Encoding.ASCII.GetBytes(request.Path.Value + raw.Substring(0, at)))).Replace("+", "-").Replace("/", "_");
-			return expected == raw.Substring(at + 11) ? null : "Unable to authenticate the request. The signature is not valid.";
-		}
+		/// <summary>Calls need a key.</summary>
+		private static string Denied(HttpRequest request) =>
+			string.IsNullOrWhiteSpace(request.Query["key"].FirstOrDefault()) ? "You must use an API key to authenticate each request to Google Maps Platform APIs." : null;
 
 		private JObject Geocode(IQueryCollection q)
 		{
@@ -192,50 +165,6 @@ namespace GlobalBooker.Server
 			return new JObject { ["predictions"] = new JArray(found), ["status"] = found.Count > 0 ? "OK" : "ZERO_RESULTS" };
 		}
 
-		/// <summary>Directions along a straight line: its length times the road factor, at the city's speed.</summary>
-		private JObject Directions(IQueryCollection q)
-		{
-			(double lat, double lng)? at(string text) => LatLng(text) ?? (Places.Search(_s, null, text, null).FirstOrDefault() is JObject a ? ((double)a["Lat"], (double)a["Lng"]) : null);
-			var from = at(q["origin"].FirstOrDefault());
-			var to = at(q["destination"].FirstOrDefault());
-			if (from == null || to == null)
-			{
-				return new JObject { ["geocoded_waypoints"] = new JArray(), ["routes"] = new JArray(), ["status"] = "NOT_FOUND" };
-			}
-			var start = Places.Nearest(_s, null, from.Value.lat, from.Value.lng);
-			var tariff = _s.Tariff((string)start["System"]);
-			var metres = Math.Round(Km(from.Value.lat, from.Value.lng, to.Value.lat, to.Value.lng) * (double)tariff["RoadFactor"] * 1000);
-			var seconds = Math.Round(metres / 1000 / (double)tariff["KmPerHour"] * 3600);
-			var points = Enumerable.Range(0, 11).Select(i => (from.Value.lat + (to.Value.lat - from.Value.lat) * i / 10, from.Value.lng + (to.Value.lng - from.Value.lng) * i / 10)).ToList();
-			var distance = new JObject { ["text"] = metres >= 1000 ? $"{metres / 1000:0.0} km" : $"{metres} m", ["value"] = metres };
-			var duration = new JObject { ["text"] = $"{Math.Max(1, Math.Round(seconds / 60))} mins", ["value"] = seconds };
-			JObject ll((double lat, double lng) p) => new JObject { ["lat"] = p.lat, ["lng"] = p.lng };
-			var leg = new JObject
-			{
-				["distance"] = distance, ["duration"] = duration,
-				["start_address"] = Places.Full(start), ["start_location"] = ll(from.Value),
-				["end_address"] = Places.Full(Places.Nearest(_s, null, to.Value.lat, to.Value.lng)), ["end_location"] = ll(to.Value),
-				["steps"] = new JArray(new JObject
-				{
-					["distance"] = distance.DeepClone(), ["duration"] = duration.DeepClone(), ["start_location"] = ll(from.Value), ["end_location"] = ll(to.Value),
-					["html_instructions"] = "Head to the destination", ["polyline"] = new JObject { ["points"] = Encode(points) }, ["travel_mode"] = "DRIVING"
-				}),
-				["traffic_speed_entry"] = new JArray(), ["via_waypoint"] = new JArray()
-			};
-			var route = new JObject
-			{
-				["bounds"] = new JObject
-				{
-					["northeast"] = ll((Math.Max(from.Value.lat, to.Value.lat), Math.Max(from.Value.lng, to.Value.lng))),
-					["southwest"] = ll((Math.Min(from.Value.lat, to.Value.lat), Math.Min(from.Value.lng, to.Value.lng)))
-				},
-				["copyrights"] = "Map data: local replacement", ["legs"] = new JArray(leg), ["overview_polyline"] = new JObject { ["points"] = Encode(points) },
-				["summary"] = "Direct", ["warnings"] = new JArray(), ["waypoint_order"] = new JArray()
-			};
-			var waypoint = new JObject { ["geocoder_status"] = "OK", ["types"] = new JArray("street_address") };
-			return new JObject { ["geocoded_waypoints"] = new JArray(waypoint, waypoint.DeepClone()), ["routes"] = new JArray(route), ["status"] = "OK" };
-		}
-
 		private static JObject Result(JObject a, bool details)
 		{
 			JObject component(string longName, string shortName, params string[] types) => new JObject { ["long_name"] = longName, ["short_name"] = shortName, ["types"] = new JArray(types) };
@@ -278,37 +207,11 @@ namespace GlobalBooker.Server
 			return parts.Length == 2 && double.TryParse(parts[0], NumberStyles.Float, CultureInfo.InvariantCulture, out var lat) && double.TryParse(parts[1], NumberStyles.Float, CultureInfo.InvariantCulture, out var lng)
 				? (lat, lng) : null;
 		}
-
-		/// <summary>Google's encoded polyline: each coordinate's change in 1e-5 degrees, zig-zag signed, in 5-bit chunks plus 63.</summary>
-		private static string Encode(IEnumerable<(double lat, double lng)> points)
-		{
-			var text = new StringBuilder();
-			long lastLat = 0, lastLng = 0;
-			void put(long value)
-			{
-				value = value < 0 ? ~(value << 1) : value << 1;
-				while (value >= 0x20)
-				{
-					text.Append((char)((0x20 | (value & 0x1f)) + 63));
-					value >>= 5;
-				}
-				text.Append((char)(value + 63));
-			}
-			foreach (var (lat, lng) in points)
-			{
-				long la = (long)Math.Round(lat * 1e5), ln = (long)Math.Round(lng * 1e5);
-				put(la - lastLat);
-				put(ln - lastLng);
-				lastLat = la;
-				lastLng = ln;
-			}
-			return text.ToString();
-		}
 	}
 
 	/// <summary>
 	/// The card gateway the app's payment service calls (BPoint-style AddToken / SearchTokens /
-	/// DeleteToken), as SOAP or as JSON named by the last path segment. It keeps the tokens in the state.
+	/// DeleteToken), as SOAP. It keeps the tokens in the state.
 	/// </summary>
 	internal sealed class GatewayApi
 	{
@@ -319,23 +222,11 @@ namespace GlobalBooker.Server
 			_s = state;
 		}
 
-		public (string body, string contentType, string result) Handle(string path, string body)
+		public (string body, string contentType, string result) Handle(string body)
 		{
-			var soap = body.TrimStart().StartsWith("<");
-			XElement op = null;
-			JObject json = null;
-			if (soap)
-			{
-				op = XDocument.Parse(body).Descendants().First(e => e.Name.LocalName == "Body").Elements().First();
-			}
-			else
-			{
-				json = string.IsNullOrWhiteSpace(body) ? new JObject() : JObject.Parse(body);
-			}
-			var name = op?.Name.LocalName ?? path.Split('/').Last();
-			string value(string field) => op != null
-				? op.Descendants().FirstOrDefault(e => e.Name.LocalName.Equals(field, StringComparison.OrdinalIgnoreCase))?.Value
-				: Str(json, field) ?? Str(Obj(json, "TokenRequest", "TokenSearch", "Request"), field);
+			var op = XDocument.Parse(body).Descendants().First(e => e.Name.LocalName == "Body").Elements().First();
+			var name = op.Name.LocalName;
+			string value(string field) => op.Descendants().FirstOrDefault(e => e.Name.LocalName.Equals(field, StringComparison.OrdinalIgnoreCase))?.Value;
 			var result = new Dictionary<string, string>();
 			string code;
 			lock (_s.Gate)
@@ -382,10 +273,6 @@ namespace GlobalBooker.Server
 				{
 					return (null, null, "NotFound");
 				}
-			}
-			if (!soap)
-			{
-				return (new JObject { ["Result"] = JObject.FromObject(result), ["ResponseCode"] = code, ["response"] = new JObject { ["ResponseCode"] = code } }.ToString(), "application/json", code);
 			}
 			XNamespace ns = op.Name.Namespace, env = "http://schemas.xmlsoap.org/soap/envelope/";
 			var reply = new XElement(ns + (name + "Response"),

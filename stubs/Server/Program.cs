@@ -1,4 +1,4 @@
-// Replacement for the booking server and Google's web services: the command line (dotnet run --project stubs/Server -- [--port N] [--seed FILE] [--auto SECONDS]).
+// Replacement for the booking server and Google's web services: the command line (dotnet run --project stubs/Server -- [--port N]).
 using System;
 using System.Runtime.InteropServices;
 using System.Threading;
@@ -10,19 +10,15 @@ namespace GlobalBooker.Server
 		public static int Main(string[] args)
 		{
 			var port = BookingServer.DefaultPort;
-			string seed = null;
-			var auto = 0;
 			for (var i = 0; i + 1 < args.Length; i += 2)
 			{
 				switch (args[i])
 				{
 					case "--port": port = int.Parse(args[i + 1]); break;
-					case "--seed": seed = args[i + 1]; break;
-					case "--auto": auto = int.Parse(args[i + 1]); break;
 					default: Console.Error.WriteLine($"unknown option {args[i]}"); return 2;
 				}
 			}
-			using var server = BookingServer.Start(port, seed, Console.Out, auto);
+			using var server = BookingServer.Start(port, Console.Out);
 			Console.WriteLine($"Replacement booking server and Google web services: proxy {server.ProxyUrl}, CA {server.CaPath}");
 			Console.WriteLine($"App settings: HTTPS_PROXY={server.ProxyUrl} HTTP_PROXY={server.ProxyUrl} NO_PROXY=localhost,127.0.0.1 SSL_CERT_FILE={server.CaPath} (SSL_CERT_DIR unset)");
 			Console.WriteLine($"Control: curl -X POST {server.ProxyUrl}/control/booking/ID/advance; curl {server.ProxyUrl}/control/state");

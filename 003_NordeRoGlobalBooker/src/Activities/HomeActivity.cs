@@ -30,7 +30,6 @@ namespace NordeRo.GlobalBooker.Activities
     public class HomeActivity : AppCompatActivity
     {
         const int RcLocationPermission = 1001;
-        const int RcContactsPermission = 1002;
 
         /// <summary>
         /// Raised when the booking on the map is to be started afresh.
@@ -46,7 +45,6 @@ namespace NordeRo.GlobalBooker.Activities
         LinearLayout _llRidePay;
         FusedLocationProviderClient _fusedLocationClient;
         HomeLocationCallback _locationCallback;
-        TrackingDetailsFragment _trackingDetailsFragment;
 
         protected override void OnCreate(Bundle savedInstanceState)
         {
@@ -54,7 +52,7 @@ namespace NordeRo.GlobalBooker.Activities
             SetContentView(Resource.Layout.HomeActivity);
 
             _llRidePay = FindViewById<LinearLayout>(Resource.Id.llRidePay);
-            FindViewById<Button>(Resource.Id.btnRidePay).Click += (sender, args) => OpenMenuScreen(new RidePayFragment());
+            FindViewById<Button>(Resource.Id.btnRidePay).Click += (sender, args) => StartActivity(new Intent(this, typeof(RidePayActivity)));
 
             var configuration = GlobalBookerModel.Instance.AppConfiguration;
             _llMenu = FindViewById<LinearLayout>(Resource.Id.llMenu);
@@ -64,7 +62,7 @@ namespace NordeRo.GlobalBooker.Activities
             AddMenuItem(Resource.Id.menuProfile, () => OpenMenuScreen(new ProfileFragment()));
             AddMenuItem(Resource.Id.menuSettings, () => OpenMenuScreen(new SettingsFragment()));
             AddMenuItem(Resource.Id.menuPromoCodes, () => OpenMenuScreen(new PromoCodesFragment(null, null)), configuration?.PromocodeEnabled == true);
-            AddMenuItem(Resource.Id.menuTrackMyTaxi, () => OpenTrackMyTaxi(), configuration?.TrackMyTaxiEnabled == true);
+            AddMenuItem(Resource.Id.menuTrackMyTaxi, () => StartActivity(new Intent(this, typeof(TrackMyTaxiActivity))), configuration?.TrackMyTaxiEnabled == true);
             AddMenuItem(Resource.Id.menuAbout, () => StartActivity(new Intent(this, typeof(AboutActivity))));
             AddMenuItem(Resource.Id.menuShare, ShareApp);
             AddMenuItem(Resource.Id.menuLogout, () => new LogoutConfirmationBottomSheetFragment(Logout).Show(SupportFragmentManager, "Logout Confirmation"));
@@ -78,6 +76,7 @@ namespace NordeRo.GlobalBooker.Activities
                 GlobalBookerModel.Instance.SplitPaymentToken = null;
             }
             FragmentsManager.Instance.OnHomeActivityFragment += OnHomeFragmentVisibilityChanged;
+            GlobalBookerModel.Instance.AccountAuthenticationRequired += OnAccountAuthenticationRequired;
             FragmentsManager.Instance.OnCallFinish += (sender, activity) =>
             {
                 if (activity == this)
@@ -111,16 +110,13 @@ namespace NordeRo.GlobalBooker.Activities
         protected override void OnDestroy()
         {
             FragmentsManager.Instance.OnHomeActivityFragment -= OnHomeFragmentVisibilityChanged;
+            GlobalBookerModel.Instance.AccountAuthenticationRequired -= OnAccountAuthenticationRequired;
             FragmentsManager.Instance.ClearBackStack(this);
             base.OnDestroy();
         }
 
         public override void OnRequestPermissionsResult(int requestCode, string[] permissions, Permission[] grantResults)
         {
-            if (requestCode == RcContactsPermission && grantResults.Length == 1 && grantResults[0] == Permission.Granted)
-            {
-                _trackingDetailsFragment?.GetContacts(true);
-            }
             if (requestCode == RcLocationPermission)
             {
                 if (grantResults.Length == 1 && grantResults[0] == Permission.Granted)
@@ -181,6 +177,19 @@ namespace NordeRo.GlobalBooker.Activities
             SupportActionBar.SetHomeAsUpIndicator(new BitmapDrawable(Resources, menuIconBitmap));
         }
 
+        /// <summary>
+        /// The account re-check at login failed: the account screen opens, with the reason on top.
+        /// </summary>
+        void OnAccountAuthenticationRequired(object sender, EventArgs args)
+        {
+            RunOnUiThread(() =>
+            {
+                OpenMenuScreen(new AccountFragment());
+                new LORRIRIAAlertDialogFragment(GetString(Resource.String.account), GetString(Resource.String.account_authentication_failed))
+                    .Show(SupportFragmentManager, "Account Authentication");
+            });
+        }
+
         public void OnError(string message)
         {
             RunOnUiThread(() => new LORRIRIAAlertDialogFragment(null, message).Show(SupportFragmentManager, "Error"));
@@ -208,23 +217,6 @@ namespace NordeRo.GlobalBooker.Activities
         void OpenMenuScreen(AndroidX.Fragment.App.Fragment fragment)
         {
             FragmentsManager.Instance.AddFragment(this, Resource.Id.frameContainer, fragment, true);
-        }
-
-        /// <summary>
-        /// The tracker screen names its contacts from the phone's contacts: at once when it may read
-        /// them (its view does), else after the permission. It refills the list it gets in place,
-        /// so it gets its own copy of the model's.
-        /// </summary>
-        void OpenTrackMyTaxi()
-        {
-            var permissionGranted = CheckSelfPermission(Manifest.Permission.ReadContacts) == Permission.Granted;
-            var contacts = new System.Collections.Generic.List<TrackMyTaxiData>(GlobalBookerModel.Instance.TrackMyTaxiContacts?.Contacts ?? new System.Collections.Generic.List<TrackMyTaxiData>());
-            _trackingDetailsFragment = new TrackingDetailsFragment(contacts, true, permissionGranted, null);
-            OpenMenuScreen(_trackingDetailsFragment);
-            if (!permissionGranted)
-            {
-                RequestPermissions(new[] { Manifest.Permission.ReadContacts }, RcContactsPermission);
-            }
         }
 
         /// <summary>

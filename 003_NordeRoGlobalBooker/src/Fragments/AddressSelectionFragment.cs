@@ -44,8 +44,9 @@ namespace NordeRo.GlobalBooker.Fragments
 
         /// <summary>
         /// location biases the search; with showAddressDetails the chosen address opens its details
-        /// (number, building, remark) before it is handed back; isHomeBooking picks the home or
-        /// roaming favourites.
+        /// (number, building, remark) before it is handed back; the callers pass isHomeBooking true
+        /// for a booking away from home, which lists the roaming favourites, else the home ones;
+        /// Home and Work are listed first.
         /// </summary>
         public AddressSelectionFragment(GEOLocation location, BookingLocation bookingLocation, bool isPickup, bool showAddressDetails, IGeocodeService geocodeService,
             Action<BookingLocation, AddressSelectionFragment> onAddressSelected, Action<AddressSelectionFragment> backButtonClicked, bool isHomeBooking)
@@ -100,7 +101,9 @@ namespace NordeRo.GlobalBooker.Fragments
         {
             var model = GlobalBookerModel.Instance;
             _addresses.Clear();
-            _addresses.AddRange((_isHomeBooking ? model.FavoriteHomeLocations : model.FavoriteRoamingLocations)?.Select(f => f.Address) ?? Enumerable.Empty<Address>());
+            _addresses.AddRange(new[] { model.HomeFavorite, model.WorkFavorite }.Where(f => f != null)
+                .Concat((_isHomeBooking ? model.FavoriteRoamingLocations : model.FavoriteHomeLocations) ?? Enumerable.Empty<FavoriteLocation>())
+                .Select(f => f.Address));
             _rvRecentLocations.Visibility = ViewStates.Visible;
             _addressListAdapter.NotifyDataSetChanged();
         }

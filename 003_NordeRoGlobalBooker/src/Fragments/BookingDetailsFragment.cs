@@ -418,7 +418,7 @@ namespace NordeRo.GlobalBooker.Fragments
 
         public string BookingNumberDescription => '#' + _booking.Identifier?.UserBookingReference;
 
-        public string BookingSplitPaymentDescription => (_booking.SplitPaymentsList?.Count ?? 0).ToString();
+        public string BookingSplitPaymentDescription => (_booking.BookingStatus?.SplitPayments ?? _booking.SplitPaymentsList).Count.ToString();
 
         public string ParentTrackerDescription => (_booking.TrackingContacts?.Count ?? 0).ToString();
 

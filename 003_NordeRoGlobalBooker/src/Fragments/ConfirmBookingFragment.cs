@@ -54,7 +54,9 @@ namespace NordeRo.GlobalBooker.Fragments
             view.FindViewById<TextView>(Resource.Id.lblDestinationAddress).Text = _booking.Destination?.Address?.HomeScreenAddress ?? Resources.GetString(Resource.String.none);
             view.FindViewById<TextView>(Resource.Id.lblCarType).Text = _booking.CarType?.Name ?? Resources.GetString(Resource.String.any);
             view.FindViewById<TextView>(Resource.Id.lblPaymentMethod).Text = _fleetServiceSettings?.PaymentMethodDescription(_booking.PaymentMethod);
-            view.FindViewById<TextView>(Resource.Id.lblEta).Text = $"{Resources.GetString(Resource.String.eta)} {_eta}{Resources.GetString(_eta > 1 ? Resource.String.mins : Resource.String.min)}".ToUpper();
+            var lblEta = view.FindViewById<TextView>(Resource.Id.lblEta);
+            lblEta.Text = $"{Resources.GetString(Resource.String.eta)} {_eta}{Resources.GetString(_eta > 1 ? Resource.String.mins : Resource.String.min)}".ToUpper();
+            lblEta.Visibility = _eta == -1 ? ViewStates.Gone : ViewStates.Visible;
 
             _lblRemarks = view.FindViewById<TextView>(Resource.Id.lblRemarks);
             _lblRemarks.Text = _booking.Pickup?.Remark?.Name ?? Resources.GetString(Resource.String.none);

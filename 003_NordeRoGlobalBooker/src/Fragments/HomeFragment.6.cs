@@ -45,6 +45,9 @@ namespace NordeRo.GlobalBooker.Fragments
         public override void OnResume()
         {
             base.OnResume();
+            // A status screen or trip summary opened in its own activity has closed.
+            lock (_bookingDetailsLock)
+                _canLoadDetails = true;
             if (_forceOnbookingHistoryChanged)
             {
                 _forceOnbookingHistoryChanged = false;
@@ -387,10 +390,12 @@ namespace NordeRo.GlobalBooker.Fragments
                 return;
             }
             _etaProgressBar.Visibility = ViewStates.Gone;
-            if (nearbyVehicles.ETA > 0)
+            if (nearbyVehicles.ETA > 0 || nearbyVehicles.ETA == -1)
             {
                 _eta = nearbyVehicles.ETA;
                 _lblEtaMins.SetText(EtaDescription(_eta), TextView.BufferType.Spannable);
+                // No taxi in reach (-1) hides the badge, as a default ETA of -1 does.
+                _etaMinsView.Visibility = _eta == -1 ? ViewStates.Gone : ViewStates.Visible;
             }
 
             var vehicles = nearbyVehicles.Vehicles?.Where(v => v.GEOLocation != null).ToList() ?? new List<VehicleDetails>();

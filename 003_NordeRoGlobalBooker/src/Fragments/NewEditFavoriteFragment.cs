@@ -83,7 +83,7 @@ namespace NordeRo.GlobalBooker.Fragments
                         _favoriteListAdapter.NotifyDataSetChanged();
                         FragmentsManager.Instance.RemoveFragment(activity, fragment);
                     },
-                    fragment => FragmentsManager.Instance.RemoveFragment(activity, fragment), true));
+                    fragment => FragmentsManager.Instance.RemoveFragment(activity, fragment), false));
         }
 
         /// <summary>

@@ -362,9 +362,12 @@ namespace NordeRo.GlobalBooker.Fragments {
 
         #region IBackButton
         public void OnBackButtonClick() {
-            // The top-level screen is laid over the home screen as the callback mode's is, so back
-            // removes only this fragment (clearing the back stack would close the home screen).
-            FragmentsManager.Instance.RemoveFragment((AppCompatActivity)this.Activity, this, true, true);
+            // Without an add callback this screen is a top-level screen, so back clears the whole
+            // back stack. In callback mode only this fragment is removed.
+            if (this._addAction == null)
+                FragmentsManager.Instance.ClearBackStack((AppCompatActivity)this.Activity);
+            else
+                FragmentsManager.Instance.RemoveFragment((AppCompatActivity)this.Activity, this, true, true);
         }
         #endregion
         #endregion

@@ -297,7 +297,11 @@ namespace NordeRo.GlobalBooker.Models
                 var storedBooking = _customerRealm?.All<Booking>().FirstOrDefault(b => b.BkIdentifier == booking.BkIdentifier);
                 if (storedBooking != null && !ReferenceEquals(storedBooking, booking))
                 {
-                    _customerRealm.Write(() => storedBooking.Status = booking.Status);
+                    _customerRealm.Write(() =>
+                    {
+                        storedBooking.Status = booking.Status;
+                        storedBooking.FrozenBooking = Newtonsoft.Json.JsonConvert.SerializeObject(new FrozenBooking(booking));
+                    });
                 }
                 if (!booking.IsActive)
                 {

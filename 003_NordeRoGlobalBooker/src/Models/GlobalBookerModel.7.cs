@@ -182,6 +182,7 @@ namespace NordeRo.GlobalBooker.Models
                             if (storedBooking != null)
                             {
                                 storedBooking.DriverRatingSubmitted = true;
+                                storedBooking.FrozenBooking = Newtonsoft.Json.JsonConvert.SerializeObject(new FrozenBooking(booking));
                             }
                         });
                     }
@@ -238,6 +239,14 @@ namespace NordeRo.GlobalBooker.Models
         public void CreateBooking(BookingDetails booking, Action<string, Booking, bool> callbackAction)
         {
             var isHome = IsHomeLocation(booking.Pickup?.Address?.GEOLocation);
+            if (booking.PaymentMethod == BookingPaymentMethod.Account && AccountDetails != null)
+            {
+                booking.Account = new BookingAccount
+                {
+                    AccountNumber = AccountDetails.AccountNumber, AccountPIN = AccountDetails.AccountPIN, UserNumber = AccountDetails.UserNumber,
+                    UserPIN = AccountDetails.UserPIN, CostCentreName = AccountDetails.CostCentreName
+                };
+            }
             var requestData = new CreateBookingRequestData
             {
                 Pickup = booking.Pickup,
@@ -669,6 +678,7 @@ namespace NordeRo.GlobalBooker.Models
                             if (storedBooking != null)
                             {
                                 storedBooking.TrackingContactsJson = contactsJson;
+                                storedBooking.FrozenBooking = Newtonsoft.Json.JsonConvert.SerializeObject(new FrozenBooking(booking));
                             }
                         });
                     }
@@ -740,6 +750,10 @@ namespace NordeRo.GlobalBooker.Models
                             {
                                 splitBooking.IsSplitPayment = true;
                                 splitBooking.SplitPaymentsJson = splitPaymentsJson;
+                            }
+                            if (storedBooking != null)
+                            {
+                                storedBooking.FrozenBooking = Newtonsoft.Json.JsonConvert.SerializeObject(new FrozenBooking(booking));
                             }
                         });
                     }

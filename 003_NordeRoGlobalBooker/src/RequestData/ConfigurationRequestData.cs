@@ -14,8 +14,6 @@ namespace NordeRo.GlobalBooker.RequestData
 
         public string DriverRatingFeedbackOptionsDataStamp { get; set; }
 
-        public string DriverRatingPromotionOptionsDataStamp { get; set; }
-
         public string RidePayDisplayTextDataStamp { get; set; }
     }
 }

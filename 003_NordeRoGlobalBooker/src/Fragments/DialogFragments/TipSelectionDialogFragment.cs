@@ -114,6 +114,8 @@ namespace NordeRo.GlobalBooker.Fragments.DialogFragments
 				// shorter list.
 				_tipPicker.Value = 0;
 				BindTipAmount(_allTips.FindAll(i => i.TipType == _selectedTipType).ToList());
+				// Setting the value raises no ValueChanged, so the tip now shown is taken here.
+				_bookingTip = _selectedTipType == TipType.Amount ? _fixedTips[_tipPicker.Value] : _percentageTips[_tipPicker.Value];
 			};
 			_tipTypePicker.Visibility = _fixedTips?.Count > 0 && _percentageTips?.Count > 0 ? ViewStates.Visible : ViewStates.Gone;
 
