@@ -29,7 +29,7 @@ namespace NordeRo.GlobalBooker.Activities
         ScreenOrientation = ScreenOrientation.Portrait)]
     public class HomeActivity : AppCompatActivity
     {
-        const int RcLocationPermission = 1001;
+        private const int RcLocationPermission = 1001;
 
         /// <summary>
         /// Raised when the booking on the map is to be started afresh.
@@ -41,10 +41,10 @@ namespace NordeRo.GlobalBooker.Activities
         /// </summary>
         public event EventHandler<Location> OnLocationUpdate;
 
-        LinearLayout _llMenu;
-        LinearLayout _llRidePay;
-        FusedLocationProviderClient _fusedLocationClient;
-        HomeLocationCallback _locationCallback;
+        private LinearLayout _llMenu;
+        private LinearLayout _llRidePay;
+        private FusedLocationProviderClient _fusedLocationClient;
+        private HomeLocationCallback _locationCallback;
 
         protected override void OnCreate(Bundle savedInstanceState)
         {
@@ -134,7 +134,7 @@ namespace NordeRo.GlobalBooker.Activities
         /// <summary>
         /// The last known fix goes out at once, then the fused provider's updates.
         /// </summary>
-        async void StartLocationUpdates()
+        private async void StartLocationUpdates()
         {
             if (CheckSelfPermission(Manifest.Permission.AccessFineLocation) != Permission.Granted)
             {
@@ -152,7 +152,7 @@ namespace NordeRo.GlobalBooker.Activities
             await _fusedLocationClient.RequestLocationUpdatesAsync(request, _locationCallback);
         }
 
-        void UpdateLocation(Location location)
+        private void UpdateLocation(Location location)
         {
             GlobalBookerModel.Instance.LastLocation = location;
             GlobalBookerModel.Instance.IsLocationAvailable = true;
@@ -164,7 +164,7 @@ namespace NordeRo.GlobalBooker.Activities
         /// the menu; once the home screen shows again, its toolbar with the menu button is the
         /// action bar again.
         /// </summary>
-        void OnHomeFragmentVisibilityChanged(object sender, bool isHomeVisible)
+        private void OnHomeFragmentVisibilityChanged(object sender, bool isHomeVisible)
         {
             _llMenu.Visibility = ViewStates.Gone;
             if (!isHomeVisible)
@@ -180,7 +180,7 @@ namespace NordeRo.GlobalBooker.Activities
         /// <summary>
         /// The account re-check at login failed: the account screen opens, with the reason on top.
         /// </summary>
-        void OnAccountAuthenticationRequired(object sender, EventArgs args)
+        private void OnAccountAuthenticationRequired(object sender, EventArgs args)
         {
             RunOnUiThread(() =>
             {
@@ -200,7 +200,7 @@ namespace NordeRo.GlobalBooker.Activities
             _llRidePay.Visibility = show ? ViewStates.Visible : ViewStates.Gone;
         }
 
-        void AddMenuItem(int id, Action action, bool shown = true)
+        private void AddMenuItem(int id, Action action, bool shown = true)
         {
             var item = FindViewById<TextView>(id);
             item.Visibility = shown ? ViewStates.Visible : ViewStates.Gone;
@@ -214,7 +214,7 @@ namespace NordeRo.GlobalBooker.Activities
         /// <summary>
         /// The menu's screens are laid over the home screen in frameContainer.
         /// </summary>
-        void OpenMenuScreen(AndroidX.Fragment.App.Fragment fragment)
+        private void OpenMenuScreen(AndroidX.Fragment.App.Fragment fragment)
         {
             FragmentsManager.Instance.AddFragment(this, Resource.Id.frameContainer, fragment, true);
         }
@@ -223,7 +223,7 @@ namespace NordeRo.GlobalBooker.Activities
         /// Shares the server's share details (RetrieveShareDetails at login); the app's own line
         /// until they have come.
         /// </summary>
-        void ShareApp()
+        private void ShareApp()
         {
             var shareSettings = GlobalBookerModel.Instance.ShareSettings;
             var intent = new Intent(Intent.ActionSend);
@@ -240,7 +240,7 @@ namespace NordeRo.GlobalBooker.Activities
             StartActivity(Intent.CreateChooser(intent, GetString(Resource.String.share)));
         }
 
-        void Logout()
+        private void Logout()
         {
             GlobalBookerModel.Instance.Logout(() => RunOnUiThread(() =>
             {
@@ -297,7 +297,7 @@ namespace NordeRo.GlobalBooker.Activities
 
         class HomeLocationCallback : LocationCallback
         {
-            readonly Action<Location> _onLocation;
+            private readonly Action<Location> _onLocation;
 
             public HomeLocationCallback(Action<Location> onLocation)
             {

@@ -23,23 +23,23 @@ namespace NordeRo.GlobalBooker.Activities
         ScreenOrientation = ScreenOrientation.Portrait)]
     public class LoggedOutActivity : AppCompatActivity
     {
-        LinearLayout _llLogin, _llSignUp, _llVerification;
-        EditText _txtLoginEmail, _txtLoginPassword;
-        EditText _txtFirstName, _txtLastName, _txtSignUpEmail, _txtContactNumber, _txtSignUpPassword, _txtPasswordConfirm, _txtPromoCode;
-        EditText _txtVerificationCode;
-        TextView _lblVerification;
-        ProgressBar _progressBar;
-        ICallbackManager _callbackManager;
+        private LinearLayout _llLogin, _llSignUp, _llVerification;
+        private EditText _txtLoginEmail, _txtLoginPassword;
+        private EditText _txtFirstName, _txtLastName, _txtSignUpEmail, _txtContactNumber, _txtSignUpPassword, _txtPasswordConfirm, _txtPromoCode;
+        private EditText _txtVerificationCode;
+        private TextView _lblVerification;
+        private ProgressBar _progressBar;
+        private ICallbackManager _callbackManager;
 
         /// <summary>
         /// The credentials of the account being verified, used to log in once it is verified.
         /// </summary>
-        string _email, _password;
+        private string _email, _password;
 
         /// <summary>
         /// The Facebook identity being signed up or verified, which logs in instead of a password.
         /// </summary>
-        CustomerDetailsMain _openAuthDetails;
+        private CustomerDetailsMain _openAuthDetails;
 
         protected override void OnCreate(Bundle savedInstanceState)
         {
@@ -88,19 +88,19 @@ namespace NordeRo.GlobalBooker.Activities
             _callbackManager.OnActivityResult(requestCode, (int)resultCode, data);
         }
 
-        void ShowPanel(LinearLayout panel)
+        private void ShowPanel(LinearLayout panel)
         {
             _llLogin.Visibility = panel == _llLogin ? ViewStates.Visible : ViewStates.Gone;
             _llSignUp.Visibility = panel == _llSignUp ? ViewStates.Visible : ViewStates.Gone;
             _llVerification.Visibility = panel == _llVerification ? ViewStates.Visible : ViewStates.Gone;
         }
 
-        void ShowAlert(int titleId, string message)
+        private void ShowAlert(int titleId, string message)
         {
             new LORRIRIAAlertDialogFragment(GetString(titleId), message).Show(SupportFragmentManager, "Logged Out Alert");
         }
 
-        void Login(string email, string password)
+        private void Login(string email, string password)
         {
             if (string.IsNullOrWhiteSpace(email) || string.IsNullOrWhiteSpace(password))
             {
@@ -127,7 +127,7 @@ namespace NordeRo.GlobalBooker.Activities
             }));
         }
 
-        void OpenHome()
+        private void OpenHome()
         {
             StartActivity(new Intent(this, typeof(HomeActivity)));
             Finish();
@@ -137,7 +137,7 @@ namespace NordeRo.GlobalBooker.Activities
         /// Logs in with a Facebook identity; one the server does not know yet goes on to the sign-up
         /// form, filled in from the profile.
         /// </summary>
-        void FacebookLogin(CustomerDetailsMain details)
+        private void FacebookLogin(CustomerDetailsMain details)
         {
             _progressBar.Visibility = ViewStates.Visible;
             GlobalBookerModel.Instance.OpenAuthLogin(details, null, true, false, (success, loginState, message) => RunOnUiThread(() =>
@@ -165,7 +165,7 @@ namespace NordeRo.GlobalBooker.Activities
         /// The sign-up form, filled in from a Facebook profile when one is given: that account needs
         /// no password, as it logs in through Facebook.
         /// </summary>
-        void ShowSignUp(CustomerDetailsMain openAuthDetails)
+        private void ShowSignUp(CustomerDetailsMain openAuthDetails)
         {
             _openAuthDetails = openAuthDetails;
             if (openAuthDetails != null)
@@ -177,7 +177,7 @@ namespace NordeRo.GlobalBooker.Activities
             ShowPanel(_llSignUp);
         }
 
-        void ForgotPassword()
+        private void ForgotPassword()
         {
             var email = _txtLoginEmail.Text.Trim();
             if (string.IsNullOrWhiteSpace(email))
@@ -196,7 +196,7 @@ namespace NordeRo.GlobalBooker.Activities
             }, email, string.Format(GetString(Resource.String.forgotten_password_description), email)).Show(SupportFragmentManager, "Forgot Password");
         }
 
-        void SignUp()
+        private void SignUp()
         {
             var validation = ValidationManager.Instance;
             var firstName = _txtFirstName.Text.Trim();
@@ -250,7 +250,7 @@ namespace NordeRo.GlobalBooker.Activities
                 }));
         }
 
-        void ShowVerification(string email, string password, CustomerDetailsMain openAuthDetails, string message)
+        private void ShowVerification(string email, string password, CustomerDetailsMain openAuthDetails, string message)
         {
             _email = email;
             _password = password;
@@ -260,7 +260,7 @@ namespace NordeRo.GlobalBooker.Activities
             ShowPanel(_llVerification);
         }
 
-        void Verify()
+        private void Verify()
         {
             _progressBar.Visibility = ViewStates.Visible;
             GlobalBookerModel.Instance.VerifyCustomer(_email, VerificationType.Email, _txtVerificationCode.Text.Trim(), (customer, message) => RunOnUiThread(() =>
@@ -280,7 +280,7 @@ namespace NordeRo.GlobalBooker.Activities
         /// <summary>
         /// Logs a new account in: through Facebook when it was signed up with a Facebook identity.
         /// </summary>
-        void LogInAgain(string email, string password, CustomerDetailsMain openAuthDetails)
+        private void LogInAgain(string email, string password, CustomerDetailsMain openAuthDetails)
         {
             if (openAuthDetails != null)
             {
@@ -292,13 +292,13 @@ namespace NordeRo.GlobalBooker.Activities
             }
         }
 
-        void ResendVerification()
+        private void ResendVerification()
         {
             GlobalBookerModel.Instance.ResendVerification(_email, VerificationType.Email, (success, message) => RunOnUiThread(() =>
                 ShowAlert(Resource.String.verification, success ? string.Format(GetString(Resource.String.verification_sent), _email) : message)));
         }
 
-        void CancelRegistration()
+        private void CancelRegistration()
         {
             GlobalBookerModel.Instance.CancelRegistration(_email, GlobalBookerModel.Instance.Customer?.CustomerID, success => RunOnUiThread(() =>
             {
@@ -331,8 +331,8 @@ namespace NordeRo.GlobalBooker.Activities
         /// </summary>
         class FacebookCallback : Java.Lang.Object, IFacebookCallback
         {
-            readonly Action<CustomerDetailsMain> _onSignedIn;
-            readonly Action<string> _onError;
+            private readonly Action<CustomerDetailsMain> _onSignedIn;
+            private readonly Action<string> _onError;
 
             public FacebookCallback(Action<CustomerDetailsMain> onSignedIn, Action<string> onError)
             {

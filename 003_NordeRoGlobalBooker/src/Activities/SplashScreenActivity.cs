@@ -26,7 +26,7 @@ namespace NordeRo.GlobalBooker.Activities
         /// Registered once with the application's context, so the pushes the messaging service
         /// broadcasts are still heard after this screen has closed.
         /// </summary>
-        static PushDataReceiver _pushDataReceiver;
+        private static PushDataReceiver _pushDataReceiver;
 
         protected override void OnCreate(Bundle savedInstanceState)
         {
@@ -78,7 +78,7 @@ namespace NordeRo.GlobalBooker.Activities
         /// to log in. The application fills in the model's start-up settings only once AppCenter's
         /// install id has arrived (its OnCreate awaits it), so until then this waits.
         /// </summary>
-        void LoadConfiguration()
+        private void LoadConfiguration()
         {
             var model = GlobalBookerModel.Instance;
             if (model.AppConfig == null)
@@ -105,7 +105,7 @@ namespace NordeRo.GlobalBooker.Activities
         /// Logs the stored customer in again as the model's own re-login does: with the stored
         /// password, or through open-auth when Facebook login is on.
         /// </summary>
-        void Login()
+        private void Login()
         {
             var model = GlobalBookerModel.Instance;
             var settings = model.LocalSettings;
@@ -128,7 +128,7 @@ namespace NordeRo.GlobalBooker.Activities
             }
         }
 
-        void OpenNextScreen(bool loggedIn)
+        private void OpenNextScreen(bool loggedIn)
         {
             StartActivity(new Intent(this, loggedIn ? typeof(HomeActivity) : typeof(LoggedOutActivity)));
             Finish();
@@ -139,7 +139,7 @@ namespace NordeRo.GlobalBooker.Activities
         /// </summary>
         class StartupDisclaimerDialogFragment : DisclaimerDialogFragment
         {
-            readonly Action _onDismissed;
+            private readonly Action _onDismissed;
 
             public StartupDisclaimerDialogFragment(Action onDismissed)
             {

@@ -17,8 +17,8 @@ namespace NordeRo.GlobalBooker.Fragments
     /// </summary>
     public class AboutFragment : Fragment
     {
-        RatingBar _ratingBarApp;
-        ProgressBar _progressBar;
+        private RatingBar _ratingBarApp;
+        private ProgressBar _progressBar;
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
@@ -64,12 +64,12 @@ namespace NordeRo.GlobalBooker.Fragments
             return view;
         }
 
-        void OpenUrl(string url)
+        private void OpenUrl(string url)
         {
             StartActivity(new Intent(Intent.ActionView, Android.Net.Uri.Parse(url)));
         }
 
-        void AcceptTermsAndConditions()
+        private void AcceptTermsAndConditions()
         {
             _progressBar.Visibility = ViewStates.Visible;
             GlobalBookerModel.Instance.AcceptTermsAndConditions((success, message) => Activity?.RunOnUiThread(() =>
@@ -80,14 +80,14 @@ namespace NordeRo.GlobalBooker.Fragments
             }));
         }
 
-        void AddComments()
+        private void AddComments()
         {
             new LORRIRIADialogWithTextInput(Resources.GetString(Resource.String.app_rating), null, Resources.GetString(Resource.String.comments),
                     Resources.GetString(Resource.String.ok), Resources.GetString(Resource.String.cancel), RateApp, null)
                 .Show(ParentFragmentManager, "App Rating Comments");
         }
 
-        void RateApp(string comments)
+        private void RateApp(string comments)
         {
             _progressBar.Visibility = ViewStates.Visible;
             GlobalBookerModel.Instance.RateApp((int)_ratingBarApp.Rating, comments, (success, message) => Activity?.RunOnUiThread(() =>

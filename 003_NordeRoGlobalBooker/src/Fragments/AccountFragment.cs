@@ -22,9 +22,9 @@ namespace NordeRo.GlobalBooker.Fragments
     /// </summary>
     public class AccountFragment : Fragment, IBackButton
     {
-        readonly AccountDetails _account = GlobalBookerModel.Instance.AccountDetails?.Clone() as AccountDetails ?? new AccountDetails();
-        AccountDetailsListAdapter _accountDetailsListAdapter;
-        ProgressBar _progressBar;
+        private readonly AccountDetails _account = GlobalBookerModel.Instance.AccountDetails?.Clone() as AccountDetails ?? new AccountDetails();
+        private AccountDetailsListAdapter _accountDetailsListAdapter;
+        private ProgressBar _progressBar;
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
@@ -67,7 +67,7 @@ namespace NordeRo.GlobalBooker.Fragments
             }
         }
 
-        void EditItem(AccountItemType accountItemType)
+        private void EditItem(AccountItemType accountItemType)
         {
             if (accountItemType == AccountItemType.CostCentre)
             {
@@ -83,7 +83,7 @@ namespace NordeRo.GlobalBooker.Fragments
         /// The account tells which cost centres it offers: they are listed, or, when it lists none,
         /// the cost centre is typed.
         /// </summary>
-        void ChooseCostCentre()
+        private void ChooseCostCentre()
         {
             _progressBar.Visibility = ViewStates.Visible;
             GlobalBookerModel.Instance.GetRequiredDetailsForAccount(_account, (requiredDetails, message) => Activity?.RunOnUiThread(() =>
@@ -121,7 +121,7 @@ namespace NordeRo.GlobalBooker.Fragments
             }));
         }
 
-        void EditValue(AccountItemType accountItemType)
+        private void EditValue(AccountItemType accountItemType)
         {
             int titleId;
             bool isNumberOnly = true, isPin = false, allowEmpty = true;
@@ -173,7 +173,7 @@ namespace NordeRo.GlobalBooker.Fragments
             }, allowEmpty).Show(ParentFragmentManager, "Account Info");
         }
 
-        void Save()
+        private void Save()
         {
             _progressBar.Visibility = ViewStates.Visible;
             GlobalBookerModel.Instance.AuthenticateAccount(_account, (authenticated, message) => Activity?.RunOnUiThread(() =>

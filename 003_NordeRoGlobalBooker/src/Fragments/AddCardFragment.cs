@@ -19,14 +19,14 @@ namespace NordeRo.GlobalBooker.Fragments
     /// </summary>
     public class AddCardFragment : Fragment, IBackButton
     {
-        readonly PaymentGatewaySettings _paymentGateway;
-        readonly bool _isHome;
-        readonly bool _setAsDefault;
-        readonly bool _askCardName;
-        readonly Action<bool, CreditCardRegistration, AddCardFragment> _callbackAction;
-        readonly Func<string, bool> _isValidProfileName;
-        EditText _txtCardName, _txtCardNumber, _txtExpiryMonth, _txtExpiryYear, _txtCvv;
-        ProgressBar _progressBar;
+        private readonly PaymentGatewaySettings _paymentGateway;
+        private readonly bool _isHome;
+        private readonly bool _setAsDefault;
+        private readonly bool _askCardName;
+        private readonly Action<bool, CreditCardRegistration, AddCardFragment> _callbackAction;
+        private readonly Func<string, bool> _isValidProfileName;
+        private EditText _txtCardName, _txtCardNumber, _txtExpiryMonth, _txtExpiryYear, _txtCvv;
+        private ProgressBar _progressBar;
 
         /// <summary>
         /// askCardName shows a field for the card's name, which isValidProfileName checks.
@@ -63,12 +63,12 @@ namespace NordeRo.GlobalBooker.Fragments
             return view;
         }
 
-        void ShowError(string message)
+        private void ShowError(string message)
         {
             new LORRIRIAAlertDialogFragment(Resources.GetString(Resource.String.add_card), message).Show(ParentFragmentManager, "Add Card");
         }
 
-        void Save()
+        private void Save()
         {
             var cardName = _askCardName ? _txtCardName.Text.Trim() : null;
             var cardNumber = new string(_txtCardNumber.Text.Where(char.IsDigit).ToArray());

@@ -26,21 +26,21 @@ namespace NordeRo.GlobalBooker.Fragments
     /// </summary>
     public class AddressSelectionFragment : Fragment, IBackButton
     {
-        readonly GEOLocation _location;
-        readonly BookingLocation _bookingLocation;
-        readonly bool _isPickup;
-        readonly bool _showAddressDetails;
-        readonly IGeocodeService _geocodeService;
-        readonly Action<BookingLocation, AddressSelectionFragment> _onAddressSelected;
-        readonly Action<AddressSelectionFragment> _backButtonClicked;
-        readonly bool _isHomeBooking;
+        private readonly GEOLocation _location;
+        private readonly BookingLocation _bookingLocation;
+        private readonly bool _isPickup;
+        private readonly bool _showAddressDetails;
+        private readonly IGeocodeService _geocodeService;
+        private readonly Action<BookingLocation, AddressSelectionFragment> _onAddressSelected;
+        private readonly Action<AddressSelectionFragment> _backButtonClicked;
+        private readonly bool _isHomeBooking;
 
         // The adapter keeps this list: the favourites, then the search results.
-        readonly List<object> _addresses = new List<object>();
-        AddressListAdapter _addressListAdapter;
-        RecyclerView _rvRecentLocations;
-        ProgressBar _progressBar;
-        string _searchText;
+        private readonly List<object> _addresses = new List<object>();
+        private AddressListAdapter _addressListAdapter;
+        private RecyclerView _rvRecentLocations;
+        private ProgressBar _progressBar;
+        private string _searchText;
 
         /// <summary>
         /// location biases the search; with showAddressDetails the chosen address opens its details
@@ -97,7 +97,7 @@ namespace NordeRo.GlobalBooker.Fragments
             return view;
         }
 
-        void ShowFavorites()
+        private void ShowFavorites()
         {
             var model = GlobalBookerModel.Instance;
             _addresses.Clear();
@@ -112,7 +112,7 @@ namespace NordeRo.GlobalBooker.Fragments
         /// An empty search shows the recent locations and favourites again; otherwise the places
         /// found replace them, unless a newer search has started meanwhile.
         /// </summary>
-        void Search(string searchText)
+        private void Search(string searchText)
         {
             _searchText = searchText?.Trim();
             if (string.IsNullOrWhiteSpace(_searchText))
@@ -143,7 +143,7 @@ namespace NordeRo.GlobalBooker.Fragments
         /// <summary>
         /// A full address is taken as it is; a place suggestion is looked up first.
         /// </summary>
-        void OnAddressClicked(Address address, string placeId)
+        private void OnAddressClicked(Address address, string placeId)
         {
             if (address != null)
             {
@@ -161,12 +161,12 @@ namespace NordeRo.GlobalBooker.Fragments
             }));
         }
 
-        void SelectAddress(Address address)
+        private void SelectAddress(Address address)
         {
             SelectLocation(new BookingLocation { Address = address.Clone() as Address, AddressType = LocationAddressType.Address });
         }
 
-        void SelectLocation(BookingLocation location)
+        private void SelectLocation(BookingLocation location)
         {
             if (!_showAddressDetails)
             {

@@ -32,19 +32,19 @@ namespace NordeRo.GlobalBooker.Fragments
     /// </summary>
     public class BookingDetailsFragment : Fragment, IBackButton, IBookingDetails, IOnMapReadyCallback
     {
-        readonly Booking _booking;
-        readonly bool _closeWhenFinished;
-        readonly Action<BookingDetailsFragment, bool> _onDone;
-        readonly List<BookingItemType> _bookingItemTypes = new List<BookingItemType>();
-        FleetServiceSettings _fleetServiceSettings;
-        BookingDetailsListAdapter _bookingDetailsListAdapter;
-        RecyclerView _rvBookingDetails;
-        TextView _lblStatus;
-        Button _btnPickedUp, _btnBookingOptions, _btnBookingCancel, _btnAcceptSplit, _btnDeclineSplit;
-        ProgressBar _progressBar;
-        GoogleMap _map;
-        Marker _vehicleMarker;
-        bool _finished;
+        private readonly Booking _booking;
+        private readonly bool _closeWhenFinished;
+        private readonly Action<BookingDetailsFragment, bool> _onDone;
+        private readonly List<BookingItemType> _bookingItemTypes = new List<BookingItemType>();
+        private FleetServiceSettings _fleetServiceSettings;
+        private BookingDetailsListAdapter _bookingDetailsListAdapter;
+        private RecyclerView _rvBookingDetails;
+        private TextView _lblStatus;
+        private Button _btnPickedUp, _btnBookingOptions, _btnBookingCancel, _btnAcceptSplit, _btnDeclineSplit;
+        private ProgressBar _progressBar;
+        private GoogleMap _map;
+        private Marker _vehicleMarker;
+        private bool _finished;
 
         /// <summary>
         /// With closeWhenFinished the screen calls onDone by itself once the booking is no longer
@@ -107,12 +107,12 @@ namespace NordeRo.GlobalBooker.Fragments
             base.OnDestroyView();
         }
 
-        void OnStatusUpdate(object sender, Booking booking)
+        private void OnStatusUpdate(object sender, Booking booking)
         {
             Activity?.RunOnUiThread(UpdateStatus);
         }
 
-        void UpdateStatus()
+        private void UpdateStatus()
         {
             _lblStatus.Text = _booking.DisplayStatusText;
             var itemTypes = _bookingItemTypes.ToList();
@@ -143,7 +143,7 @@ namespace NordeRo.GlobalBooker.Fragments
         /// <summary>
         /// The rows the booking has something to show for, in the order of the trip summary.
         /// </summary>
-        void UpdateBookingItemTypes()
+        private void UpdateBookingItemTypes()
         {
             _bookingItemTypes.Clear();
             if (VehicleEta.HasValue && (_booking.Status == DispatchStatus.Accepted || _booking.Status == DispatchStatus.Dispatched))
@@ -199,7 +199,7 @@ namespace NordeRo.GlobalBooker.Fragments
         /// <summary>
         /// The taxi's ETA as the latest status (or push) gives it, else the booking's own.
         /// </summary>
-        double? VehicleEta => _booking.BookingStatus?.Vehicle?.VehicleETAInMinutes ?? _booking.VehicleETAInMinutes;
+        private double? VehicleEta => _booking.BookingStatus?.Vehicle?.VehicleETAInMinutes ?? _booking.VehicleETAInMinutes;
 
         public void OnMapReady(GoogleMap googleMap)
         {
@@ -217,7 +217,7 @@ namespace NordeRo.GlobalBooker.Fragments
         /// <summary>
         /// The booking's taxi where its latest status places it, while the booking is live.
         /// </summary>
-        void ShowVehicle()
+        private void ShowVehicle()
         {
             var vehicle = _booking.BookingStatus?.Vehicle;
             if (_map == null)
@@ -240,7 +240,7 @@ namespace NordeRo.GlobalBooker.Fragments
             _vehicleMarker = _map.AddMarker(new MarkerOptions().SetPosition(position).SetTitle(vehicle.Description).SetIcon(BitmapDescriptorFactory.FromBitmap(icon)));
         }
 
-        void OnBookingItemClicked(BookingItemType itemType)
+        private void OnBookingItemClicked(BookingItemType itemType)
         {
             if (itemType == BookingItemType.Tip && _booking.CanUpdate)
             {
@@ -264,22 +264,22 @@ namespace NordeRo.GlobalBooker.Fragments
         /// The live booking's options: a higher tip while the booking can be changed, the driver's
         /// remark until the passenger is on board.
         /// </summary>
-        void ShowOptions()
+        private void ShowOptions()
         {
             new BookingOptionsDialogFragment(CanSplitFare ? SplitFare : null, CanAddTrackers ? TrackMyTaxi : null, _booking.CanUpdate ? UpdateTip : null, _booking.CurrencySymbol, _booking.Tip,
                 _booking.CanUpdateDriverNotes ? EditRemarks : null).Show(ParentFragmentManager, "Booking Options");
         }
 
-        bool CanAddTrackers => GlobalBookerModel.Instance.AppConfiguration?.TrackMyTaxiEnabled == true && _booking.IsActive;
+        private bool CanAddTrackers => GlobalBookerModel.Instance.AppConfiguration?.TrackMyTaxiEnabled == true && _booking.IsActive;
 
-        bool CanSplitFare => GlobalBookerModel.Instance.AppConfiguration?.SplitPayEnabled == true && _booking.BookingOwner && _booking.IsActive;
+        private bool CanSplitFare => GlobalBookerModel.Instance.AppConfiguration?.SplitPayEnabled == true && _booking.BookingOwner && _booking.IsActive;
 
         /// <summary>
         /// Another customer's booking whose fare this customer was invited to share.
         /// </summary>
-        bool IsSplitInvitation => _booking.Status == DispatchStatus.Invitation && !_booking.BookingOwner;
+        private bool IsSplitInvitation => _booking.Status == DispatchStatus.Invitation && !_booking.BookingOwner;
 
-        void SplitFare()
+        private void SplitFare()
         {
             var activity = (AppCompatActivity)Activity;
             var permissionGranted = activity.CheckSelfPermission(Android.Manifest.Permission.ReadContacts) == Android.Content.PM.Permission.Granted;
@@ -290,7 +290,7 @@ namespace NordeRo.GlobalBooker.Fragments
         /// Answers with the invitation the model marked as this customer's, and closes; the model
         /// tells the screen below how it went.
         /// </summary>
-        void AnswerSplitPayment(SplitPaymentRequestStatusType answer)
+        private void AnswerSplitPayment(SplitPaymentRequestStatusType answer)
         {
             var customerID = GlobalBookerModel.Instance.Customer?.CustomerID;
             var token = _booking.SplitPaymentsList.FirstOrDefault(s => s.UserID == customerID)?.Token;
@@ -302,7 +302,7 @@ namespace NordeRo.GlobalBooker.Fragments
         /// More contacts may follow the live booking: the tracker screen hands back the numbers
         /// picked, and they go to the server under a PIN.
         /// </summary>
-        void TrackMyTaxi()
+        private void TrackMyTaxi()
         {
             var activity = (AppCompatActivity)Activity;
             var permissionGranted = activity.CheckSelfPermission(Android.Manifest.Permission.ReadContacts) == Android.Content.PM.Permission.Granted;
@@ -310,7 +310,7 @@ namespace NordeRo.GlobalBooker.Fragments
                 new PinInfoDialog(pin => AddTrackers(mobiles, pin.ToString(), fragment), null).Show(ParentFragmentManager, "Pin Info Dialog")));
         }
 
-        void AddTrackers(List<string> mobiles, string pin, TrackingDetailsFragment fragment)
+        private void AddTrackers(List<string> mobiles, string pin, TrackingDetailsFragment fragment)
         {
             _progressBar.Visibility = ViewStates.Visible;
             GlobalBookerModel.Instance.AddTrackMyTaxiLiveBookingContacts(_booking, mobiles, pin, (success, message) => Activity?.RunOnUiThread(() =>
@@ -325,7 +325,7 @@ namespace NordeRo.GlobalBooker.Fragments
             }));
         }
 
-        void UpdateTip()
+        private void UpdateTip()
         {
             new TipSelectionDialogFragment(_booking.Tip, true, tip => UpdateBooking(tip, null)).Show(ParentFragmentManager, "Tip Selection");
         }
@@ -333,7 +333,7 @@ namespace NordeRo.GlobalBooker.Fragments
         /// <summary>
         /// The area's pickup remarks as the home screen lists them; "none" clears the remark.
         /// </summary>
-        void EditRemarks()
+        private void EditRemarks()
         {
             var model = GlobalBookerModel.Instance;
             var isHome = model.IsHomeLocation(_booking.Pickup?.Address?.GEOLocation);
@@ -363,7 +363,7 @@ namespace NordeRo.GlobalBooker.Fragments
             }));
         }
 
-        void UpdateBooking(TipInfo tip, NameIdentifierPair remark)
+        private void UpdateBooking(TipInfo tip, NameIdentifierPair remark)
         {
             _progressBar.Visibility = ViewStates.Visible;
             GlobalBookerModel.Instance.UpdateBooking(_booking, tip, remark, (success, message) => Activity?.RunOnUiThread(() =>
@@ -374,7 +374,7 @@ namespace NordeRo.GlobalBooker.Fragments
             }));
         }
 
-        void NotifyPickedUp()
+        private void NotifyPickedUp()
         {
             _progressBar.Visibility = ViewStates.Visible;
             GlobalBookerModel.Instance.NotifyUserPickedUp(_booking, message => Activity?.RunOnUiThread(() =>
@@ -391,7 +391,7 @@ namespace NordeRo.GlobalBooker.Fragments
         /// Asks first. The server's answer is shown; the cancelled booking then shows its new status,
         /// or the screen closes as it does for any finished booking.
         /// </summary>
-        void CancelBooking()
+        private void CancelBooking()
         {
             new CancelBookingBottomSheetDialogFragment(() =>
             {

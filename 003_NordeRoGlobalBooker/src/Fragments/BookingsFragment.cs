@@ -20,10 +20,10 @@ namespace NordeRo.GlobalBooker.Fragments
     public class BookingsFragment : Fragment
     {
         // The adapter keeps these lists, so they are refilled rather than replaced.
-        readonly List<Booking> _currentBookings = new List<Booking>();
-        readonly List<Booking> _futureBookings = new List<Booking>();
-        readonly List<Booking> _pastBookings = new List<Booking>();
-        BookingsListAdapter _bookingsListAdapter;
+        private readonly List<Booking> _currentBookings = new List<Booking>();
+        private readonly List<Booking> _futureBookings = new List<Booking>();
+        private readonly List<Booking> _pastBookings = new List<Booking>();
+        private BookingsListAdapter _bookingsListAdapter;
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
@@ -65,12 +65,12 @@ namespace NordeRo.GlobalBooker.Fragments
             base.OnDestroyView();
         }
 
-        void OnBookingHistoryChanged(object sender, EventArgs e)
+        private void OnBookingHistoryChanged(object sender, EventArgs e)
         {
             Activity?.RunOnUiThread(BindBookings);
         }
 
-        void BindBookings()
+        private void BindBookings()
         {
             var history = GlobalBookerModel.Instance.BookingHistory;
             Refill(_currentBookings, history?.CurrentBookings);
@@ -80,7 +80,7 @@ namespace NordeRo.GlobalBooker.Fragments
             _bookingsListAdapter.NotifyDataSetChanged();
         }
 
-        static void Refill(List<Booking> list, List<Booking> bookings)
+        private static void Refill(List<Booking> list, List<Booking> bookings)
         {
             list.Clear();
             if (bookings != null)
@@ -89,7 +89,7 @@ namespace NordeRo.GlobalBooker.Fragments
             }
         }
 
-        void OpenBooking(Booking booking)
+        private void OpenBooking(Booking booking)
         {
             var activity = (AppCompatActivity)Activity;
             FragmentsManager.Instance.AddFragment(activity, Resource.Id.frameContainer,

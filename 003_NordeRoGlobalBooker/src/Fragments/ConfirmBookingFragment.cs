@@ -22,13 +22,13 @@ namespace NordeRo.GlobalBooker.Fragments
     /// </summary>
     public class ConfirmBookingFragment : Fragment, IBackButton
     {
-        readonly BookingDetails _booking;
-        readonly int _eta;
-        readonly FleetServiceSettings _fleetServiceSettings;
-        readonly List<NameIdentifierPair> _remarks;
-        readonly Action<BookingDetails, ConfirmBookingFragment> _onDone;
-        TextView _lblRemarks;
-        ProgressBar _progressBar;
+        private readonly BookingDetails _booking;
+        private readonly int _eta;
+        private readonly FleetServiceSettings _fleetServiceSettings;
+        private readonly List<NameIdentifierPair> _remarks;
+        private readonly Action<BookingDetails, ConfirmBookingFragment> _onDone;
+        private TextView _lblRemarks;
+        private ProgressBar _progressBar;
 
         public ConfirmBookingFragment(BookingDetails booking, int eta, FleetServiceSettings fleetServiceSettings, ServiceDetails serviceDetails,
             List<NameIdentifierPair> remarks, bool dataFieldsChecked, Action<BookingDetails, ConfirmBookingFragment> onDone)
@@ -72,7 +72,7 @@ namespace NordeRo.GlobalBooker.Fragments
             return view;
         }
 
-        void ChangeRemark()
+        private void ChangeRemark()
         {
             var activity = (AppCompatActivity)Activity;
             FragmentsManager.Instance.AddFragment(activity, Resource.Id.frameContainer,
@@ -88,7 +88,7 @@ namespace NordeRo.GlobalBooker.Fragments
         /// Fetches the pickup place's data fields and opens them; Save puts the edited fields on the
         /// booking, back keeps what it had.
         /// </summary>
-        void ShowPlaceDetails()
+        private void ShowPlaceDetails()
         {
             var activity = (AppCompatActivity)Activity;
             _progressBar.Visibility = ViewStates.Visible;

@@ -21,10 +21,10 @@ namespace NordeRo.GlobalBooker.Fragments
     /// </summary>
     public class ContactsFragment : Fragment, IBackButton
     {
-        readonly List<Contact> _contacts;
-        readonly List<Contact> _selectedOnArrival;
-        readonly Action<List<Contact>, ContactsFragment> _callbackAction;
-        ContactsListAdapter _contactsListAdapter;
+        private readonly List<Contact> _contacts;
+        private readonly List<Contact> _selectedOnArrival;
+        private readonly Action<List<Contact>, ContactsFragment> _callbackAction;
+        private ContactsListAdapter _contactsListAdapter;
 
         public ContactsFragment(List<Contact> contacts, Action<List<Contact>, ContactsFragment> callbackAction)
         {

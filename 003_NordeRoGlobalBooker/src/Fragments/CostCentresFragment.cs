@@ -23,10 +23,10 @@ namespace NordeRo.GlobalBooker.Fragments
     /// </summary>
     public class CostCentresFragment : Fragment, IBackButton
     {
-        readonly NameIdentifierPair _originalCostCentre;
-        readonly List<NameIdentifierPair> _costCentres;
-        readonly Action<NameIdentifierPair, CostCentresFragment> _onDoneAction;
-        CostCentresListAdapter _costCentresListAdapter;
+        private readonly NameIdentifierPair _originalCostCentre;
+        private readonly List<NameIdentifierPair> _costCentres;
+        private readonly Action<NameIdentifierPair, CostCentresFragment> _onDoneAction;
+        private CostCentresListAdapter _costCentresListAdapter;
 
         public CostCentresFragment(NameIdentifierPair selectedCostCentre, List<NameIdentifierPair> costCentres, Action<NameIdentifierPair, CostCentresFragment> onDone)
         {
@@ -67,7 +67,7 @@ namespace NordeRo.GlobalBooker.Fragments
             return rootView;
         }
 
-        void HideKeyboard()
+        private void HideKeyboard()
         {
             var inputManager = (InputMethodManager)Activity.GetSystemService(Context.InputMethodService);
             (Activity as Activity)?.CurrentFocus?.ClearFocus();

@@ -22,8 +22,8 @@ namespace NordeRo.GlobalBooker.Fragments
     public class FavoritesFragment : Fragment
     {
         // The adapter keeps this list, so it is refilled when the favourites change.
-        readonly List<FavoriteLocation> _favorites = new List<FavoriteLocation>();
-        FavoritesListAdapter _favoritesListAdapter;
+        private readonly List<FavoriteLocation> _favorites = new List<FavoriteLocation>();
+        private FavoritesListAdapter _favoritesListAdapter;
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
@@ -59,12 +59,12 @@ namespace NordeRo.GlobalBooker.Fragments
             base.OnDestroyView();
         }
 
-        void OnFavoritesChanged(object sender, FavoriteLocations favoriteLocations)
+        private void OnFavoritesChanged(object sender, FavoriteLocations favoriteLocations)
         {
             Activity?.RunOnUiThread(() => BindFavorites(favoriteLocations));
         }
 
-        void BindFavorites(FavoriteLocations favoriteLocations)
+        private void BindFavorites(FavoriteLocations favoriteLocations)
         {
             _favorites.Clear();
             if (favoriteLocations != null)
@@ -74,7 +74,7 @@ namespace NordeRo.GlobalBooker.Fragments
             _favoritesListAdapter.NotifyDataSetChanged();
         }
 
-        void OpenFavorite(FavoriteLocation favorite)
+        private void OpenFavorite(FavoriteLocation favorite)
         {
             FragmentsManager.Instance.AddFragment((AppCompatActivity)Activity, Resource.Id.frameContainer, new NewEditFavoriteFragment(favorite), true);
         }

@@ -22,9 +22,9 @@ namespace NordeRo.GlobalBooker.Fragments
     public class NewEditFavoriteFragment : Fragment, IBackButton
     {
         // A copy, so that the list keeps the stored favourite until the server takes the change.
-        readonly FavoriteLocation _favorite;
-        FavoriteListAdapter _favoriteListAdapter;
-        ProgressBar _progressBar;
+        private readonly FavoriteLocation _favorite;
+        private FavoriteListAdapter _favoriteListAdapter;
+        private ProgressBar _progressBar;
 
         /// <summary>
         /// A null favourite makes a new one.
@@ -59,7 +59,7 @@ namespace NordeRo.GlobalBooker.Fragments
         /// <summary>
         /// Row 0 is the name, row 1 the address.
         /// </summary>
-        void OnRowClicked(int position)
+        private void OnRowClicked(int position)
         {
             if (position == 0)
             {
@@ -90,7 +90,7 @@ namespace NordeRo.GlobalBooker.Fragments
         /// A name that is empty or already taken, or a missing address, is told at once; otherwise
         /// the server's answer closes the form or is shown.
         /// </summary>
-        void Save()
+        private void Save()
         {
             if (!GlobalBookerModel.Instance.IsValidFavoriteName(_favorite.Name, _favorite.Identifier))
             {
@@ -126,7 +126,7 @@ namespace NordeRo.GlobalBooker.Fragments
             }
         }
 
-        void ShowMessage(string message)
+        private void ShowMessage(string message)
         {
             new LORRIRIAAlertDialogFragment(Resources.GetString(Resource.String.favourites), message).Show(ParentFragmentManager, "Favourite");
         }

@@ -23,15 +23,15 @@ namespace NordeRo.GlobalBooker.Fragments
     /// </summary>
     public class PromoCodesFragment : Fragment, IBackButton
     {
-        readonly Action<string, PromoCodesFragment> _callbackAction;
-        readonly CustomerPromocode _freeformPromocode;
+        private readonly Action<string, PromoCodesFragment> _callbackAction;
+        private readonly CustomerPromocode _freeformPromocode;
         // The adapter keeps these lists.
-        readonly List<CurrentPromoCode> _currentPromoCodes = new List<CurrentPromoCode>();
-        readonly List<CustomerPromocode> _customerPromoCodes = new List<CustomerPromocode>();
-        object _selectedPromocode;
-        string _paybackCreditStatus;
-        PromoCodesListAdapter _promoCodesListAdapter;
-        ProgressBar _progressBar;
+        private readonly List<CurrentPromoCode> _currentPromoCodes = new List<CurrentPromoCode>();
+        private readonly List<CustomerPromocode> _customerPromoCodes = new List<CustomerPromocode>();
+        private object _selectedPromocode;
+        private string _paybackCreditStatus;
+        private PromoCodesListAdapter _promoCodesListAdapter;
+        private ProgressBar _progressBar;
 
         /// <summary>
         /// A given promocode is shown, selected, in the row for typing a code.
@@ -85,7 +85,7 @@ namespace NordeRo.GlobalBooker.Fragments
         /// <summary>
         /// A typed code is verified with the server first; a listed one is taken as it is.
         /// </summary>
-        void Done()
+        private void Done()
         {
             if (_selectedPromocode != _freeformPromocode)
             {
@@ -109,7 +109,7 @@ namespace NordeRo.GlobalBooker.Fragments
             }));
         }
 
-        void Close(string promocode)
+        private void Close(string promocode)
         {
             if (_callbackAction != null)
             {

@@ -21,9 +21,9 @@ namespace NordeRo.GlobalBooker.Fragments
     /// </summary>
     public class QuoteConfirmationPromptFragment : DialogFragment
     {
-        readonly string _title;
-        readonly string _tipString;
-        readonly Action<ResultType> _callbackAction;
+        private readonly string _title;
+        private readonly string _tipString;
+        private readonly Action<ResultType> _callbackAction;
 
         public QuoteConfirmationPromptFragment(string title, string tipString, Action<ResultType> callbackAction)
         {
@@ -58,7 +58,7 @@ namespace NordeRo.GlobalBooker.Fragments
             return view;
         }
 
-        void Answer(ResultType result)
+        private void Answer(ResultType result)
         {
             _callbackAction?.Invoke(result);
             Dismiss();

@@ -24,13 +24,13 @@ namespace NordeRo.GlobalBooker.Fragments
     /// </summary>
     public class RegisteredCardsFragment : Fragment, IBackButton
     {
-        readonly bool _isHome;
-        readonly List<CreditCardRegistration> _cards;
-        readonly Action<CreditCardRegistration, RegisteredCardsFragment> _onCardSelected;
+        private readonly bool _isHome;
+        private readonly List<CreditCardRegistration> _cards;
+        private readonly Action<CreditCardRegistration, RegisteredCardsFragment> _onCardSelected;
         // The adapter keeps this list, so it is refilled when the cards change.
-        readonly List<CreditCardRegistration> _registeredCards = new List<CreditCardRegistration>();
-        RegisteredCardsListAdapter _registeredCardsListAdapter;
-        ProgressBar _progressBar;
+        private readonly List<CreditCardRegistration> _registeredCards = new List<CreditCardRegistration>();
+        private RegisteredCardsListAdapter _registeredCardsListAdapter;
+        private ProgressBar _progressBar;
 
         /// <summary>
         /// cards limits the list; null shows all the area's registered cards.
@@ -73,7 +73,7 @@ namespace NordeRo.GlobalBooker.Fragments
             return view;
         }
 
-        void BindCards()
+        private void BindCards()
         {
             var registeredCards = GlobalBookerModel.Instance.RegisteredCards;
             _registeredCards.Clear();
@@ -81,12 +81,12 @@ namespace NordeRo.GlobalBooker.Fragments
             _registeredCardsListAdapter.NotifyDataSetChanged();
         }
 
-        void ShowError(string message)
+        private void ShowError(string message)
         {
             new LORRIRIAAlertDialogFragment(Resources.GetString(Resource.String.card), message).Show(ParentFragmentManager, "Registered Cards");
         }
 
-        void OnCardSelected(CreditCardRegistration card)
+        private void OnCardSelected(CreditCardRegistration card)
         {
             if (_onCardSelected != null)
             {
@@ -127,7 +127,7 @@ namespace NordeRo.GlobalBooker.Fragments
             }));
         }
 
-        void AddCard()
+        private void AddCard()
         {
             var activity = (AppCompatActivity)Activity;
             var serviceDetails = _isHome ? GlobalBookerModel.Instance.HomeServiceDetails : GlobalBookerModel.Instance.RoamingServiceDetails;
@@ -142,7 +142,7 @@ namespace NordeRo.GlobalBooker.Fragments
         /// <summary>
         /// A card's name must differ from the names of the other cards.
         /// </summary>
-        bool IsValidProfileName(string profileName)
+        private bool IsValidProfileName(string profileName)
         {
             return _registeredCards.All(card => !string.Equals(card.CardName?.Trim(), profileName?.Trim(), StringComparison.OrdinalIgnoreCase));
         }

@@ -22,10 +22,10 @@ namespace NordeRo.GlobalBooker.Fragments
     /// </summary>
     public class SettingsFragment : Fragment
     {
-        SettingsListAdapter _homeSettingsListAdapter;
-        SettingsListAdapter _roamingSettingsListAdapter;
-        NotificationSettingsListAdapter _notificationSettingsListAdapter;
-        ProgressBar _progressBar;
+        private SettingsListAdapter _homeSettingsListAdapter;
+        private SettingsListAdapter _roamingSettingsListAdapter;
+        private NotificationSettingsListAdapter _notificationSettingsListAdapter;
+        private ProgressBar _progressBar;
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
@@ -88,29 +88,29 @@ namespace NordeRo.GlobalBooker.Fragments
         /// <summary>
         /// The account row shows the account saved on the account screen above this one.
         /// </summary>
-        void OnAccountDetailsChanged(object sender, EventArgs args) => Activity?.RunOnUiThread(BindSettings);
+        private void OnAccountDetailsChanged(object sender, EventArgs args) => Activity?.RunOnUiThread(BindSettings);
 
-        void SetUpList(View view, int id, RecyclerView.Adapter adapter)
+        private void SetUpList(View view, int id, RecyclerView.Adapter adapter)
         {
             var recyclerView = view.FindViewById<RecyclerView>(id);
             recyclerView.SetLayoutManager(new LinearLayoutManager(Activity, LinearLayoutManager.Vertical, false));
             recyclerView.SetAdapter(adapter);
         }
 
-        void BindSettings()
+        private void BindSettings()
         {
             _homeSettingsListAdapter.NotifyDataSetChanged();
             _roamingSettingsListAdapter?.NotifyDataSetChanged();
             _notificationSettingsListAdapter.NotifyDataSetChanged();
         }
 
-        static CustomerBookingDefaults Defaults(bool isHome) =>
+        private static CustomerBookingDefaults Defaults(bool isHome) =>
             isHome ? GlobalBookerModel.Instance.HomeBookingDefaults : GlobalBookerModel.Instance.RoamingBookingDefaults;
 
-        static ServiceDetails Service(bool isHome) =>
+        private static ServiceDetails Service(bool isHome) =>
             isHome ? GlobalBookerModel.Instance.HomeServiceDetails : GlobalBookerModel.Instance.RoamingServiceDetails;
 
-        static FleetServiceSettings DefaultFleetSettings(bool isHome) =>
+        private static FleetServiceSettings DefaultFleetSettings(bool isHome) =>
             Service(isHome)?.FleetSettings?.FirstOrDefault(fs => string.CompareOrdinal(fs.Identifier, Defaults(isHome)?.FleetID) == 0);
 
         public BookingPaymentMethod? DefaultPaymentMethod(bool isHome) => Defaults(isHome)?.PaymentMethod;
@@ -160,7 +160,7 @@ namespace NordeRo.GlobalBooker.Fragments
             }
         }
 
-        void OnSettingClicked(SettingType setting, bool isHome)
+        private void OnSettingClicked(SettingType setting, bool isHome)
         {
             var activity = (AppCompatActivity)Activity;
             switch (setting)
@@ -212,7 +212,7 @@ namespace NordeRo.GlobalBooker.Fragments
         /// <summary>
         /// Saves a changed copy of the area's booking defaults; a message from the server is shown.
         /// </summary>
-        void ChangeDefaults(bool isHome, Action<CustomerBookingDefaults> change)
+        private void ChangeDefaults(bool isHome, Action<CustomerBookingDefaults> change)
         {
             var defaults = Defaults(isHome)?.Clone() as CustomerBookingDefaults ?? new CustomerBookingDefaults();
             change(defaults);
@@ -231,7 +231,7 @@ namespace NordeRo.GlobalBooker.Fragments
         /// <summary>
         /// A tapped notification setting is turned over and saved with the customer's details.
         /// </summary>
-        void OnNotificationSettingClicked(NotificationSettingsType notificationSettingsType)
+        private void OnNotificationSettingClicked(NotificationSettingsType notificationSettingsType)
         {
             var customer = GlobalBookerModel.Instance.Customer;
             var settings = customer?.Settings?.Clone() as CustomerSettings ?? new CustomerSettings();

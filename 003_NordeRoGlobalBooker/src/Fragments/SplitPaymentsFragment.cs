@@ -25,13 +25,13 @@ namespace NordeRo.GlobalBooker.Fragments
     /// </summary>
     public class SplitPaymentsFragment : Fragment, IBackButton
     {
-        readonly Booking _booking;
-        readonly bool _contactPermissionGranted;
-        readonly List<SplitPayment> _sentInvitations = new List<SplitPayment>();
-        readonly List<SplitPayment> _newInvitations = new List<SplitPayment>();
-        readonly List<SplitPayment> _manualInvitations = new List<SplitPayment>();
-        RecyclerView _rvSplitPayments;
-        ProgressBar _progressBar;
+        private readonly Booking _booking;
+        private readonly bool _contactPermissionGranted;
+        private readonly List<SplitPayment> _sentInvitations = new List<SplitPayment>();
+        private readonly List<SplitPayment> _newInvitations = new List<SplitPayment>();
+        private readonly List<SplitPayment> _manualInvitations = new List<SplitPayment>();
+        private RecyclerView _rvSplitPayments;
+        private ProgressBar _progressBar;
 
         /// <summary>
         /// Without the contacts permission, Add goes straight to a typed number.
@@ -70,7 +70,7 @@ namespace NordeRo.GlobalBooker.Fragments
             base.OnDestroyView();
         }
 
-        void OnStatusUpdate(object sender, Booking booking)
+        private void OnStatusUpdate(object sender, Booking booking)
         {
             Activity?.RunOnUiThread(BindSplitPayments);
         }
@@ -78,7 +78,7 @@ namespace NordeRo.GlobalBooker.Fragments
         /// <summary>
         /// The adapter's view types are row positions, so a changed list gets a new adapter.
         /// </summary>
-        void BindSplitPayments()
+        private void BindSplitPayments()
         {
             _sentInvitations.Clear();
             _sentInvitations.AddRange(_booking.BookingStatus?.SplitPayments ?? _booking.SplitPaymentsList);
@@ -86,7 +86,7 @@ namespace NordeRo.GlobalBooker.Fragments
                 splitPayment => Invite(new List<string> { splitPayment.Mobile })));
         }
 
-        void Add()
+        private void Add()
         {
             if (!_contactPermissionGranted)
             {
@@ -100,7 +100,7 @@ namespace NordeRo.GlobalBooker.Fragments
         /// The phone's contacts that are not invited yet, those picked before ticked; the picker's
         /// selection replaces the picked ones.
         /// </summary>
-        void PickContacts()
+        private void PickContacts()
         {
             var invited = _sentInvitations.Select(s => new Contact { PhoneNumber = s.Mobile }.MatchingPhoneNumberEx).ToList();
             var contacts = ContactsManager.Instance.ContactsList.Where(c => !invited.Contains(c.MatchingPhoneNumberEx)).Select(c => (Contact)c.Clone()).ToList();
@@ -118,7 +118,7 @@ namespace NordeRo.GlobalBooker.Fragments
         /// <summary>
         /// A row to type a number in, unless a blank one is there already.
         /// </summary>
-        void AddManually()
+        private void AddManually()
         {
             if (_manualInvitations.All(s => !string.IsNullOrWhiteSpace(s.Mobile)))
             {
@@ -131,7 +131,7 @@ namespace NordeRo.GlobalBooker.Fragments
         /// With no number there is nothing to send. Once the server has the invitations, the list
         /// shows them as sent.
         /// </summary>
-        void Invite(List<string> mobiles)
+        private void Invite(List<string> mobiles)
         {
             if (mobiles.Count == 0)
             {
