@@ -23,19 +23,22 @@ namespace NordeRo.GlobalBooker.Activities
             FragmentsManager.Instance.LoadFragment(this, Resource.Id.frameContainer, new AboutFragment());
 
             // The manager raises finish for any activity; only the one passed in closes itself.
-            FragmentsManager.Instance.OnCallFinish += (sender, activity) =>
+            FragmentsManager.Instance.OnCallFinish += OnCallFinishRequested;
+        }
+
+        private void OnCallFinishRequested(object sender, AppCompatActivity activity)
+        {
+            if (activity == this)
             {
-                if (activity == this)
-                {
-                    Finish();
-                }
-            };
+                Finish();
+            }
         }
 
         protected override void OnResume()
         {
             base.OnResume();
-            // Subscribed on each resume but removed only in OnDestroy.
+            // Subscribed on each resume, replacing any earlier subscription; removed in OnDestroy.
+            GlobalBookerModel.Instance.OnSplitPaymentBookingComplete -= InstanceOnOnSplitPaymentBookingComplete;
             GlobalBookerModel.Instance.OnSplitPaymentBookingComplete += InstanceOnOnSplitPaymentBookingComplete;
         }
 
@@ -58,6 +61,7 @@ namespace NordeRo.GlobalBooker.Activities
             // Unsubscribing and clearing the back stack here keeps the singletons from holding
             // this activity.
             GlobalBookerModel.Instance.OnSplitPaymentBookingComplete -= InstanceOnOnSplitPaymentBookingComplete;
+            FragmentsManager.Instance.OnCallFinish -= OnCallFinishRequested;
             FragmentsManager.Instance.ClearBackStack(this);
             base.OnDestroy();
         }
