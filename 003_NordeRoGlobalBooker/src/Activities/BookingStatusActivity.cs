@@ -54,6 +54,7 @@ namespace NordeRo.GlobalBooker.Activities
         protected override void OnResume()
         {
             base.OnResume();
+            GlobalBookerModel.Instance.OnSplitPaymentBookingComplete -= InstanceOnOnSplitPaymentBookingComplete;
             GlobalBookerModel.Instance.OnSplitPaymentBookingComplete += InstanceOnOnSplitPaymentBookingComplete;
 
             // A pending split booking takes priority over a finished booking and then the first
@@ -149,6 +150,7 @@ namespace NordeRo.GlobalBooker.Activities
         protected override void OnDestroy()
         {
             GlobalBookerModel.Instance.OnSplitPaymentBookingComplete -= InstanceOnOnSplitPaymentBookingComplete;
+            FragmentsManager.Instance.OnCallFinish -= InstanceOnOnCallFinish;
             FragmentsManager.Instance.ClearBackStack(this);
             base.OnDestroy();
         }
