@@ -25,19 +25,22 @@ namespace NordeRo.GlobalBooker.Activities
             FragmentsManager.Instance.LoadFragment(this, Resource.Id.frameContainer, new BookingsFragment());
 
             // Only finishes when the manager names this activity.
-            FragmentsManager.Instance.OnCallFinish += (sender, activity) =>
+            FragmentsManager.Instance.OnCallFinish += InstanceOnCallFinish;
+        }
+
+        private void InstanceOnCallFinish(object sender, AppCompatActivity activity)
+        {
+            if (activity == this)
             {
-                if (activity == this)
-                {
-                    Finish();
-                }
-            };
+                Finish();
+            }
         }
 
         protected override void OnResume()
         {
             base.OnResume();
-            // Added on every resume and removed only in OnDestroy.
+            // Attached once per resume without duplicates and removed in OnDestroy.
+            GlobalBookerModel.Instance.OnSplitPaymentBookingComplete -= InstanceOnOnSplitPaymentBookingComplete;
             GlobalBookerModel.Instance.OnSplitPaymentBookingComplete += InstanceOnOnSplitPaymentBookingComplete;
         }
 
@@ -59,6 +62,7 @@ namespace NordeRo.GlobalBooker.Activities
         {
             // Detach from the singletons before the activity goes away.
             GlobalBookerModel.Instance.OnSplitPaymentBookingComplete -= InstanceOnOnSplitPaymentBookingComplete;
+            FragmentsManager.Instance.OnCallFinish -= InstanceOnCallFinish;
             FragmentsManager.Instance.ClearBackStack(this);
             base.OnDestroy();
         }
