@@ -25,19 +25,22 @@ namespace NordeRo.GlobalBooker.Activities
             FragmentsManager.Instance.LoadFragment(this, Resource.Id.frameContainer, new FavoritesFragment());
 
             // Finishes only when the activity named by the manager is this one.
-            FragmentsManager.Instance.OnCallFinish += (sender, activity) =>
+            FragmentsManager.Instance.OnCallFinish += FragmentsManagerOnCallFinish;
+        }
+
+        private void FragmentsManagerOnCallFinish(object sender, AppCompatActivity activity)
+        {
+            if (activity == this)
             {
-                if (activity == this)
-                {
-                    Finish();
-                }
-            };
+                Finish();
+            }
         }
 
         protected override void OnResume()
         {
             base.OnResume();
             // Subscribed on each resume; removal happens only in OnDestroy.
+            GlobalBookerModel.Instance.OnSplitPaymentBookingComplete -= InstanceOnOnSplitPaymentBookingComplete;
             GlobalBookerModel.Instance.OnSplitPaymentBookingComplete += InstanceOnOnSplitPaymentBookingComplete;
         }
 
@@ -59,6 +62,7 @@ namespace NordeRo.GlobalBooker.Activities
         {
             // Removes the handler and this activity's back stack from the shared singletons.
             GlobalBookerModel.Instance.OnSplitPaymentBookingComplete -= InstanceOnOnSplitPaymentBookingComplete;
+            FragmentsManager.Instance.OnCallFinish -= FragmentsManagerOnCallFinish;
             FragmentsManager.Instance.ClearBackStack(this);
             base.OnDestroy();
         }
