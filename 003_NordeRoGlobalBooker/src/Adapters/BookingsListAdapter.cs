@@ -211,9 +211,10 @@ namespace NordeRo.GlobalBooker.Adapters
         {
             View view;
 
-            // Because the view type equals the position, a type matching a header index gets the
+            // The view type carries the position, so a position matching a header index gets the
             // header layout.
-            if (viewType == _currentBookingsHeaderIndex || viewType == _futureBookingsHeaderIndex || viewType == _pastBookingsHeaderIndex)
+            int position = viewType / 2;
+            if (position == _currentBookingsHeaderIndex || position == _futureBookingsHeaderIndex || position == _pastBookingsHeaderIndex)
             {
                 view = LayoutInflater.From(parent.Context).Inflate(Resource.Layout.HeaderItemLayout, parent, false);
             }
@@ -224,7 +225,7 @@ namespace NordeRo.GlobalBooker.Adapters
 
             // Header indexes are passed in so the holder can make the same header-or-row decision
             // from the view type.
-            BookingViewHolder bookingViewHolder = new BookingViewHolder(view, viewType, OnClick, _currentBookingsHeaderIndex, _futureBookingsHeaderIndex, _pastBookingsHeaderIndex);
+            BookingViewHolder bookingViewHolder = new BookingViewHolder(view, position, OnClick, _currentBookingsHeaderIndex, _futureBookingsHeaderIndex, _pastBookingsHeaderIndex);
 
             return bookingViewHolder;
         }
@@ -240,12 +241,13 @@ namespace NordeRo.GlobalBooker.Adapters
         }
 
         /// <summary>
-        /// Every position is its own view type, so holders are never recycled between rows and
-        /// header rows never reuse booking layouts.
+        /// Every position is its own view type, split by header or row, so holders are never
+        /// recycled between rows and header rows never reuse booking layouts.
         /// </summary>
         public override int GetItemViewType(int position)
         {
-            return position;
+            bool isHeader = position == _currentBookingsHeaderIndex || position == _futureBookingsHeaderIndex || position == _pastBookingsHeaderIndex;
+            return position * 2 + (isHeader ? 0 : 1);
         }
 
         /// <summary>
