@@ -120,7 +120,7 @@ namespace NordeRo.GlobalBooker.Adapters
                     }
                     // The flag is cleared after this bind, so only the bind right after a carousel
                     // tip choice reads the booking's tip.
-                    fragment.TipsCarouselSelected = false;
+                    if (fragment != null) fragment.TipsCarouselSelected = false;
                     break;
 
                 case BookingFeatureType.CarType:
@@ -206,7 +206,7 @@ namespace NordeRo.GlobalBooker.Adapters
                 case BookingFeatureType.PreferredService:
                     // Only an explicit false shows the default icon. A null comparison result
                     // falls through to the modified view.
-                    if (fragment.CurBooking?.IsPreferredService == false)
+                    if (fragment?.CurBooking?.IsPreferredService == false)
                     {
                         var preferredServiceImgBitmap = AppStyle.ImageOfPreferredService(new RectF(0, 0, 25, 25), AndroidX.Core.Content.ContextCompat.GetColor(global::Android.App.Application.Context, Resource.Color.carousalHighlightColor));
                         viewHolder.LblCarousal.Text = bookingFeature.Description;
@@ -226,7 +226,7 @@ namespace NordeRo.GlobalBooker.Adapters
 
                 case BookingFeatureType.PromoCode:
                     // A null, empty or whitespace promo code shows the default icon.
-                    var promoCodeValidate = string.IsNullOrWhiteSpace(fragment.CurBooking?.PromoCode);
+                    var promoCodeValidate = string.IsNullOrWhiteSpace(fragment?.CurBooking?.PromoCode);
                     if (promoCodeValidate)
                     {
                         var promocodeImgBitmap = AppStyle.ImageOfPromocodeCarousel(new RectF(0, 0, 25, 25), AndroidX.Core.Content.ContextCompat.GetColor(global::Android.App.Application.Context, Resource.Color.carousalHighlightColor));
