@@ -68,10 +68,12 @@ namespace NordeRo.GlobalBooker.Adapters
                 // Kept so the typed text field can be reached from outside the adapter.
                 FreeFomCostCentreViewHolder = vh;
 
+                vh.LblFreeFormCostCentre.TextChanged -= OnFreeFormTextChanged;
+
                 if (!string.IsNullOrWhiteSpace(_costCentres?.FirstOrDefault()?.Name))
                 {
                     vh.LblFreeFormCostCentre.Text = _costCentres?.FirstOrDefault()?.Name;
-                    vh.ChkCostCentre.Checked = true;
+                    vh.ChkCostCentre.Checked = SelectedCostCentre != null && string.IsNullOrWhiteSpace(SelectedCostCentre.Identifier);
                 }
                 else
                 {
@@ -79,17 +81,8 @@ namespace NordeRo.GlobalBooker.Adapters
                     vh.ChkCostCentre.Checked = false;
                 }
 
-                // A new handler is added on every bind of this row and none is removed.
-                vh.LblFreeFormCostCentre.TextChanged += (sender, args) =>
-                {
-                    if (!string.IsNullOrWhiteSpace(args?.Text?.ToString()))
-                    {
-                        // Typing selects the free-form entry and writes the typed text into its
-                        // Name.
-                        SelectedCostCentre = _costCentres.FirstOrDefault();
-                        SelectedCostCentre.Name = args.Text.ToString();
-                    }
-                };
+                // One handler is kept on this row; it is removed above before the text is set.
+                vh.LblFreeFormCostCentre.TextChanged += OnFreeFormTextChanged;
                 // The tick only shows while the row is checked.
                 vh.ChkCostCentre.Visibility = vh.ChkCostCentre.Checked ? ViewStates.Visible : ViewStates.Gone;
 
@@ -163,6 +156,21 @@ namespace NordeRo.GlobalBooker.Adapters
         /// it.
         /// </summary>
         public override int GetItemViewType(int position) => position;
+
+        void OnFreeFormTextChanged(object sender, TextChangedEventArgs args)
+        {
+            if (!string.IsNullOrWhiteSpace(args?.Text?.ToString()))
+            {
+                // Typing selects the free-form entry and writes the typed text into its
+                // Name.
+                SelectedCostCentre = _costCentres.FirstOrDefault();
+                SelectedCostCentre.Name = args.Text.ToString();
+            }
+            else if (_costCentres?.FirstOrDefault() is NameIdentifierPair freeForm)
+            {
+                freeForm.Name = string.Empty;
+            }
+        }
 
         void OnClick(int position)
         {
