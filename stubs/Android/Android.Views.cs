@@ -481,6 +481,12 @@ namespace Android.Views.InputMethods
 			SoftInputShown = !SoftInputShown;
 		}
 
+		public bool ShowSoftInput(View view, ShowFlags flags)
+		{
+			SoftInputShown = true;
+			return true;
+		}
+
 		/// <summary>Hides the keyboard; true if it was up.</summary>
 		public bool HideSoftInputFromWindow(Java.Lang.Object windowToken, HideSoftInputFlags flags)
 		{

@@ -91,9 +91,9 @@ namespace NordeRo.GlobalBooker.Adapters
             // construction alone.
             _dataUpdated = true;
             
-            // Uses IsNullOrEmpty while the flag below uses IsNullOrWhiteSpace; a whitespace-only
-            // status shifts the indices for a credit row that ItemCount does not count.
-            if (!string.IsNullOrEmpty(paybackCreditStatus))
+            // Uses IsNullOrWhiteSpace like the flag below, so the indices and ItemCount agree on
+            // whether the credit row is present.
+            if (!string.IsNullOrWhiteSpace(paybackCreditStatus))
             {
                 _creditStatusHeaderIndex = 1;
                 _creditStatusIndex = 2;
@@ -144,7 +144,7 @@ namespace NordeRo.GlobalBooker.Adapters
                 {
                     var inputManager = (InputMethodManager)_activity?.GetSystemService(Context.InputMethodService);
                     viewHolder.LblFreeFormPromocode.RequestFocus();
-                    inputManager?.ToggleSoftInput(ShowFlags.Forced, HideSoftInputFlags.None);
+                    inputManager?.ShowSoftInput(viewHolder.LblFreeFormPromocode, ShowFlags.Forced);
                 }
 
                 viewHolder.ChkPromoCode.Visibility = viewHolder.ChkPromoCode.Checked ? ViewStates.Visible : ViewStates.Gone;
