@@ -44,6 +44,22 @@ namespace Android.Views
 	{
 	}
 
+	public enum MotionEventActions
+	{
+		Down = 0,
+		Up = 1
+	}
+
+	public sealed class MotionEvent : Java.Lang.Object
+	{
+		internal MotionEvent(MotionEventActions action)
+		{
+			Action = action;
+		}
+
+		public MotionEventActions Action { get; }
+	}
+
 	public class ContextThemeWrapper : ContextWrapper
 	{
 	}
@@ -221,7 +237,7 @@ namespace Android.Views
 			return true;
 		}
 
-		/// <summary>Passes a touch to the touch listener (an enabled view's only); true if it consumed it.</summary>
+		/// <summary>Passes a touch, a down and an up, to the touch listener (an enabled view's only); true if it consumed the up.</summary>
 		internal bool DispatchTouch()
 		{
 			var handler = Touch;
@@ -229,7 +245,8 @@ namespace Android.Views
 			{
 				return false;
 			}
-			var args = new TouchEventArgs();
+			handler(this, new TouchEventArgs(new MotionEvent(MotionEventActions.Down)));
+			var args = new TouchEventArgs(new MotionEvent(MotionEventActions.Up));
 			handler(this, args);
 			return args.Handled;
 		}
@@ -299,6 +316,13 @@ namespace Android.Views
 
 		public class TouchEventArgs : EventArgs
 		{
+			public TouchEventArgs(MotionEvent e)
+			{
+				Event = e;
+			}
+
+			public MotionEvent Event { get; }
+
 			/// <summary>As in Xamarin, a touch listener consumes the touch unless it says otherwise.</summary>
 			public bool Handled { get; set; } = true;
 		}

@@ -53,7 +53,11 @@ namespace NordeRo.GlobalBooker.Adapters
                 // selects the free-form code.
                 LblFreeFormPromocode.Touch += (sender, args) =>
                 {
-                    itemView.PerformClick();
+                    if (args.Event.Action == MotionEventActions.Up)
+                    {
+                        itemView.PerformClick();
+                    }
+                    args.Handled = false;
                 };
 
                 // AdapterPosition is read at click time, not at creation, so it stays correct
