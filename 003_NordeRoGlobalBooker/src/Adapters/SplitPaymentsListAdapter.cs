@@ -63,6 +63,11 @@ namespace NordeRo.GlobalBooker.Adapters
                     _sentInvitationsHeaderIndex = 0;
                     _sentInvitationsCount = _sentInvitations?.Count > 0 ? _sentInvitations.Count : 0;
                 }
+                else
+                {
+                    _sentInvitationsHeaderIndex = -1;
+                    _sentInvitationsCount = 0;
+                }
 
                 // With no sent invitations, the new-invitations header takes position 0 instead.
                 _newInvitationsHeaderIndex = _sentInvitations?.Count > 0 ? _sentInvitationsCount + 1 : 0;
@@ -258,13 +263,14 @@ namespace NordeRo.GlobalBooker.Adapters
         }
 
         /// <summary>
-        /// position is the adapter position; the minus 1 assumes a sent header at 0.
+        /// position is the adapter position; the minus 1 applies when a sent header sits at 0.
         /// </summary>
         private void OnClick(int position)
         {
-            if (_sentInvitations?.Count >= position)
+            int index = _showHeaders ? position - 1 : position;
+            if (index >= 0 && _sentInvitations?.Count > index)
             {
-                var splitPayment = _sentInvitations[position - 1];
+                var splitPayment = _sentInvitations[index];
                 if (splitPayment?.RequestStatus == SplitPaymentRequestStatusType.Rejected)
                 {
                     _resendAction?.Invoke(splitPayment);
