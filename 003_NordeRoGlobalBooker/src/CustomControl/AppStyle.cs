@@ -295,8 +295,8 @@ using AndroidX.Core.Content;
 
 
         /// <summary>
-        /// Draws a banner with a downward point at its bottom centre. The canvas is scaled by the
-        /// target frame's width and height directly, not through a cached resized frame.
+        /// Draws a banner with a downward point at its bottom centre. The canvas is left at unit
+        /// scale and the path uses the target frame's pixels directly, not a cached resized frame.
         /// </summary>
         public static void DrawTopView (Canvas canvas, RectF targetFrame, ResizingBehavior resizing, int fillColor) {
             var paint = CacheForDrawTopView.Paint;
@@ -304,7 +304,7 @@ using AndroidX.Core.Content;
             //// Resize to Target Frame
             canvas.Save ();
             canvas.Translate (0, 0);
-            canvas.Scale (targetFrame.Width (), targetFrame.Height ());
+            canvas.Scale (1f, 1f);
         
             var bezierPath = CacheForDrawTopView.BezierPath;
             bezierPath.Reset ();
