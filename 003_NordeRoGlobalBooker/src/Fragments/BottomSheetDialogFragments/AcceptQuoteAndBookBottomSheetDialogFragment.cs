@@ -30,10 +30,7 @@ namespace NordeRo.GlobalBooker.Fragments.BottomSheetDialogFragments
 			_addressSelectionCheckHandler = new Handler();
 			_addressSelectionCheckRunnable = new Java.Lang.Runnable(CheckActiveFragment);
 			// Any address fragment event from FragmentsManager closes this sheet.
-			FragmentsManager.Instance.OnAddressActivityFragment += (object sender, EventArgs args) =>
-			{
-				this.Dismiss();
-			};
+			FragmentsManager.Instance.OnAddressActivityFragment += OnAddressActivityFragmentRaised;
 			// About 100 ms after construction, any open AddressSelectionFragment is force-closed
 			// so it does not stay alongside this sheet.
 			_addressSelectionCheckHandler.PostDelayed(_addressSelectionCheckRunnable, 100);
@@ -42,6 +39,17 @@ namespace NordeRo.GlobalBooker.Fragments.BottomSheetDialogFragments
 
         private void CheckActiveFragment() {
             FragmentsManager.Instance.ForceCloseFragment(_activity, typeof(AddressSelectionFragment));
+        }
+
+        private void OnAddressActivityFragmentRaised(object sender, EventArgs args)
+        {
+            this.Dismiss();
+        }
+
+        public override void OnDestroy()
+        {
+            FragmentsManager.Instance.OnAddressActivityFragment -= OnAddressActivityFragmentRaised;
+            base.OnDestroy();
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
