@@ -94,11 +94,11 @@ namespace NordeRo.GlobalBooker.Fragments.BottomSheetDialogFragments
                                 updatedDate.Month, updatedDate.Day, requestDate.Hour, requestDate.Minute, 0, DateTimeKind.Unspecified);
                             var updatedDateTime = Utils.Utils.Instance.GetUtcTime(_timeZone, localDateTime);
 
-                            // Only the UTC date comes from the conversion; hour and minute stay
-                            // from the previous UTC selection. Example: 23:30 local in UTC+2 is
-                            // 21:30 UTC, so the UTC date stays the local date.
+                            // The UTC date, hour and minute all come from the conversion, so the
+                            // local time is kept across offset changes. Example: 23:30 local in
+                            // UTC+2 is 21:30 UTC, so the UTC date stays the local date.
                             _selectedDateTime = new DateTime(updatedDateTime.Year, updatedDateTime.Month,
-                                updatedDateTime.Day, _selectedDateTime.Value.Hour, _selectedDateTime.Value.Minute, 0, DateTimeKind.Utc);
+                                updatedDateTime.Day, updatedDateTime.Hour, updatedDateTime.Minute, 0, DateTimeKind.Utc);
                             Activity?.RunOnUiThread(() =>
                             {
                                 _btnDateSelection.Text = Utils.Utils.Instance.HomeScreenDate(_timeZone, _selectedDateTime.Value);
