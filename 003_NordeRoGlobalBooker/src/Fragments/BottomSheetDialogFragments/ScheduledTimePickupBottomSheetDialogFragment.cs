@@ -89,10 +89,9 @@ namespace NordeRo.GlobalBooker.Fragments.BottomSheetDialogFragments
 
                             var updatedDateTime = Utils.Utils.Instance.GetUtcTime(_timeZone, localDateTime);
 
-                            // The UTC date comes from the conversion, but hour and minute are kept
-                            // from the previous UTC value.
+                            // The UTC date, hour and minute all come from the conversion.
                             _scheduledDateTime = new DateTime(updatedDateTime.Year, updatedDateTime.Month,
-                                updatedDateTime.Day, _scheduledDateTime.Value.Hour, _scheduledDateTime.Value.Minute, 0, DateTimeKind.Utc);
+                                updatedDateTime.Day, updatedDateTime.Hour, updatedDateTime.Minute, 0, DateTimeKind.Utc);
                             Activity?.RunOnUiThread(() =>
                             {
                                 _btnDateSelection.Text = Utils.Utils.Instance.HomeScreenDate(_timeZone, _scheduledDateTime.Value);
