@@ -91,8 +91,11 @@ namespace NordeRo.GlobalBooker.Fragments.DialogFragments
                 if (args.ActionId == ImeAction.Go)
                 {
                     // The Go key runs the same path as tapping OK, including its enabled check,
-                    // because CallOnClick does nothing on a disabled view.
-                    btnOk.CallOnClick();
+                    // which is tested here because CallOnClick runs even on a disabled view.
+                    if (btnOk.Enabled)
+                    {
+                        btnOk.CallOnClick();
+                    }
                 }
             };
             etValue.TextChanged += (sender, args) =>
