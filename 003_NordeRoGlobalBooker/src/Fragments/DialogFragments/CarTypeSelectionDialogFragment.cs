@@ -128,6 +128,12 @@ namespace NordeRo.GlobalBooker.Fragments.DialogFragments
             // match, or no initial car type, the first sorted entry is shown.
             var carTypeIndex = _carTypes.FindIndex(c => c.Identifier == _bookingCarType?.Identifier && c.Name.Equals(_bookingCarType?.Name, StringComparison.OrdinalIgnoreCase));
             _npCarTypes.Value = carTypeIndex >= 0 ? carTypeIndex : 0;
+            if (carTypeIndex < 0 && _carTypes.Count > 0)
+            {
+                _bookingCarType = _carTypes[0];
+                _bookingFleet = _fleets.FirstOrDefault(f => f.CarTypes?.Any(ct => String.CompareOrdinal(ct.Identifier, _bookingCarType.Identifier) == 0) == true) ?? _bookingFleet;
+                UpdateCarTypeDescription(_bookingCarType);
+            }
         }
 
         private void BindNumberPicker(NumberPicker np, string[] items)
