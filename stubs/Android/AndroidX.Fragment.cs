@@ -142,6 +142,9 @@ namespace AndroidX.Fragment.App
 
 		public Dialog Dialog { get; private set; }
 
+		/// <summary>Given to the dialog once OnCreateDialog made it, over what that dialog was told.</summary>
+		public bool Cancelable { get; set; } = true;
+
 		public virtual Dialog OnCreateDialog(Bundle savedInstanceState) => new Dialog(Activity);
 
 		public void Show(FragmentManager manager, string tag)
@@ -193,6 +196,7 @@ namespace AndroidX.Fragment.App
 		internal override View PerformCreateView(LayoutInflater inflater, ViewGroup container)
 		{
 			Dialog = OnCreateDialog(null);
+			Dialog.SetCancelable(Cancelable);
 			Dialog.Dismissed = OnDismiss;
 			var view = OnCreateView(inflater, container, null);
 			if (view != null)
