@@ -24,6 +24,11 @@ namespace NordeRo.GlobalBooker.Fragments.DialogFragments
         private Button _okButton;
         private Button _cancelButton;
 
+        public DatePickerDialogFragment()
+        {
+            _selectedDate = DateTime.Today;
+        }
+
         public DatePickerDialogFragment(DateTime selectedDate, long? minDate, Action<DateTime> onDoneAction)
         {
             _selectedDate = selectedDate;
