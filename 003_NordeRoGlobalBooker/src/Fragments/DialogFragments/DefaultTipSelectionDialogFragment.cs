@@ -90,7 +90,9 @@ namespace NordeRo.GlobalBooker.Fragments.DialogFragments
                 _tipPicker.Value = 0;
                 // Switching type rebinds the amount picker from index 0 without restoring the
                 // previous amount.
-                BindTipAmount(_allTips.FindAll(i => i.TipType == _selectedTipType).ToList());
+                var typeTips = _allTips.FindAll(i => i.TipType == _selectedTipType).ToList();
+                BindTipAmount(typeTips);
+                _bookingTip = typeTips.FirstOrDefault();
             };
 
             _tipTypePicker.Visibility = _fixedTips?.Count > 0 && _percentageTips?.Count > 0 ?
@@ -110,9 +112,9 @@ namespace NordeRo.GlobalBooker.Fragments.DialogFragments
             _selectButton = dialogView.FindViewById<Button>(Resource.Id.btnSelect);
             _selectButton.Click += (sender, args) =>
             {
-                // Passes null if the amount picker was never moved, since _bookingTip is only set
-                // by a value change.
-                _callbackAction.Invoke(_bookingTip);
+                // If the amount picker was never moved, the tip currently shown is used.
+                var tip = _bookingTip ?? _allTips?.FindAll(i => i.TipType == _selectedTipType).ElementAtOrDefault(_tipPicker.Value);
+                _callbackAction.Invoke(tip);
                 Dismiss();
             };
 
@@ -154,6 +156,11 @@ namespace NordeRo.GlobalBooker.Fragments.DialogFragments
                     _tipTypePicker.Value = _uniqueTips.FindIndex(i => i.TipType == _bookingTip.TipType);
                     _selectedTipType = _uniqueTips[_tipTypePicker.Value].TipType;
                 }
+            }
+
+            if (_selectedTipType == TipType.Unknown && _uniqueTips?.Count > 0)
+            {
+                _selectedTipType = _uniqueTips[0].TipType;
             }
 
             BindTipAmount(_allTips.FindAll(i => i.TipType == _selectedTipType).ToList(), true);
