@@ -54,8 +54,8 @@ namespace NordeRo.GlobalBooker.Fragments.DialogFragments
             _selectButton = view.FindViewById<Button>(Resource.Id.btnSelect);
             _selectButton.Click += (sender, args) =>
             {
-                // When the wheel is never moved, the starting method is returned unchanged even if
-                // it is not in the list.
+                // When the wheel is never moved, the starting method is returned, or the first
+                // entry when the starting method is not in the list.
                 _callbackAction?.Invoke(_selectedPaymentMethod);
                 Dismiss();
             };
@@ -80,8 +80,9 @@ namespace NordeRo.GlobalBooker.Fragments.DialogFragments
         {
             BindNumberPicker(_npPaymentTypes, _paymentTypes.Select(pt => pt.Label).ToArray());
             // The starting method is matched with ==; when it is not found, the wheel shows the
-            // first entry although the selection is not updated to it.
+            // first entry and the selection is updated to it.
             var paymentTypeIndex = _paymentTypes.ToList().FindIndex(pt => pt.PaymentFacility == _selectedPaymentMethod);
+            if (paymentTypeIndex < 0 && _paymentTypes.Count > 0) _selectedPaymentMethod = _paymentTypes[0].PaymentFacility;
             _npPaymentTypes.Value = paymentTypeIndex >= 0 ? paymentTypeIndex : 0;
         }
 
