@@ -24,6 +24,10 @@ namespace NordeRo.GlobalBooker.Fragments.DialogFragments
         private readonly Action _cancelCallbackAction;
         private readonly string _value;
 
+        public PinInfoDialog()
+        {
+        }
+
         public PinInfoDialog(Action<int> callbackAction, Action cancelCallbackAction)
         {
             _callbackAction = callbackAction;
