@@ -53,11 +53,11 @@ namespace NordeRo.GlobalBooker.Fragments.DialogFragments
                         }
                         else if (args.HourOfDay == _minTime.Hour)
                         {
-                            // In the minimum hour, only the minute is reverted, so the hour change
-                            // stays.
+                            // In the minimum hour, only the minute is reverted, never below the
+                            // minimum minute, so the hour change stays.
                             if (args.Minute < _minTime.Minute)
                             {
-                                _timePicker.Minute = _localTime.Minute;
+                                _timePicker.Minute = Math.Max(_localTime.Minute, _minTime.Minute);
                             }
                         }
                     }
