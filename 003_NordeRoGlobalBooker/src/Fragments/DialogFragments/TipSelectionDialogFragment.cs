@@ -173,7 +173,12 @@ namespace NordeRo.GlobalBooker.Fragments.DialogFragments
 			}
 
 			//Tip Amount
-			BindTipAmount(_allTips?.FindAll(i => i.TipType == _selectedTipType)?.ToList(), isInitialLoad: true);
+			List<TipInfo> amounts = _allTips?.FindAll(i => i.TipType == _selectedTipType)?.ToList();
+			BindTipAmount(amounts, isInitialLoad: true);
+			if (_bookingTip == null)
+			{
+				_bookingTip = amounts?.FirstOrDefault();
+			}
 		}
 
 		private void BindTipAmount(List<TipInfo> amounts, bool isInitialLoad = false)
