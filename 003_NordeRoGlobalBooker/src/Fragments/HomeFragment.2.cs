@@ -123,7 +123,7 @@ namespace NordeRo.GlobalBooker.Fragments
                     // When the current method is not allowed for the new fleet, the booking falls
                     // back to the fleet's default method. The dialog runs on the UI thread and may
                     // appear after the method has already been switched.
-                    if (!isValidPaymentMethod)
+                    if (!isValidPaymentMethod && fleetSetting?.DefaultPaymentMethod != null)
                     {
                         (Activity as Activity)?.RunOnUiThread(() =>
                         {
@@ -358,8 +358,8 @@ namespace NordeRo.GlobalBooker.Fragments
                 (Activity as Activity)?.RunOnUiThread(() =>
                 {
                     // Only the reply for the latest request is applied; a reply to a superseded
-                    // request clears the estimate and still calls the callback, with null, so
-                    // callers always get one answer.
+                    // request leaves a pending or current estimate as it is and still calls the
+                    // callback, with null, so callers always get one answer.
                     if (request == _estimateRequest)
                     {
                         Estimate = data;
@@ -369,9 +369,12 @@ namespace NordeRo.GlobalBooker.Fragments
                     }
                     else
                     {
-                        Estimate = null;
+                        if (_estimateRequest == null)
+                        {
+                            Estimate = null;
 
-                        _carousalCardAdapter?.UpdateEstimate(null, false);
+                            _carousalCardAdapter?.UpdateEstimate(null, false);
+                        }
                         callbackAction?.Invoke(null);
                     }
                 });
