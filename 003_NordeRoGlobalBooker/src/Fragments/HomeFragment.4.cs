@@ -91,7 +91,7 @@ namespace NordeRo.GlobalBooker.Fragments
                     }
                 }
 
-                foreach (var trackMyTaxiData in GlobalBookerModel.Instance.TrackMyTaxiContacts?.Contacts)
+                foreach (var trackMyTaxiData in GlobalBookerModel.Instance.TrackMyTaxiContacts?.Contacts ?? new List<TrackMyTaxiData>())
                 {
                     // Tracking entries are cloned too, so the UserName set below never changes the
                     // entries stored in GlobalBookerModel.
@@ -376,7 +376,7 @@ _canLoadDetails = true;
                 base.OnScrolled(recyclerView, dx, dy);
                 _curXScroll += dx;
                 // Every item is assumed to share the first visible child's layout width.
-                var itemWidth = recyclerView.GetChildAt(0).LayoutParameters.Width;
+                var itemWidth = recyclerView.GetChildAt(0)?.LayoutParameters?.Width ?? 0;
                 // Example: with 5 items of 300 px the content width is 1500. On a 1080 px screen,
                 // the right arrow hides once the offset reaches 420.
                 var recyclerWidth = itemWidth * recyclerView.GetAdapter().ItemCount;
