@@ -128,10 +128,14 @@ namespace NordeRo.GlobalBooker.Fragments
                                             //while in its background, requires system alert permission to call login authetications page.
                                             _progressBar.Visibility = ViewStates.Gone;
                                             StartActivity(new Intent(Activity, typeof(LoggedOutActivity)));
+                                            AppCompatActivity hostActivity = (AppCompatActivity)Activity;
                                             Task.Delay(new TimeSpan(0, 0, 0, 3)).ContinueWith(t =>
                                             {
-                                                FragmentsManager.Instance.ClearBackStack((AppCompatActivity)Activity);
-                                                Activity.Finish();
+                                                hostActivity.RunOnUiThread(() =>
+                                                {
+                                                    FragmentsManager.Instance.ClearBackStack(hostActivity);
+                                                    hostActivity.Finish();
+                                                });
                                             });
                                         });
                                     }).Show(ParentFragmentManager, "Delete Profile Confirmation Dialog");
