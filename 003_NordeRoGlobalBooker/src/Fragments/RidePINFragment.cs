@@ -23,6 +23,10 @@ namespace NordeRo.GlobalBooker.Fragments
         Button _btnDone;
         Action<bool, RidePINFragment> _callbackAction;
 
+        public RidePINFragment()
+        {
+        }
+
         public RidePINFragment(Action<bool, RidePINFragment> callbackAction)
         {
             this._callbackAction = callbackAction;
