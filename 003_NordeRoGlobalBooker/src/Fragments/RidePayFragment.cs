@@ -210,7 +210,7 @@ namespace NordeRo.GlobalBooker.Fragments
                 bool isProviderCorrect = false;
                 // A null card never matches, because its null provider identifier compares unequal
                 // to any gateway identifier that is set.
-                foreach (PaymentGatewaySettings gateway in model.HomeServiceDetails?.PaymentGateways.Where(pg => pg.IsActive))
+                foreach (PaymentGatewaySettings gateway in model.HomeServiceDetails?.PaymentGateways?.Where(pg => pg.IsActive) ?? Enumerable.Empty<PaymentGatewaySettings>())
                 {
                     if (String.CompareOrdinal(ridePaycard?.ProviderIdentifier, gateway.Identifier) == 0)
                     {
