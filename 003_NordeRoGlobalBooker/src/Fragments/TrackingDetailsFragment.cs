@@ -114,7 +114,8 @@ namespace NordeRo.GlobalBooker.Fragments {
                 }
 
                 foreach (var t in _manualAddedContacts) {
-                    trackingContacts.Add(t?.MatchingPhoneNumber?.Clone() as String);
+                    if (!string.IsNullOrWhiteSpace(t?.MatchingPhoneNumber))
+                        trackingContacts.Add(t?.MatchingPhoneNumber?.Clone() as String);
                 }
 
                 // With nothing picked or typed, Save does nothing at all.
