@@ -129,9 +129,8 @@ namespace NordeRo.GlobalBooker.Fragments
             {
                 // Ignores changes made in code, so only a rider's touch submits or opens feedback.
                 if (!args.FromUser) return;
-                // Once the stored rating has dropped below 1, further rating bar changes are
-                // ignored.
-                if (_rating < 1) return;
+                // A change to fewer than one star is ignored and the stored rating is kept.
+                if (args.Rating < 1) return;
                 _rating = (int)args.Rating;
                 // Ratings of 1 or 2 are not sent straight away. The rider must first pick a
                 // reason, and FeedbackOptionClicked then submits with it. Higher ratings are
