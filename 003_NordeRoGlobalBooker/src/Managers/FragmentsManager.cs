@@ -355,14 +355,26 @@ namespace NordeRo.GlobalBooker.Managers
 				ftr?.CommitAllowingStateLoss();
 
 				// The new fragment is committed before the old one is removed so the container is
-				// never left empty; RemoveFragment pops the top of the stack, which at this point
-				// is still the fragment below the new one.
+				// never left empty; RemoveFragment pops the top of the stack, so the new fragment is
+				// tracked just beneath the current top and the stack never empties on that pop.
+				var fragmentTracked = false;
 				if (fragmentToRemove != null)
 				{
+					if (ActivityFragmentBackStack.TryGetValue(activity, out var removeStack) && removeStack?.Count > 0)
+					{
+						var removeTop = removeStack.Pop();
+						removeStack.Push(fragment);
+						removeStack.Push(removeTop);
+						fragmentTracked = true;
+					}
+
 					RemoveFragment(activity, fragmentToRemove, true, false);
 				}
 
-				AddToBackStack(activity, fragment);
+				if (!fragmentTracked)
+				{
+					AddToBackStack(activity, fragment);
+				}
 
 				// Signals home-hidden when home gets a second fragment on top of its root.
 				if (activity?.GetType() == typeof(Activities.HomeActivity) &&
