@@ -46,7 +46,7 @@ namespace NordeRo.GlobalBooker.Models
         /// </summary>
         public bool Equals(Booking other)
         {
-            return Identifier.Equals(other.Identifier);
+            return other != null && (ReferenceEquals(this, other) || (Identifier != null && Identifier.Equals(other.Identifier)));
         }
 
         #endregion
@@ -332,7 +332,7 @@ namespace NordeRo.GlobalBooker.Models
                 if (string.IsNullOrWhiteSpace(this.BkIdentifier))
                 {
                     //If the BK identifier is null check if the identifier contains it
-                    this.BkIdentifier = (_identifier.Identifier?.Clone()) as string;
+                    this.BkIdentifier = (_identifier?.Identifier?.Clone()) as string;
                 }
             }
         }
