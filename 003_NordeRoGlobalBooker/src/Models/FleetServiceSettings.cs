@@ -34,7 +34,7 @@ namespace NordeRo.GlobalBooker.Models
         #region Constructors
         /// <summary>
         /// The constructor fills the list fields, so an unmanaged instance keeps its own lists and
-        /// the lazy Realm lookup in the list getters only runs when a field is null.
+        /// the Realm lookup in the list getters runs once the object is managed.
         /// </summary>
         [Preserve]
         public FleetServiceSettings()
@@ -271,9 +271,9 @@ namespace NordeRo.GlobalBooker.Models
         {
             get
             {
-                // The field is null only when the constructor did not run, so the list is then
-                // looked up from the realm by this property's name.
-                if (_PaymentMethods == null)
+                // A managed instance, or one whose field is null, looks the list up from the realm
+                // by this property's name.
+                if (IsManaged || _PaymentMethods == null)
                 {
                     _PaymentMethods = GetListValue<int>(nameof(PaymentMethodsInt));
                 }
@@ -395,7 +395,7 @@ namespace NordeRo.GlobalBooker.Models
         {
             get
             {
-                if (_CarTypeIdentifiers == null)
+                if (IsManaged || _CarTypeIdentifiers == null)
                 {
                     _CarTypeIdentifiers = GetListValue<string>(nameof(CarTypeIdentifiers));
                 }
@@ -408,7 +408,7 @@ namespace NordeRo.GlobalBooker.Models
         {
             get
             {
-                if (_BookingPaymentFacilities == null)
+                if (IsManaged || _BookingPaymentFacilities == null)
                 {
                     _BookingPaymentFacilities = GetListValue<BookingPaymentFacility>(nameof(BookingPaymentFacilities));
                 }
