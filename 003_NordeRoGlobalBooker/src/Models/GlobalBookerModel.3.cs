@@ -270,29 +270,33 @@ namespace NordeRo.GlobalBooker.Models
                         else
                         {
                             // A cached row exists, so it is updated in place through Update with
-                            // the app-data Realm. Any exception is swallowed, and then the
-                            // callback is never invoked.
+                            // the app-data Realm. Any exception is written to the console, and the
+                            // callback still receives the held details.
                             if (isHome)
                             {
                                 try
                                 {
                                     HomeServiceDetails.Update(responseData, _appDataRealm);
-                                    callbackAction?.Invoke(HomeServiceDetails);
                                 }
-                                catch (Exception)
+                                catch (Exception ex)
                                 {
+                                    Console.WriteLine(ex);
                                 }
+
+                                callbackAction?.Invoke(HomeServiceDetails);
                             }
                             else
                             {
                                 try
                                 {
-                                    RoamingServiceDetails.Update(responseData, _appDataRealm);
-                                    callbackAction?.Invoke(RoamingServiceDetails);
+                                    activeServiceDetails.Update(responseData, _appDataRealm);
                                 }
-                                catch (Exception)
+                                catch (Exception ex)
                                 {
+                                    Console.WriteLine(ex);
                                 }
+
+                                callbackAction?.Invoke(activeServiceDetails);
                             }
                         }
                     }
