@@ -174,7 +174,7 @@ namespace NordeRo.GlobalBooker.Models
             }
             catch (Exception e)
             {
-
+                throw;
             }
         }
 
@@ -216,7 +216,7 @@ namespace NordeRo.GlobalBooker.Models
             }
             catch (Exception e)
             {
-
+                throw;
             }
         }
 
@@ -590,7 +590,7 @@ namespace NordeRo.GlobalBooker.Models
                                 //Force two request_id to be used so you will get each as it arrives async (for better response time)
                                 RetrieveHostConfiguration(false);
                                 RetrieveFavorites(false);
-                                RetrieveCards(true);
+                                RetrieveCards(false);
                             }
 
                             // The flag applies to one login only. It is cleared after being
