@@ -261,7 +261,17 @@ namespace NordeRo.GlobalBooker.Networking.GeocodeService.Google
                 Fields = FieldTypes.Basic
             };
 
-            var response = await Details.QueryAsync(request);
+            PlacesDetailsResponse response;
+            try
+            {
+                response = await Details.QueryAsync(request);
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine(ex);
+                callbackAction?.Invoke(null);
+                return;
+            }
 
             // Nothing is invoked when the response has an error message, is null or has no result.
             // In those cases the caller is never called back.
