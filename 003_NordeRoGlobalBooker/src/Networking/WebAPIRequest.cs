@@ -108,9 +108,8 @@ namespace NordeRo.GlobalBooker.Networking
         /// </summary>
         public void Execute(bool setExecutionTime = true)
         {
-            // With no base URL nothing is sent, but the retry path below still runs; since
-            // _baseURL never changes, a retry can only succeed if the delegate eventually refuses
-            // and OnFailed fires.
+            // With no base URL nothing is sent; since _baseURL never changes, a retry could not
+            // succeed, so the request fails through OnFailed.
             if (!string.IsNullOrWhiteSpace(_baseURL))
             {
                 var sendRequest = true;
@@ -212,24 +211,9 @@ namespace NordeRo.GlobalBooker.Networking
             }
             else
             {
-                // Each retry raises RetryCount and re-enters Execute synchronously; the limit
-                // rests entirely on CanRetry and the delegate.
-                var retry = CanRetry;
-
-                if (retry && Delegate != null)
-                {
-                    retry = Delegate.OnCheckCanRetryRequest(this);
-                }
-
-                if (retry)
-                {
-                    RetryCount++;
-                    Execute(false);
-                }
-                else
-                {
-                    OnFailed?.Invoke(this);
-                }
+                // The base URL cannot change between attempts, so no retry is made here and the
+                // request fails at once.
+                OnFailed?.Invoke(this);
             }
         }
 
