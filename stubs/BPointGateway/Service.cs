@@ -1,5 +1,6 @@
 // Stand-in for the BPoint payment gateway's SOAP web service proxy (made from the gateway's WSDL in the product): each call is a SOAP request to Url.
 using System;
+using System.ComponentModel;
 using System.Net.Http;
 using System.Text;
 using System.Threading.Tasks;
@@ -45,27 +46,79 @@ namespace NordeRo.GlobalBooker.BPointGateway
 		public ResponseCode ResponseCode { get; set; }
 	}
 
-	public class AddTokenCompletedEventArgs : EventArgs
+	/// <summary>As a generated proxy's: when the call failed, Error holds why and reading a result throws.</summary>
+	public class AddTokenCompletedEventArgs : AsyncCompletedEventArgs
 	{
-		public TokenResponse Result { get; internal set; }
+		private readonly TokenResponse _result;
+		private readonly GatewayResponse _response;
 
-		public GatewayResponse response { get; internal set; }
+		internal AddTokenCompletedEventArgs(TokenResponse result, GatewayResponse response, Exception error) : base(error, false, null)
+		{
+			_result = result;
+			_response = response;
+		}
+
+		public TokenResponse Result
+		{
+			get
+			{
+				RaiseExceptionIfNecessary();
+				return _result;
+			}
+		}
+
+		public GatewayResponse response
+		{
+			get
+			{
+				RaiseExceptionIfNecessary();
+				return _response;
+			}
+		}
 	}
 
-	public class SearchTokensCompletedEventArgs : EventArgs
+	public class SearchTokensCompletedEventArgs : AsyncCompletedEventArgs
 	{
-		public GatewayResponse response { get; internal set; }
+		private readonly GatewayResponse _response;
+
+		internal SearchTokensCompletedEventArgs(GatewayResponse response, Exception error) : base(error, false, null)
+		{
+			_response = response;
+		}
+
+		public GatewayResponse response
+		{
+			get
+			{
+				RaiseExceptionIfNecessary();
+				return _response;
+			}
+		}
 	}
 
-	public class DeleteTokenCompletedEventArgs : EventArgs
+	public class DeleteTokenCompletedEventArgs : AsyncCompletedEventArgs
 	{
-		public GatewayResponse Result { get; internal set; }
+		private readonly GatewayResponse _result;
+
+		internal DeleteTokenCompletedEventArgs(GatewayResponse result, Exception error) : base(error, false, null)
+		{
+			_result = result;
+		}
+
+		public GatewayResponse Result
+		{
+			get
+			{
+				RaiseExceptionIfNecessary();
+				return _result;
+			}
+		}
 	}
 
 	/// <summary>
 	/// Each *Async call returns at once; its *Completed event is raised on the caller's
 	/// synchronization context once the gateway answered. When the gateway cannot be reached, the
-	/// event's results are null.
+	/// event's Error says why.
 	/// </summary>
 	public class Service
 	{
@@ -89,35 +142,32 @@ namespace NordeRo.GlobalBooker.BPointGateway
 		/// </summary>
 		public async void AddTokenAsync(string userName, string password, string merchantNumber, TokenRequest tokenRequest)
 		{
-			var reply = await Call("AddToken", userName, password, merchantNumber, new XElement(Gateway + "tokenRequest",
+			var (reply, error) = await Call("AddToken", userName, password, merchantNumber, new XElement(Gateway + "tokenRequest",
 				new XElement(Gateway + "CRN1", tokenRequest.CRN1),
 				new XElement(Gateway + "CardNumber", tokenRequest.CardNumber),
 				new XElement(Gateway + "ExpiryDate", tokenRequest.ExpiryDate)));
 			var result = reply?.Element(Gateway + "AddTokenResult");
-			AddTokenCompleted?.Invoke(this, new AddTokenCompletedEventArgs
-			{
-				Result = result == null ? null : new TokenResponse { Token = (string)result.Element(Gateway + "Token") },
-				response = Response(reply?.Element(Gateway + "response"))
-			});
+			AddTokenCompleted?.Invoke(this, new AddTokenCompletedEventArgs(result == null ? null : new TokenResponse { Token = (string)result.Element(Gateway + "Token") },
+				Response(reply?.Element(Gateway + "response")), error));
 		}
 
 		public async void SearchTokensAsync(string userName, string password, string merchantNumber, TokenSearch tokenSearch)
 		{
-			var reply = await Call("SearchTokens", userName, password, merchantNumber, new XElement(Gateway + "tokenSearch", new XElement(Gateway + "Token", tokenSearch.Token)));
-			SearchTokensCompleted?.Invoke(this, new SearchTokensCompletedEventArgs { response = Response(reply?.Element(Gateway + "response")) });
+			var (reply, error) = await Call("SearchTokens", userName, password, merchantNumber, new XElement(Gateway + "tokenSearch", new XElement(Gateway + "Token", tokenSearch.Token)));
+			SearchTokensCompleted?.Invoke(this, new SearchTokensCompletedEventArgs(Response(reply?.Element(Gateway + "response")), error));
 		}
 
 		public async void DeleteTokenAsync(string userName, string password, string merchantNumber, string token)
 		{
-			var reply = await Call("DeleteToken", userName, password, merchantNumber, new XElement(Gateway + "token", token));
-			DeleteTokenCompleted?.Invoke(this, new DeleteTokenCompletedEventArgs { Result = Response(reply?.Element(Gateway + "DeleteTokenResult")) });
+			var (reply, error) = await Call("DeleteToken", userName, password, merchantNumber, new XElement(Gateway + "token", token));
+			DeleteTokenCompleted?.Invoke(this, new DeleteTokenCompletedEventArgs(Response(reply?.Element(Gateway + "DeleteTokenResult")), error));
 		}
 
 		/// <summary>
 		/// Posts the operation with the merchant's credentials and the argument; the reply's
-		/// operation element, or null when the gateway could not be reached.
+		/// operation element, or the error when the gateway could not be reached.
 		/// </summary>
-		private async Task<XElement> Call(string operation, string userName, string password, string merchantNumber, XElement argument)
+		private async Task<(XElement Reply, Exception Error)> Call(string operation, string userName, string password, string merchantNumber, XElement argument)
 		{
 			var envelope = new XElement(Soap + "Envelope", new XElement(Soap + "Body", new XElement(Gateway + operation,
 				new XElement(Gateway + "userName", userName),
@@ -130,12 +180,12 @@ namespace NordeRo.GlobalBooker.BPointGateway
 				using (var reply = await Client.PostAsync(Url, content))
 				{
 					reply.EnsureSuccessStatusCode();
-					return XDocument.Parse(await reply.Content.ReadAsStringAsync()).Root?.Element(Soap + "Body")?.Element(Gateway + (operation + "Response"));
+					return (XDocument.Parse(await reply.Content.ReadAsStringAsync()).Root?.Element(Soap + "Body")?.Element(Gateway + (operation + "Response")), null);
 				}
 			}
 			catch (Exception e) when (e is HttpRequestException || e is TaskCanceledException)
 			{
-				return null;
+				return (null, e);
 			}
 		}
 

@@ -92,8 +92,8 @@ namespace NordeRo.GlobalBooker.PaymentServices.BPoint
 
 		private void OnAddTokenCompleted(object sender, AddTokenCompletedEventArgs args)
 		{
-			// A failed response or a blank token both report null to the caller.
-			if (args?.response?.ResponseCode == ResponseCode.SUCCESS)
+			// A failed call, a failed response or a blank token all report null to the caller.
+			if (args?.Error == null && args?.response?.ResponseCode == ResponseCode.SUCCESS)
 			{
 				if (!string.IsNullOrWhiteSpace(args?.Result?.Token))
 				{
@@ -108,13 +108,13 @@ namespace NordeRo.GlobalBooker.PaymentServices.BPoint
 		private void OnSearchTokensCompleted(object sender, SearchTokensCompletedEventArgs args)
 		{
 			// The second argument is always true regardless of outcome.
-			_checkCardCallbackAction?.Invoke(args?.response?.ResponseCode == ResponseCode.SUCCESS, true);
+			_checkCardCallbackAction?.Invoke(args?.Error == null && args?.response?.ResponseCode == ResponseCode.SUCCESS, true);
 		}
 
 		private void OnDeleteTokenCompleted(object sender, DeleteTokenCompletedEventArgs args)
 		{
-			// Unlike the other handlers, this reads Result without null checks.
-			_deleteCardCallbackAction?.Invoke(args.Result.ResponseCode == ResponseCode.SUCCESS);
+			// A failed or cancelled call reports false to the caller.
+			_deleteCardCallbackAction?.Invoke(args != null && args.Error == null && !args.Cancelled && args.Result.ResponseCode == ResponseCode.SUCCESS);
 		}
 
 		#endregion
