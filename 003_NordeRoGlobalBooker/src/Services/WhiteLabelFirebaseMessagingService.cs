@@ -18,7 +18,7 @@ namespace NordeRo.GlobalBooker.Services
     /// White label firebase messaging service.
     /// Handles incoming push messages and token refreshes.
     /// </summary>
-    [Service(Exported = true)]
+    [Service(Exported = false)]
     [IntentFilter(new[] {"com.google.firebase.MESSAGING_EVENT",
                          "com.google.firebase.INSTANCE_ID_EVENT"})]
     public class WhiteLabelFirebaseMessagingService : FirebaseMessagingService
