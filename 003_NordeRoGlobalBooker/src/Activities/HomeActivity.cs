@@ -77,19 +77,21 @@ namespace NordeRo.GlobalBooker.Activities
             }
             FragmentsManager.Instance.OnHomeActivityFragment += OnHomeFragmentVisibilityChanged;
             GlobalBookerModel.Instance.AccountAuthenticationRequired += OnAccountAuthenticationRequired;
-            FragmentsManager.Instance.OnCallFinish += (sender, activity) =>
-            {
-                if (activity == this)
-                {
-                    Finish();
-                }
-            };
+            FragmentsManager.Instance.OnCallFinish += OnCallFinishRequested;
 
             _fusedLocationClient = LocationServices.GetFusedLocationProviderClient(this);
             _locationCallback = new HomeLocationCallback(UpdateLocation);
             if (CheckSelfPermission(Manifest.Permission.AccessFineLocation) != Permission.Granted)
             {
                 RequestPermissions(new[] { Manifest.Permission.AccessFineLocation }, RcLocationPermission);
+            }
+        }
+
+        private void OnCallFinishRequested(object sender, AppCompatActivity activity)
+        {
+            if (activity == this)
+            {
+                Finish();
             }
         }
 
@@ -109,6 +111,7 @@ namespace NordeRo.GlobalBooker.Activities
 
         protected override void OnDestroy()
         {
+            FragmentsManager.Instance.OnCallFinish -= OnCallFinishRequested;
             FragmentsManager.Instance.OnHomeActivityFragment -= OnHomeFragmentVisibilityChanged;
             GlobalBookerModel.Instance.AccountAuthenticationRequired -= OnAccountAuthenticationRequired;
             FragmentsManager.Instance.ClearBackStack(this);

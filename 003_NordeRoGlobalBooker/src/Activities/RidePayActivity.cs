@@ -25,18 +25,21 @@ namespace NordeRo.GlobalBooker.Activities
 
             FragmentsManager.Instance.LoadFragment(this, Resource.Id.frameContainer, new RidePayFragment());
 
-            FragmentsManager.Instance.OnCallFinish += (sender, activity) =>
+            FragmentsManager.Instance.OnCallFinish += OnCallFinishRequested;
+        }
+
+        private void OnCallFinishRequested(object sender, AppCompatActivity activity)
+        {
+            if (activity == this)
             {
-                if (activity == this)
-                {
-                    Finish();
-                }
-            };
+                Finish();
+            }
         }
 
         protected override void OnResume()
         {
             base.OnResume();
+            GlobalBookerModel.Instance.OnSplitPaymentBookingComplete -= InstanceOnOnSplitPaymentBookingComplete;
             GlobalBookerModel.Instance.OnSplitPaymentBookingComplete += InstanceOnOnSplitPaymentBookingComplete;
         }
 
@@ -52,6 +55,7 @@ namespace NordeRo.GlobalBooker.Activities
 
         protected override void OnDestroy()
         {
+            FragmentsManager.Instance.OnCallFinish -= OnCallFinishRequested;
             GlobalBookerModel.Instance.OnSplitPaymentBookingComplete -= InstanceOnOnSplitPaymentBookingComplete;
             FragmentsManager.Instance.ClearBackStack(this);
             base.OnDestroy();
