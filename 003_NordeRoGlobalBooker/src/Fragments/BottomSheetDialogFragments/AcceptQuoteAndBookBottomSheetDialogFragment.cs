@@ -93,6 +93,7 @@ namespace NordeRo.GlobalBooker.Fragments.BottomSheetDialogFragments
 		{
 			Dialog dialog = base.OnCreateDialog(savedInstanceState);
 			dialog.SetCancelable(false);
+			Cancelable = false;
 			dialog.SetCanceledOnTouchOutside(false);
 			return dialog;
 		}

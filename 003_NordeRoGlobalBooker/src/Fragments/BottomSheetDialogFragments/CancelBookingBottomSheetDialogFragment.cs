@@ -45,6 +45,7 @@ namespace NordeRo.GlobalBooker.Fragments.BottomSheetDialogFragments
 			// Not cancelable by back or an outside tap, so the sheet closes only through one of
 			// its two buttons.
 			dialog.SetCancelable(false);
+			Cancelable = false;
 			dialog.SetCanceledOnTouchOutside(false);
 			return dialog;
 		}

@@ -158,6 +158,7 @@ namespace NordeRo.GlobalBooker.Fragments.BottomSheetDialogFragments
             // Back and outside taps are both blocked, so the sheet closes only through its
             // buttons.
             dialog.SetCancelable(false); // set false to avoid that dialog is closed when user touches outside.
+            Cancelable = false;
             dialog.SetCanceledOnTouchOutside(false);
 
             return dialog;

@@ -53,6 +53,7 @@ namespace NordeRo.GlobalBooker.Fragments.BottomSheetDialogFragments
             // The sheet cannot be closed by back or an outside tap; the user must pick logout or
             // no.
             dialog.SetCancelable(false); // set false to avoid that dialog is closed when user touches outside.
+            Cancelable = false;
             dialog.SetCanceledOnTouchOutside(false);
 
             return dialog;

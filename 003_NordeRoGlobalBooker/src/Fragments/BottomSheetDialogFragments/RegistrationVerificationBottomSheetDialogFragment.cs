@@ -57,6 +57,7 @@ namespace NordeRo.GlobalBooker.Fragments.BottomSheetDialogFragments
             // Neither back nor an outside tap closes the sheet, so the user must choose one of the
             // two actions.
             dialog.SetCancelable(false); // set false to avoid that dialog is closed when user touches outside.
+            Cancelable = false;
             dialog.SetCanceledOnTouchOutside(false);
 
             return dialog;

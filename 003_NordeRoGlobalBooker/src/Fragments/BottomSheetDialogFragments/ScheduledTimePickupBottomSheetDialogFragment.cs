@@ -150,6 +150,7 @@ namespace NordeRo.GlobalBooker.Fragments.BottomSheetDialogFragments
             var dialog = base.OnCreateDialog(savedInstanceState);
             // Back and outside taps are both blocked, so the sheet ends only through Now or Done.
             dialog.SetCancelable(false); // set false to avoid that dialog is closed when user touches outside.
+            Cancelable = false;
             dialog.SetCanceledOnTouchOutside(false);
 
             return dialog;

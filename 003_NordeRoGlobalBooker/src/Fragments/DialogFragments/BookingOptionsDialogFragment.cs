@@ -122,6 +122,7 @@ namespace NordeRo.GlobalBooker.Fragments.DialogFragments
             var dialog = base.OnCreateDialog(savedInstanceState);
             // The menu closes only through one of its rows or the Cancel button.
             dialog.SetCancelable(false);
+            Cancelable = false;
             dialog.SetCanceledOnTouchOutside(false);
             return dialog;
         }

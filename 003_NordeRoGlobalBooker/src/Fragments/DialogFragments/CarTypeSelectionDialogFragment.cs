@@ -154,6 +154,7 @@ namespace NordeRo.GlobalBooker.Fragments.DialogFragments
             // Back presses and outside touches cannot close the dialog; only the Select and Cancel
             // buttons do.
             dialog.SetCancelable(false);
+            Cancelable = false;
             dialog.SetCanceledOnTouchOutside(false);
             return dialog;
         }

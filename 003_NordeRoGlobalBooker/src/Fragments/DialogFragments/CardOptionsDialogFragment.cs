@@ -63,6 +63,7 @@ namespace NordeRo.GlobalBooker.Fragments.DialogFragments
             var dialog = base.OnCreateDialog(savedInstanceState);
             // Non-cancelable, so one of the three buttons must be used.
             dialog.SetCancelable(false);
+            Cancelable = false;
             dialog.SetCanceledOnTouchOutside(false);
             return dialog;
         }

@@ -55,6 +55,7 @@ namespace NordeRo.GlobalBooker.Fragments.DialogFragments
             var dialog = base.OnCreateDialog(savedInstanceState);
             // Non-cancelable, so Back and outside taps do nothing.
             dialog.SetCancelable(false);
+            Cancelable = false;
             dialog.SetCanceledOnTouchOutside(false);
             return dialog;
         }

@@ -68,6 +68,7 @@ namespace NordeRo.GlobalBooker.Fragments.DialogFragments
             // Non-cancelable, so the button is the only way to close it and okAction always has
             // the chance to run.
             dialog.SetCancelable(false);
+            Cancelable = false;
             dialog.SetCanceledOnTouchOutside(false);
             return dialog;
         }

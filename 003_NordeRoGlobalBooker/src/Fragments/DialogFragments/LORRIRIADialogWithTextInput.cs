@@ -116,6 +116,7 @@ namespace NordeRo.GlobalBooker.Fragments.DialogFragments
             // The dialog can only be closed through its two buttons, so one of the callbacks or a
             // plain dismissal always ends it.
             dialog.SetCancelable(false);
+            Cancelable = false;
             dialog.SetCanceledOnTouchOutside(false);
             return dialog;
         }

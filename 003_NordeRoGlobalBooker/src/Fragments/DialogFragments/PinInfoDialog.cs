@@ -110,6 +110,7 @@ namespace NordeRo.GlobalBooker.Fragments.DialogFragments
         {
             var dialog = base.OnCreateDialog(savedInstanceState);
             dialog.SetCancelable(false);
+            Cancelable = false;
             dialog.SetCanceledOnTouchOutside(false);
             return dialog;
         }

@@ -43,6 +43,7 @@ namespace NordeRo.GlobalBooker.Fragments.DialogFragments
             // Back presses and outside touches are ignored, so this dialog closes only when
             // dismissed in code.
             dialog.SetCancelable(false);
+            Cancelable = false;
             dialog.SetCanceledOnTouchOutside(false);
             return dialog;
         }

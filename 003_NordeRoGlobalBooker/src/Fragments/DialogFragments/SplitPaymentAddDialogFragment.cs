@@ -61,6 +61,7 @@ namespace NordeRo.GlobalBooker.Fragments.DialogFragments
             // Back press and outside taps are ignored, so the dialog only closes through one of
             // its three buttons.
             dialog.SetCancelable(false);
+            Cancelable = false;
             dialog.SetCanceledOnTouchOutside(false);
             
             return dialog;

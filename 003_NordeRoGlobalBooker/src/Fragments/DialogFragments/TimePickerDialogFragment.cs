@@ -87,6 +87,7 @@ namespace NordeRo.GlobalBooker.Fragments.DialogFragments
 
             // Only the buttons can close the dialog; back and outside taps are ignored.
             dialog.SetCancelable(false);
+            Cancelable = false;
             dialog.SetCanceledOnTouchOutside(false);
 
             return dialog;

@@ -149,6 +149,7 @@ namespace NordeRo.GlobalBooker.Fragments.DialogFragments
 		{
 			Dialog dialog = base.OnCreateDialog(savedInstanceState);
 			dialog.SetCancelable(false);
+			Cancelable = false;
 			dialog.SetCanceledOnTouchOutside(false);
 			return dialog;
 		}
