@@ -644,6 +644,12 @@ namespace NordeRo.GlobalBooker.Models
                     Log.Debug("Firebase", "Firebase token error");
                     e.Log($"GlobalBookerModel.RetrievePushToken");
                 }
+                catch (Exception)
+                {
+                    // A failed token fetch (no network, no Play services) must not escape this
+                    // async void method.
+                    Log.Debug("Firebase", "Firebase token error");
+                }
             });
         }
         public HostDetails HostDetails { get; private set; }
