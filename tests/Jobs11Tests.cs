@@ -123,6 +123,18 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
+		public void J46_ABlankTypedRowIsNotSent()
+		{
+			SignUp();
+			Open("menuTrackMyTaxi");
+			Phone.Tap("btnAdd");
+			Phone.Tap("btnAddManually");
+			Phone.Tap("btnSave");
+
+			Assert.DoesNotContain("PinInfoDialog", Phone.Screen());
+		}
+
+		[Fact]
 		public void J47_SwipedTrackerIsRemovedWithItsPin()
 		{
 			var mobile = NewMobile();

@@ -180,6 +180,33 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
+		public void J35_ANewTipTypeSavesTheTipItShows()
+		{
+			var (phone, email) = NewCustomer("menuSettings");
+
+			phone.Tap("rvHomeSettings", 2);
+			phone.Pick("tipPicker", "$2");
+			phone.Pick("tipTypePicker", "Percentage");
+			phone.Tap("btnSelect");
+			phone.Tap("OK");
+
+			Assert.Equal("2", (string)Customer(email).Defaults["TipID"]);
+		}
+
+		[Fact]
+		public void J34_TheGoKeyTakesNoEmptyAccountNumber()
+		{
+			var (phone, email) = NewCustomer("menuSettings");
+
+			phone.Tap("rvHomeSettings", 3);
+			phone.Tap("rvAccountDetails", 0);
+			phone.Type("txtValue", "");
+			phone.Submit("txtValue");
+
+			Assert.Contains("txtValue EditText", phone.Screen());
+		}
+
+		[Fact]
 		public void J36_RidePinIsRequired()
 		{
 			var (phone, email) = NewCustomer("menuSettings");
