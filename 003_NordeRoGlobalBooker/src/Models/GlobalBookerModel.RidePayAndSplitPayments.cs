@@ -705,7 +705,7 @@ namespace NordeRo.GlobalBooker.Models
         }
         #endregion Customer Account Operations
 
-#if REPEATS_OF_RETRIEVE_PROMOTIONS // GlobalBookerModel.3.cs RetrieveCurrentPromotions, RetrievePromocodes, RetrievePaybackCreditStatus and RetrieveCampaignDetials are built instead
+#if REPEATS_OF_RETRIEVE_PROMOTIONS // GlobalBookerModel.ServiceDetailsAndPromotions.cs RetrieveCurrentPromotions, RetrievePromocodes, RetrievePaybackCreditStatus and RetrieveCampaignDetials are built instead
         #region Promocode Operations
 
         #region Active Booking Promocode Operations
