@@ -11,11 +11,11 @@ using Xunit;
 namespace GlobalBooker.Tests
 {
 	/// <summary>Book, follow, cancel, change and rate a trip.</summary>
-	public class Jobs7Tests : PhoneJob, IDisposable
+	public class BookingTests : PhoneJob, IDisposable
 	{
 		private Customer _customer;
 
-		public Jobs7Tests(App app) : base(app)
+		public BookingTests(App app) : base(app)
 		{
 		}
 
@@ -97,7 +97,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J20_BookNowTellsTheTrackersOnceAgreed()
+		public void BookNowTellsTheTrackersOnceAgreed()
 		{
 			var (phone, customer) = NewCustomer(c => c.Contacts.Add(new JObject { ["ID"] = "j7", ["Mobile"] = "4035550178", ["PIN"] = 1234 }));
 
@@ -111,7 +111,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J21_BookForTomorrowAtHalfPastTen()
+		public void BookForTomorrowAtHalfPastTen()
 		{
 			var (phone, customer) = NewCustomer();
 			var zone = TimeZoneInfo.FindSystemTimeZoneById("America/Edmonton");
@@ -132,7 +132,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J22_PlaceDataFieldsGoWithTheBooking()
+		public void PlaceDataFieldsGoWithTheBooking()
 		{
 			var (phone, customer) = NewCustomer();
 			phone.Location(50.0189, -110.7211);
@@ -151,7 +151,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J23_FollowTheTaxiThenSayIAmInIt()
+		public void FollowTheTaxiThenSayIAmInIt()
 		{
 			var (phone, booking) = OpenNewBooking();
 
@@ -165,7 +165,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J24_CancelTheBooking()
+		public void CancelTheBooking()
 		{
 			var (phone, booking) = OpenNewBooking();
 
@@ -177,7 +177,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J24_CancelOnBoardIsRefused()
+		public void CancelOnBoardIsRefused()
 		{
 			var (phone, booking) = OpenNewBooking();
 			Advance(booking, 3);
@@ -191,7 +191,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J25_AddATipAndANoteForTheDriver()
+		public void AddATipAndANoteForTheDriver()
 		{
 			var (phone, booking) = OpenNewBooking();
 
@@ -211,7 +211,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J26_RateTheTripWhenItEnds()
+		public void RateTheTripWhenItEnds()
 		{
 			var (phone, customer) = NewCustomer();
 			// Each trip of the run is offered for rating.

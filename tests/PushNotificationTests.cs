@@ -8,9 +8,9 @@ using Xunit;
 namespace GlobalBooker.Tests
 {
 	/// <summary>Push notifications: the device registered at login, a push shown and tapped, a booking following its pushes.</summary>
-	public class Jobs12Tests : PhoneJob
+	public class PushNotificationTests : PhoneJob
 	{
-		public Jobs12Tests(App app) : base(app)
+		public PushNotificationTests(App app) : base(app)
 		{
 		}
 
@@ -51,7 +51,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J52_TheTokenReachesTheServerAndATappedPushReturnsToTheApp()
+		public void TheTokenReachesTheServerAndATappedPushReturnsToTheApp()
 		{
 			var booking = Book();
 			Assert.Contains(Server.State.Snapshot()["PushTargets"].Children<JProperty>(), t => (string)t.Value["Context"] == Token);
@@ -67,7 +67,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J53_TheBookingOnScreenFollowsItsPushes()
+		public void TheBookingOnScreenFollowsItsPushes()
 		{
 			var booking = Book();
 			Phone.Tap("toolbar");
@@ -89,7 +89,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J52_APushWithoutBookingDetailsStillShowsItsText()
+		public void APushWithoutBookingDetailsStillShowsItsText()
 		{
 			Start();
 

@@ -7,9 +7,9 @@ using Xunit;
 namespace GlobalBooker.Tests
 {
 	/// <summary>Promo codes and credit, track my taxi, about and share.</summary>
-	public class Jobs11Tests : PhoneJob
+	public class PromotionsTrackingAndAboutTests : PhoneJob
 	{
-		public Jobs11Tests(App app) : base(app)
+		public PromotionsTrackingAndAboutTests(App app) : base(app)
 		{
 		}
 
@@ -57,7 +57,7 @@ namespace GlobalBooker.Tests
 		private static string NewMobile() => "40355" + Random.Shared.Next(10000, 99999);
 
 		[Fact]
-		public void J43_TypedPromoCodeIsVerifiedAndListed()
+		public void TypedPromoCodeIsVerifiedAndListed()
 		{
 			var email = SignUp();
 			Open("menuPromoCodes");
@@ -72,7 +72,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J44_CreditRowShowsThePaybackCredit()
+		public void CreditRowShowsThePaybackCredit()
 		{
 			var email = SignUp();
 			Phone.Location(50.0405, -110.6764);
@@ -91,7 +91,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J45_PromotionBannerOpensTheCampaignPage()
+		public void PromotionBannerOpensTheCampaignPage()
 		{
 			LogIn();
 			Phone.Location(50.0405, -110.6764);
@@ -102,7 +102,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J46_ContactPickedFromThePhoneCanFollowTrips()
+		public void ContactPickedFromThePhoneCanFollowTrips()
 		{
 			var mobile = NewMobile();
 			var email = SignUp();
@@ -123,7 +123,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J46_ABlankTypedRowIsNotSent()
+		public void ABlankTypedRowIsNotSent()
 		{
 			SignUp();
 			Open("menuTrackMyTaxi");
@@ -135,7 +135,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J47_SwipedTrackerIsRemovedWithItsPin()
+		public void SwipedTrackerIsRemovedWithItsPin()
 		{
 			var mobile = NewMobile();
 			var email = SignUp();
@@ -152,7 +152,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J47_WrongTrackerPinKeepsTheTrackerAndSendsThePin()
+		public void WrongTrackerPinKeepsTheTrackerAndSendsThePin()
 		{
 			var mobile = NewMobile();
 			var email = SignUp();
@@ -172,7 +172,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J48_LiveBookingGetsAnotherTracker()
+		public void LiveBookingGetsAnotherTracker()
 		{
 			var mobile = NewMobile();
 			var email = SignUp();
@@ -197,7 +197,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J49_TermsAreAcceptedFromTheAboutScreen()
+		public void TermsAreAcceptedFromTheAboutScreen()
 		{
 			var email = SignUp();
 			Open("menuAbout");
@@ -210,7 +210,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J50_AppRatingWithCommentsReachesTheServer()
+		public void AppRatingWithCommentsReachesTheServer()
 		{
 			var email = SignUp();
 			Open("menuAbout");
@@ -227,7 +227,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J51_ShareCarriesTheServersShareDetails()
+		public void ShareCarriesTheServersShareDetails()
 		{
 			LogIn();
 

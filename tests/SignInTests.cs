@@ -6,14 +6,14 @@ using Xunit;
 namespace GlobalBooker.Tests
 {
 	/// <summary>Start, sign in, register, sign out.</summary>
-	public class Jobs5Tests : PhoneJob
+	public class SignInTests : PhoneJob
 	{
-		public Jobs5Tests(App app) : base(app)
+		public SignInTests(App app) : base(app)
 		{
 		}
 
 		[Fact]
-		public void J1_FirstStartShowsTheDisclaimerOnceThenTheLoginForm()
+		public void FirstStartShowsTheDisclaimerOnceThenTheLoginForm()
 		{
 			var phone = Start();
 			phone.Restart();
@@ -25,7 +25,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J2_RestartLogsInAgainAndAnExpiredSessionIsRenewed()
+		public void RestartLogsInAgainAndAnExpiredSessionIsRenewed()
 		{
 			var phone = LogIn();
 			var device = SessionsOf("ann@example.com").Last().DeviceID;
@@ -46,7 +46,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J3_EmailLoginOpensHome()
+		public void EmailLoginOpensHome()
 		{
 			var phone = LogIn();
 
@@ -55,7 +55,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J4_UnknownFacebookUserSignsUpAndLogsInThroughFacebook()
+		public void UnknownFacebookUserSignsUpAndLogsInThroughFacebook()
 		{
 			var phone = Start("002_DorsaRen");
 			var facebookId = "fb-" + Guid.NewGuid().ToString("N");
@@ -76,7 +76,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J5_RegisterResendAndVerifyOpensHome()
+		public void RegisterResendAndVerifyOpensHome()
 		{
 			var phone = Start();
 			var email = NewEmail();
@@ -93,7 +93,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J5_CancelledRegistrationIsGoneAndTheLoginFormShows()
+		public void CancelledRegistrationIsGoneAndTheLoginFormShows()
 		{
 			var phone = Start();
 			var email = NewEmail();
@@ -106,7 +106,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J6_ForgottenPasswordSendsTheResetEmail()
+		public void ForgottenPasswordSendsTheResetEmail()
 		{
 			var phone = Start();
 			var sent = MessagesTo("ann@example.com").Count(m => m.Contains("reset your password"));
@@ -119,7 +119,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J7_LogoutEndsTheSessionAndThePushRegistration()
+		public void LogoutEndsTheSessionAndThePushRegistration()
 		{
 			var phone = LogIn();
 			var device = SessionsOf("ann@example.com").Last().DeviceID;

@@ -6,9 +6,9 @@ using Xunit;
 namespace GlobalBooker.Tests
 {
 	/// <summary>Profile, account and settings.</summary>
-	public class Jobs9Tests : PhoneJob
+	public class ProfileAndSettingsTests : PhoneJob
 	{
-		public Jobs9Tests(App app) : base(app)
+		public ProfileAndSettingsTests(App app) : base(app)
 		{
 		}
 
@@ -39,7 +39,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J30_ProfileSaveChangesMyName()
+		public void ProfileSaveChangesMyName()
 		{
 			var (phone, email) = NewCustomer("menuProfile");
 
@@ -51,7 +51,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J31_NewPasswordLogsInAgainAfterARestart()
+		public void NewPasswordLogsInAgainAfterARestart()
 		{
 			var (phone, email) = NewCustomer("menuProfile");
 
@@ -70,7 +70,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J31_ConfirmationThatDiffersIsRefused()
+		public void ConfirmationThatDiffersIsRefused()
 		{
 			var (phone, email) = NewCustomer("menuProfile");
 
@@ -84,7 +84,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J32_DeletedAccountLogsOut()
+		public void DeletedAccountLogsOut()
 		{
 			var (phone, email) = NewCustomer("menuProfile");
 
@@ -98,7 +98,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J34_AccountWithACostCentreIsSaved()
+		public void AccountWithACostCentreIsSaved()
 		{
 			var (phone, email) = NewCustomer("menuSettings");
 
@@ -128,7 +128,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J34_AccountMissingARequiredCostCentreIsAskedForAtLogin()
+		public void AccountMissingARequiredCostCentreIsAskedForAtLogin()
 		{
 			var (phone, _) = NewCustomer("menuSettings");
 			phone.Tap("rvHomeSettings", 3);
@@ -160,7 +160,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J35_CarTypeAndTipDefaultsAreSaved()
+		public void CarTypeAndTipDefaultsAreSaved()
 		{
 			var (phone, email) = NewCustomer("menuSettings");
 
@@ -180,7 +180,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J35_ANewTipTypeSavesTheTipItShows()
+		public void ANewTipTypeSavesTheTipItShows()
 		{
 			var (phone, email) = NewCustomer("menuSettings");
 
@@ -194,7 +194,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J34_TheGoKeyTakesNoEmptyAccountNumber()
+		public void TheGoKeyTakesNoEmptyAccountNumber()
 		{
 			var (phone, email) = NewCustomer("menuSettings");
 
@@ -207,7 +207,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J36_RidePinIsRequired()
+		public void RidePinIsRequired()
 		{
 			var (phone, email) = NewCustomer("menuSettings");
 
@@ -220,7 +220,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J37_EmailOnApproachIsTurnedOn()
+		public void EmailOnApproachIsTurnedOn()
 		{
 			var (phone, email) = NewCustomer("menuSettings");
 

@@ -7,9 +7,9 @@ using Xunit;
 namespace GlobalBooker.Tests
 {
 	/// <summary>My bookings and favourites.</summary>
-	public class Jobs8Tests : PhoneJob
+	public class BookingsAndFavouritesTests : PhoneJob
 	{
-		public Jobs8Tests(App app) : base(app)
+		public BookingsAndFavouritesTests(App app) : base(app)
 		{
 		}
 
@@ -43,7 +43,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J27_MyBookingIsListedAndOpens()
+		public void MyBookingIsListedAndOpens()
 		{
 			var phone = LogIn();
 			phone.Location(50.030844, -110.67716);
@@ -61,7 +61,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J28_AddAFavouriteThenRenameIt()
+		public void AddAFavouriteThenRenameIt()
 		{
 			var name = "Gym " + Guid.NewGuid().ToString("N")[..6];
 			var phone = Open("menuFavourites");
@@ -86,7 +86,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J29_AFavouriteSavedElsewhereIsListedAndSwipedAway()
+		public void AFavouriteSavedElsewhereIsListedAndSwipedAway()
 		{
 			var name = "Pool " + Guid.NewGuid().ToString("N")[..6];
 			lock (Server.State.Gate)
@@ -107,7 +107,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J28_AFavouriteWithoutANameIsNotSaved()
+		public void AFavouriteWithoutANameIsNotSaved()
 		{
 			var phone = Open("menuFavourites");
 			var count = Ann.Favourites.Count;

@@ -7,16 +7,16 @@ using Xunit;
 namespace GlobalBooker.Tests
 {
 	/// <summary>Pickup, destination, estimate and the booking's options on the home screen.</summary>
-	public class Jobs6Tests : PhoneJob
+	public class BookingSetupTests : PhoneJob
 	{
 		private const double HatLat = 50.030844, HatLng = -110.67716;
 
-		public Jobs6Tests(App app) : base(app)
+		public BookingSetupTests(App app) : base(app)
 		{
 		}
 
 		[Fact]
-		public void J8_MapPickupSetsServicedBooking()
+		public void MapPickupSetsServicedBooking()
 		{
 			var phone = LogIn();
 			phone.Location(HatLat, HatLng);
@@ -28,7 +28,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J9_SearchPickupAndEditItsNumber()
+		public void SearchPickupAndEditItsNumber()
 		{
 			var phone = LogIn();
 			phone.Location(HatLat, HatLng);
@@ -44,7 +44,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J9_FavouritesAreOfferedForPickupAndDestination()
+		public void FavouritesAreOfferedForPickupAndDestination()
 		{
 			var ann = Server.State.FindCustomer("ann@example.com", "CCMG");
 			lock (Server.State.Gate)
@@ -75,7 +75,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J10_SetThenClearDestination()
+		public void SetThenClearDestination()
 		{
 			var phone = LogIn();
 			phone.Location(HatLat, HatLng);
@@ -90,7 +90,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J11_NearbyTaxisAndEtaShow()
+		public void NearbyTaxisAndEtaShow()
 		{
 			var (phone, _) = NewCustomer();
 			phone.Location(HatLat, HatLng);
@@ -112,7 +112,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J12_FareEstimateForTheTrip()
+		public void FareEstimateForTheTrip()
 		{
 			var phone = LogIn();
 			phone.Location(HatLat, HatLng);
@@ -125,7 +125,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J13_AcceptQuoteAndBook()
+		public void AcceptQuoteAndBook()
 		{
 			var (phone, email) = NewCustomer("002_DorsaRen", "CCCG");
 			phone.Location(51.045, -114.06);
@@ -145,7 +145,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J14_DefaultCarTypeNotOfferedIsUpdated()
+		public void DefaultCarTypeNotOfferedIsUpdated()
 		{
 			var (phone, email) = NewCustomer("002_DorsaRen", "CCCG", defaults =>
 			{
@@ -164,7 +164,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J15_PayByCard()
+		public void BookingIsPaidByCard()
 		{
 			var (phone, email) = NewCustomer();
 			phone.Location(HatLat, HatLng);
@@ -178,7 +178,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J16_AddTip()
+		public void AddTip()
 		{
 			var (phone, email) = NewCustomer();
 			phone.Location(HatLat, HatLng);
@@ -195,7 +195,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J17_RemarkForTheDriver()
+		public void RemarkForTheDriver()
 		{
 			var (phone, email) = NewCustomer();
 			phone.Location(HatLat, HatLng);
@@ -209,7 +209,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J18_RequestPreferredService()
+		public void RequestPreferredService()
 		{
 			var (phone, email) = NewCustomer();
 			phone.Location(HatLat, HatLng);
@@ -224,7 +224,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J19_PromoCodeOnTheBooking()
+		public void PromoCodeOnTheBooking()
 		{
 			var (phone, email) = NewCustomer();
 			phone.Location(HatLat, HatLng);

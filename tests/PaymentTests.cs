@@ -7,9 +7,9 @@ using Xunit;
 namespace GlobalBooker.Tests
 {
 	/// <summary>Cards, split fare and RidePay.</summary>
-	public class Jobs10Tests : PhoneJob
+	public class PaymentTests : PhoneJob
 	{
-		public Jobs10Tests(App app) : base(app)
+		public PaymentTests(App app) : base(app)
 		{
 		}
 
@@ -107,7 +107,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J38_CardAddedInSettingsIsTokenisedAndListed()
+		public void CardAddedInSettingsIsTokenisedAndListed()
 		{
 			var email = NewCustomer(NewMobile());
 			OpenCards("Card");
@@ -122,7 +122,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J38_ImpossibleExpiryMonthIsRefused()
+		public void ImpossibleExpiryMonthIsRefused()
 		{
 			var email = NewCustomer(NewMobile());
 			OpenCards("Card");
@@ -136,7 +136,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J39_SecondCardMadeDefaultThenFirstSwipedAway()
+		public void SecondCardMadeDefaultThenFirstSwipedAway()
 		{
 			var email = NewCustomer(NewMobile(), "Home visa", "Work card");
 			OpenCards("Home visa");
@@ -151,7 +151,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J40_FareSplitWithAContactAndATypedNumberAndADeclinedOneResent()
+		public void FareSplitWithAContactAndATypedNumberAndADeclinedOneResent()
 		{
 			var email = NewCustomer(NewMobile(), "Visa");
 			var contact = NewMobile();
@@ -189,7 +189,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J41_InvitationOpenedFromItsLinkIsAccepted()
+		public void InvitationOpenedFromItsLinkIsAccepted()
 		{
 			var owner = NewCustomer(NewMobile(), "Visa");
 			RidePay();
@@ -208,7 +208,7 @@ namespace GlobalBooker.Tests
 		}
 
 		[Fact]
-		public void J42_HailedTaxiPaidWithMyOnlyCard()
+		public void HailedTaxiPaidWithMyOnlyCard()
 		{
 			var email = NewCustomer(NewMobile(), "Visa");
 
