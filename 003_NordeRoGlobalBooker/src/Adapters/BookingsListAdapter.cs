@@ -140,9 +140,9 @@ namespace NordeRo.GlobalBooker.Adapters
             {
                 // Current bookings always start right after the header at position 0, so
                 // subtracting 1 gives the list index.
-                int intptr = position - 1;
+                int index = position - 1;
 
-                Booking booking = _currentBookings[intptr];
+                Booking booking = _currentBookings[index];
 
                 UpdateUI(booking, holderView);
                 return;
@@ -150,8 +150,8 @@ namespace NordeRo.GlobalBooker.Adapters
 
             if (_futureBookingsHeaderIndex >= 0 && position > _futureBookingsHeaderIndex && position <= _futureBookingsHeaderIndex + _futureBookingsCount)
             {
-                int intptr = position - (_futureBookingsHeaderIndex + 1);
-                Booking booking = _futureBookings[intptr];
+                int index = position - (_futureBookingsHeaderIndex + 1);
+                Booking booking = _futureBookings[index];
 
                 UpdateUI(booking, holderView);
                 return;
@@ -161,9 +161,9 @@ namespace NordeRo.GlobalBooker.Adapters
             // bound check against the past count.
             if (_pastBookingsHeaderIndex >= 0)
             {
-                int intptr = position - (_pastBookingsHeaderIndex + 1);
+                int index = position - (_pastBookingsHeaderIndex + 1);
 
-                Booking booking = _pastBookings[intptr];
+                Booking booking = _pastBookings[index];
                 UpdateUI(booking, holderView);
             }
         }
@@ -264,17 +264,17 @@ namespace NordeRo.GlobalBooker.Adapters
 
             if (_currentBookingsHeaderIndex >= 0 && position > _currentBookingsHeaderIndex && position <= _currentBookingsHeaderIndex + _currentBookingsCount)
             {
-                int intptr = position - 1;
+                int index = position - 1;
                
-                var item = _currentBookings[intptr];
+                var item = _currentBookings[index];
                 _callbackAction?.Invoke(item);
                 return;
             }
 
             if (_futureBookingsHeaderIndex >= 0 && position > _futureBookingsHeaderIndex && position <= _futureBookingsHeaderIndex + _futureBookingsCount)
             {
-                int intptr = position - (_futureBookingsHeaderIndex + 1);
-                var item = _futureBookings[intptr];
+                int index = position - (_futureBookingsHeaderIndex + 1);
+                var item = _futureBookings[index];
 
                 _callbackAction?.Invoke(item);
                 return;
@@ -282,8 +282,8 @@ namespace NordeRo.GlobalBooker.Adapters
 
             if (_pastBookingsHeaderIndex >= 0)
             {
-                int intptr = position - (_pastBookingsHeaderIndex + 1);
-                var item = _pastBookings[intptr];
+                int index = position - (_pastBookingsHeaderIndex + 1);
+                var item = _pastBookings[index];
                 _callbackAction?.Invoke(item);
             }
         }
