@@ -350,9 +350,7 @@ namespace NordeRo.GlobalBooker.Fragments
                 _carousalCardAdapter?.UpdateEstimate(null,true);
             });
 
-            // This value is not read again in this method; staleness is decided by comparing
-            // request objects, not booking hashes.
-            var hashCode = CurBooking.GetHashCode();
+            // Staleness is decided by comparing request objects.
             _estimateRequest = GlobalBookerModel.Instance.RetrieveServiceEstimate(CurBooking, (data, request) =>
             {
                 (Activity as Activity)?.RunOnUiThread(() =>

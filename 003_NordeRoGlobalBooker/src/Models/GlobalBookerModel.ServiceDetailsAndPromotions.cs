@@ -215,11 +215,10 @@ namespace NordeRo.GlobalBooker.Models
                 {
                     if (response.Success)
                     {
-                        var testVal = response.Response;
                         // A successful response without a ServiceResponseData payload is treated
                         // as "nothing new". The caller gets whatever is already held in memory for
                         // this area, which may be null.
-                        if (!(testVal is ServiceResponseData responseData))
+                        if (!(response.Response is ServiceResponseData responseData))
                         {
                             callbackAction?.Invoke(isHome ? HomeServiceDetails : RoamingServiceDetails);
                             return;
