@@ -70,7 +70,7 @@ namespace NordeRo.GlobalBooker.Fragments
         private void HideKeyboard()
         {
             var inputManager = (InputMethodManager)Activity.GetSystemService(Context.InputMethodService);
-            (Activity as Activity)?.CurrentFocus?.ClearFocus();
+            Activity?.CurrentFocus?.ClearFocus();
             inputManager.HideSoftInputFromWindow(View.RootView.WindowToken, 0);
         }
 

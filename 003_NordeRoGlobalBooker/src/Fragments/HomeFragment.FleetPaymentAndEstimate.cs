@@ -125,7 +125,7 @@ namespace NordeRo.GlobalBooker.Fragments
                     // appear after the method has already been switched.
                     if (!isValidPaymentMethod && fleetSetting?.DefaultPaymentMethod != null)
                     {
-                        (Activity as Activity)?.RunOnUiThread(() =>
+                        Activity?.RunOnUiThread(() =>
                         {
                             _progressBar.Visibility = ViewStates.Gone;
                             string message = Resources.GetString(Resource.String.invalid_payment_method_for_cartype);
@@ -336,7 +336,7 @@ namespace NordeRo.GlobalBooker.Fragments
         private void ResetEstimate()
         {
             Estimate = null;
-            (Activity as Activity)?.RunOnUiThread(() =>
+            Activity?.RunOnUiThread(() =>
             {
                 _carousalCardAdapter?.ResetEstimate();
             });
@@ -345,7 +345,7 @@ namespace NordeRo.GlobalBooker.Fragments
         private void UpdateEstimate(Action<ServiceEstimateResponseData> callbackAction = null)
         {
             Estimate = null;
-            (Activity as Activity)?.RunOnUiThread(() =>
+            Activity?.RunOnUiThread(() =>
             {
                 _carousalCardAdapter?.UpdateEstimate(null,true);
             });
@@ -353,7 +353,7 @@ namespace NordeRo.GlobalBooker.Fragments
             // Staleness is decided by comparing request objects.
             _estimateRequest = GlobalBookerModel.Instance.RetrieveServiceEstimate(CurBooking, (data, request) =>
             {
-                (Activity as Activity)?.RunOnUiThread(() =>
+                Activity?.RunOnUiThread(() =>
                 {
                     // Only the reply for the latest request is applied; a reply to a superseded
                     // request leaves a pending or current estimate as it is and still calls the
@@ -465,7 +465,7 @@ namespace NordeRo.GlobalBooker.Fragments
 
                     var title = string.Format(Resources.GetString(Resource.String.quote_for_trip), amount);
 
-                    (Activity as Activity)?.RunOnUiThread(() =>
+                    Activity?.RunOnUiThread(() =>
                     {
                         var confirmationPromptFragment = new QuoteConfirmationPromptFragment(title, tipString, result =>
                         {

@@ -118,7 +118,7 @@ namespace NordeRo.GlobalBooker.Fragments
         void HideKeyboard()
         {
             InputMethodManager inputManager = (InputMethodManager)Activity.GetSystemService(Context.InputMethodService);
-            (Activity as Activity)?.CurrentFocus?.ClearFocus();
+            Activity?.CurrentFocus?.ClearFocus();
             inputManager.HideSoftInputFromWindow(View.RootView.WindowToken, 0);
         }
 

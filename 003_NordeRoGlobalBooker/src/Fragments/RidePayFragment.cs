@@ -297,7 +297,7 @@ namespace NordeRo.GlobalBooker.Fragments
         void CloseActivity()
         {
             Managers.FragmentsManager.Instance.ClearBackStack(Activity as AppCompatActivity);
-            (Activity as Activity)?.Finish();
+            Activity?.Finish();
         }
 
         /// <summary>
