@@ -71,7 +71,7 @@ namespace NordeRo.GlobalBooker.Fragments
         {
             var inputManager = (InputMethodManager)Activity.GetSystemService(Context.InputMethodService);
             Activity?.CurrentFocus?.ClearFocus();
-            inputManager.HideSoftInputFromWindow(View.RootView.WindowToken, 0);
+            inputManager.HideSoftInputFromWindow(View.RootView.WindowToken, HideSoftInputFlags.None);
         }
 
         public void OnBackButtonClick()

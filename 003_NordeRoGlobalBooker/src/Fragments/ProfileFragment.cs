@@ -188,7 +188,7 @@ namespace NordeRo.GlobalBooker.Fragments
                     _txtPasswordConfirm.ClearFocus();
                 }
                 InputMethodManager im = (InputMethodManager)Activity.GetSystemService(Context.InputMethodService);
-                im.HideSoftInputFromWindow(_rootLayout.WindowToken, 0);
+                im.HideSoftInputFromWindow(_rootLayout.WindowToken, HideSoftInputFlags.None);
 
                 //Validate
                 if (ValidationManager.Instance.IsValueTooLong(_txtFirstName.Text.Trim(), 30))
@@ -196,7 +196,7 @@ namespace NordeRo.GlobalBooker.Fragments
                     //alert users that first name is too long.
                     MessageDisplayManager.Instance.DisplayAlertBox(Resources.GetString(Resource.String.invalid_profile_details), Resources.GetString(Resource.String.long_first_name), Activity, false, null);
                     _txtFirstName.RequestFocus();
-                    im.ToggleSoftInput(ShowFlags.Forced, 0);
+                    im.ToggleSoftInput(ShowFlags.Forced, HideSoftInputFlags.None);
                     lock (_saveLock)
                     {
                         _saveClicked = false;
@@ -208,7 +208,7 @@ namespace NordeRo.GlobalBooker.Fragments
                     //alert users that first name is invalid.
                     MessageDisplayManager.Instance.DisplayAlertBox(Resources.GetString(Resource.String.invalid_profile_details), Resources.GetString(Resource.String.invalid_first_name), Activity, false, null);
                     _txtFirstName.RequestFocus();
-                    im.ToggleSoftInput(ShowFlags.Forced, 0);
+                    im.ToggleSoftInput(ShowFlags.Forced, HideSoftInputFlags.None);
                     lock (_saveLock)
                     {
                         _saveClicked = false;
@@ -220,7 +220,7 @@ namespace NordeRo.GlobalBooker.Fragments
                     //alert users that last name is too long.
                     MessageDisplayManager.Instance.DisplayAlertBox(Resources.GetString(Resource.String.invalid_profile_details), Resources.GetString(Resource.String.long_last_name), Activity, false, null);
                     _txtLastName.RequestFocus();
-                    im.ToggleSoftInput(ShowFlags.Forced, 0);
+                    im.ToggleSoftInput(ShowFlags.Forced, HideSoftInputFlags.None);
                     lock (_saveLock)
                     {
                         _saveClicked = false;
@@ -232,7 +232,7 @@ namespace NordeRo.GlobalBooker.Fragments
                     //alert users that last name is invalid.
                     MessageDisplayManager.Instance.DisplayAlertBox(Resources.GetString(Resource.String.invalid_profile_details), Resources.GetString(Resource.String.invalid_last_name), Activity, false, null);
                     _txtLastName.RequestFocus();
-                    im.ToggleSoftInput(ShowFlags.Forced, 0);
+                    im.ToggleSoftInput(ShowFlags.Forced, HideSoftInputFlags.None);
                     lock (_saveLock)
                     {
                         _saveClicked = false;
@@ -244,7 +244,7 @@ namespace NordeRo.GlobalBooker.Fragments
                     //alert users that mobile number is too long.
                     MessageDisplayManager.Instance.DisplayAlertBox(Resources.GetString(Resource.String.invalid_profile_details), Resources.GetString(Resource.String.long_contact_number), Activity, false, null);
                     _txtContactNumber.RequestFocus();
-                    im.ToggleSoftInput(ShowFlags.Forced, 0);
+                    im.ToggleSoftInput(ShowFlags.Forced, HideSoftInputFlags.None);
                     lock (_saveLock)
                     {
                         _saveClicked = false;
@@ -256,7 +256,7 @@ namespace NordeRo.GlobalBooker.Fragments
                     //alert users that mobile number is invalid.
                     MessageDisplayManager.Instance.DisplayAlertBox(Resources.GetString(Resource.String.invalid_profile_details), Resources.GetString(Resource.String.invalid_contact_number), Activity, false, null);
                     _txtContactNumber.RequestFocus();
-                    im.ToggleSoftInput(ShowFlags.Forced, 0);
+                    im.ToggleSoftInput(ShowFlags.Forced, HideSoftInputFlags.None);
                     lock(_saveLock)
                     {
                         _saveClicked = false;
@@ -335,7 +335,7 @@ namespace NordeRo.GlobalBooker.Fragments
                     _txtPasswordConfirm.ClearFocus();
                 }
                 InputMethodManager im = (InputMethodManager)Activity.GetSystemService(Context.InputMethodService);
-                im.HideSoftInputFromWindow(_rootLayout.WindowToken, 0);
+                im.HideSoftInputFromWindow(_rootLayout.WindowToken, HideSoftInputFlags.None);
 
                 //Validate
                 if (!ValidationManager.Instance.IsPasswordValid(_txtNewPassword.Text))
@@ -408,7 +408,7 @@ namespace NordeRo.GlobalBooker.Fragments
         {
             base.OnActivityCreated(savedInstanceState);
             InputMethodManager im = (InputMethodManager)Activity.GetSystemService(Context.InputMethodService);
-            im.HideSoftInputFromWindow(View.WindowToken, 0);
+            im.HideSoftInputFromWindow(View.WindowToken, HideSoftInputFlags.None);
         }
 
         public void EnableDisableSaveDetailsButton()

@@ -119,7 +119,7 @@ namespace NordeRo.GlobalBooker.Fragments
         {
             InputMethodManager inputManager = (InputMethodManager)Activity.GetSystemService(Context.InputMethodService);
             Activity?.CurrentFocus?.ClearFocus();
-            inputManager.HideSoftInputFromWindow(View.RootView.WindowToken, 0);
+            inputManager.HideSoftInputFromWindow(View.RootView.WindowToken, HideSoftInputFlags.None);
         }
 
         /// <summary>

@@ -109,7 +109,7 @@ namespace NordeRo.GlobalBooker.Fragments
                 var model = GlobalBookerModel.Instance;
 
                 InputMethodManager inputManager = (InputMethodManager)Activity.GetSystemService(Context.InputMethodService);
-                inputManager.HideSoftInputFromWindow(_rootLayout.WindowToken, 0);
+                inputManager.HideSoftInputFromWindow(_rootLayout.WindowToken, HideSoftInputFlags.None);
 
                 // Service details for the last known location are fetched first, so the active
                 // gateways checked in ValidateCard match this area; an area that is not serviced

@@ -572,7 +572,7 @@ namespace NordeRo.GlobalBooker.Fragments {
             // Focus is cleared before hiding so the soft keyboard is not reopened by the focused
             // field.
             this.Activity?.CurrentFocus?.ClearFocus();
-            inputMethodManager.HideSoftInputFromWindow(this.View.RootView.WindowToken, 0);
+            inputMethodManager.HideSoftInputFromWindow(this.View.RootView.WindowToken, HideSoftInputFlags.None);
         }
         #endregion
 

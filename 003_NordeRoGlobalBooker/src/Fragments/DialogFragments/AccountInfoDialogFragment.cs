@@ -56,7 +56,7 @@ namespace NordeRo.GlobalBooker.Fragments.DialogFragments
             etValue.RequestFocus();
             // Forced show makes the keyboard appear as soon as the dialog opens. Every close path
             // hides it again.
-            imm.ToggleSoftInput(ShowFlags.Forced, 0);
+            imm.ToggleSoftInput(ShowFlags.Forced, HideSoftInputFlags.None);
 
             // PIN takes precedence over isNumberOnly when both are true, giving masked digits.
             if (_isPIN)
@@ -104,7 +104,7 @@ namespace NordeRo.GlobalBooker.Fragments.DialogFragments
             };
             btnOk.Click += (sender, args) =>
             {
-                imm.HideSoftInputFromWindow(etValue.WindowToken, 0);
+                imm.HideSoftInputFromWindow(etValue.WindowToken, HideSoftInputFlags.None);
                 // The callback receives the trimmed text. "  12 " arrives as "12", and an empty
                 // field with allowEmptyText arrives as "".
                 _callbackAction?.Invoke(etValue.Text?.Trim());
@@ -112,7 +112,7 @@ namespace NordeRo.GlobalBooker.Fragments.DialogFragments
             };
             tvCancel.Click += (sender, args) =>
             {
-                imm.HideSoftInputFromWindow(etValue.WindowToken, 0);
+                imm.HideSoftInputFromWindow(etValue.WindowToken, HideSoftInputFlags.None);
                 // Cancel never invokes the callback.
                 Dismiss();
             };

@@ -48,7 +48,7 @@ namespace NordeRo.GlobalBooker.Fragments.DialogFragments
 
             var etValue = rootView.FindViewById<EditText>(Resource.Id.txtValue);
             etValue.RequestFocus();
-            imm.ToggleSoftInput(ShowFlags.Forced, 0);
+            imm.ToggleSoftInput(ShowFlags.Forced, HideSoftInputFlags.None);
 
             if (_dataField.DataType == PlaceTagDataType.Integer)
             {
@@ -95,14 +95,14 @@ namespace NordeRo.GlobalBooker.Fragments.DialogFragments
                 // Stores the raw, untrimmed text before the callback runs, so the callback sees
                 // the new value.
                 _dataField.FieldContent = etValue.Text;
-                imm.HideSoftInputFromWindow(etValue.WindowToken, 0);
+                imm.HideSoftInputFromWindow(etValue.WindowToken, HideSoftInputFlags.None);
                 _callbackAction?.Invoke();
                 Dismiss();
             };
             tvCancel.Click += (sender, args) =>
             {
                 // Cancel leaves FieldContent unchanged.
-                imm.HideSoftInputFromWindow(etValue.WindowToken, 0);
+                imm.HideSoftInputFromWindow(etValue.WindowToken, HideSoftInputFlags.None);
                 Dismiss();
             };
 
