@@ -23,10 +23,10 @@ namespace NordeRo.GlobalBooker.Activities
             FragmentsManager.Instance.LoadFragment(this, Resource.Id.frameContainer, new AboutFragment());
 
             // The manager raises finish for any activity; only the one passed in closes itself.
-            FragmentsManager.Instance.OnCallFinish += OnCallFinishRequested;
+            FragmentsManager.Instance.OnCallFinish += InstanceOnOnCallFinish;
         }
 
-        private void OnCallFinishRequested(object sender, AppCompatActivity activity)
+        private void InstanceOnOnCallFinish(object sender, AppCompatActivity activity)
         {
             if (activity == this)
             {
@@ -61,7 +61,7 @@ namespace NordeRo.GlobalBooker.Activities
             // Unsubscribing and clearing the back stack here keeps the singletons from holding
             // this activity.
             GlobalBookerModel.Instance.OnSplitPaymentBookingComplete -= InstanceOnOnSplitPaymentBookingComplete;
-            FragmentsManager.Instance.OnCallFinish -= OnCallFinishRequested;
+            FragmentsManager.Instance.OnCallFinish -= InstanceOnOnCallFinish;
             FragmentsManager.Instance.ClearBackStack(this);
             base.OnDestroy();
         }

@@ -25,10 +25,10 @@ namespace NordeRo.GlobalBooker.Activities
             FragmentsManager.Instance.LoadFragment(this, Resource.Id.frameContainer, new BookingsFragment());
 
             // Only finishes when the manager names this activity.
-            FragmentsManager.Instance.OnCallFinish += InstanceOnCallFinish;
+            FragmentsManager.Instance.OnCallFinish += InstanceOnOnCallFinish;
         }
 
-        private void InstanceOnCallFinish(object sender, AppCompatActivity activity)
+        private void InstanceOnOnCallFinish(object sender, AppCompatActivity activity)
         {
             if (activity == this)
             {
@@ -62,7 +62,7 @@ namespace NordeRo.GlobalBooker.Activities
         {
             // Detach from the singletons before the activity goes away.
             GlobalBookerModel.Instance.OnSplitPaymentBookingComplete -= InstanceOnOnSplitPaymentBookingComplete;
-            FragmentsManager.Instance.OnCallFinish -= InstanceOnCallFinish;
+            FragmentsManager.Instance.OnCallFinish -= InstanceOnOnCallFinish;
             FragmentsManager.Instance.ClearBackStack(this);
             base.OnDestroy();
         }

@@ -25,10 +25,10 @@ namespace NordeRo.GlobalBooker.Activities
             FragmentsManager.Instance.LoadFragment(this, Resource.Id.frameContainer, new FavoritesFragment());
 
             // Finishes only when the activity named by the manager is this one.
-            FragmentsManager.Instance.OnCallFinish += FragmentsManagerOnCallFinish;
+            FragmentsManager.Instance.OnCallFinish += InstanceOnOnCallFinish;
         }
 
-        private void FragmentsManagerOnCallFinish(object sender, AppCompatActivity activity)
+        private void InstanceOnOnCallFinish(object sender, AppCompatActivity activity)
         {
             if (activity == this)
             {
@@ -62,7 +62,7 @@ namespace NordeRo.GlobalBooker.Activities
         {
             // Removes the handler and this activity's back stack from the shared singletons.
             GlobalBookerModel.Instance.OnSplitPaymentBookingComplete -= InstanceOnOnSplitPaymentBookingComplete;
-            FragmentsManager.Instance.OnCallFinish -= FragmentsManagerOnCallFinish;
+            FragmentsManager.Instance.OnCallFinish -= InstanceOnOnCallFinish;
             FragmentsManager.Instance.ClearBackStack(this);
             base.OnDestroy();
         }

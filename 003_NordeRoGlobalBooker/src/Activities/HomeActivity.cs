@@ -77,7 +77,7 @@ namespace NordeRo.GlobalBooker.Activities
             }
             FragmentsManager.Instance.OnHomeActivityFragment += OnHomeFragmentVisibilityChanged;
             GlobalBookerModel.Instance.AccountAuthenticationRequired += OnAccountAuthenticationRequired;
-            FragmentsManager.Instance.OnCallFinish += OnCallFinishRequested;
+            FragmentsManager.Instance.OnCallFinish += InstanceOnOnCallFinish;
 
             _fusedLocationClient = LocationServices.GetFusedLocationProviderClient(this);
             _locationCallback = new HomeLocationCallback(UpdateLocation);
@@ -87,7 +87,7 @@ namespace NordeRo.GlobalBooker.Activities
             }
         }
 
-        private void OnCallFinishRequested(object sender, AppCompatActivity activity)
+        private void InstanceOnOnCallFinish(object sender, AppCompatActivity activity)
         {
             if (activity == this)
             {
@@ -111,7 +111,7 @@ namespace NordeRo.GlobalBooker.Activities
 
         protected override void OnDestroy()
         {
-            FragmentsManager.Instance.OnCallFinish -= OnCallFinishRequested;
+            FragmentsManager.Instance.OnCallFinish -= InstanceOnOnCallFinish;
             FragmentsManager.Instance.OnHomeActivityFragment -= OnHomeFragmentVisibilityChanged;
             GlobalBookerModel.Instance.AccountAuthenticationRequired -= OnAccountAuthenticationRequired;
             FragmentsManager.Instance.ClearBackStack(this);

@@ -25,10 +25,10 @@ namespace NordeRo.GlobalBooker.Activities
 
             FragmentsManager.Instance.LoadFragment(this, Resource.Id.frameContainer, new RidePayFragment());
 
-            FragmentsManager.Instance.OnCallFinish += OnCallFinishRequested;
+            FragmentsManager.Instance.OnCallFinish += InstanceOnOnCallFinish;
         }
 
-        private void OnCallFinishRequested(object sender, AppCompatActivity activity)
+        private void InstanceOnOnCallFinish(object sender, AppCompatActivity activity)
         {
             if (activity == this)
             {
@@ -55,7 +55,7 @@ namespace NordeRo.GlobalBooker.Activities
 
         protected override void OnDestroy()
         {
-            FragmentsManager.Instance.OnCallFinish -= OnCallFinishRequested;
+            FragmentsManager.Instance.OnCallFinish -= InstanceOnOnCallFinish;
             GlobalBookerModel.Instance.OnSplitPaymentBookingComplete -= InstanceOnOnSplitPaymentBookingComplete;
             FragmentsManager.Instance.ClearBackStack(this);
             base.OnDestroy();
