@@ -114,7 +114,8 @@ namespace GlobalBooker.Tests
 		public void BookForTomorrowAtHalfPastTen()
 		{
 			var (phone, customer) = NewCustomer();
-			var zone = TimeZoneInfo.FindSystemTimeZoneById("America/Edmonton");
+			// The pickup's zone as the phone's zone lookup gives it (the nearest reference city).
+			var zone = NordeRo.GlobalBooker.Utils.Utils.Instance.GetTimeZone(new NordeRo.GlobalBooker.Models.GEOLocation { Latitude = 50.030844, Longitude = -110.67716 });
 			var tomorrow = TimeZoneInfo.ConvertTimeFromUtc(DateTime.UtcNow, zone).Date.AddDays(1);
 
 			phone.Tap("btnBookLater");
