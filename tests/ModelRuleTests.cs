@@ -9,6 +9,7 @@ using NordeRo.GlobalBooker.Models;
 using NordeRo.GlobalBooker.Networking;
 using NordeRo.GlobalBooker.Networking.Booking;
 using NordeRo.GlobalBooker.Networking.Customer;
+using NordeRo.GlobalBooker.ResponseData;
 using Xunit;
 
 namespace GlobalBooker.Tests
@@ -141,6 +142,28 @@ namespace GlobalBooker.Tests
 			_app.Main(() => storage.Remove(StorageKeys.LatestPlayStoreVersion));
 			Assert.Null(_app.Main(() => storage.Get<string>(StorageKeys.LatestPlayStoreVersion)));
 			Assert.Equal("global", _app.Main(() => storage.Get<string>(StorageKeys.LatestPlayStoreVersion, true)));
+		}
+
+		[Fact]
+		public void RemarksAnswerWithoutItsSectionKeepsTheCachedRemarks()
+		{
+			var remarks = new Remarks(new RemarksResponseData
+			{
+				Remarks = new DataStampedResponse<RemarksData> { DataStamp = "7", Data = new RemarksData { Pickup = new List<NameIdentifierPair> { new NameIdentifierPair { Identifier = "P1", Name = "At the gate" } } } }
+			});
+
+			remarks.Update(new RemarksResponseData(), null);
+
+			Assert.Equal("7", remarks.RemarksDataStamp);
+			Assert.Equal("P1", remarks.Pickup.Single().Identifier);
+		}
+
+		[Fact]
+		public void RequestHeaderTellsTheDeviceTimeInUtc()
+		{
+			var header = _app.Main(() => new RequestHeader());
+
+			Assert.Equal(DateTimeKind.Utc, header.DeviceTimeUTC.Kind);
 		}
 
 		/// <summary>Answers every request with an empty success, the first one only after a second.</summary>

@@ -184,8 +184,7 @@ namespace NordeRo.GlobalBooker.Models
         /// </summary>
         public void Update(RemarksResponseData remarksResponse, Realm realm)
         {
-            // Remarks is dereferenced here without a null check, unlike the lines below.
-            if (remarksResponse.Remarks.InSync == DataStampedResponse<RemarksData>.InSyncCode.No)
+            if (remarksResponse.Remarks?.InSync == DataStampedResponse<RemarksData>.InSyncCode.No)
             {
                 RemarksDataStamp = remarksResponse.Remarks?.DataStamp?.Clone() as string;
                 PickupJson = JsonConvert.SerializeObject(remarksResponse.Remarks?.Data?.Pickup);

@@ -23,8 +23,7 @@ namespace NordeRo.GlobalBooker.Models
             var globalBookerModel = GlobalBookerModel.Instance;
             DeviceID = globalBookerModel.DeviceID;
             LoginSessionToken = globalBookerModel.LoginSessionToken;
-            // Takes local time, not UTC, despite the property name.
-            DeviceTimeUTC = DateTime.Now;
+            DeviceTimeUTC = DateTime.UtcNow;
             IsGPSValid = globalBookerModel.IsLocationAvailable;
             // A new GEOStatus is created per header, so it reflects state at construction time.
             GEOStatus = new GEOStatus();
